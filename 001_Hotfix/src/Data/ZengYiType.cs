@@ -1,0 +1,10 @@
+namespace Data
+{
+    public enum ZengYiType
+    {
+        None,
+        CaiJi,
+        XingJunSpeed,
+        FuZhong,
+    }
+}

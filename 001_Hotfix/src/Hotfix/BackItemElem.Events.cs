@@ -1,0 +1,10 @@
+using SuperScrollView;
+using UnityEngine;
+using UnityEngine.UI;
+namespace Hotfix
+{
+	public partial class BackItemElem
+    {
+    
+    }
+}

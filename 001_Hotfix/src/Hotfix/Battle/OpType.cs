@@ -1,0 +1,8 @@
+namespace Hotfix.Battle
+{  
+    public enum OpType   
+    {
+        UseSkill,
+        Auto
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+namespace Hotfix
+{
+	public partial class BattlePanel
+    {
+       
+    }
+}

@@ -1,0 +1,7 @@
+namespace Hotfix.Config
+{
+	[Config]
+	public class BuffConfigCategory : ACategory<BuffConfig>
+	{
+	}
+}

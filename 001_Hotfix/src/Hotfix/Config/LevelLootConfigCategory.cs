@@ -1,0 +1,9 @@
+namespace Hotfix.Config
+{
+	using Generator.Config;
+ 
+	[ConfigAttribute]
+	public class LevelLootConfigCategory : ACategory<LevelLootConfig>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace Hotfix.Config
+{
+	[Config]
+	public class NpcAppointConfigCategory : ACategory<NpcAppointConfig>
+	{
+    }
+	
+}

@@ -1,0 +1,8 @@
+using ETModel;
+namespace Hotfix.Config
+{
+	[ConfigAttribute]
+	public class PlayerConfigCategory : ACategory<PlayerConfig>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using ETModel;
+namespace Hotfix.Config
+{
+	[ConfigAttribute]
+	public class RandomSceneConfigCategory : ACategory<RandomSceneConfig>
+	{
+	}
+}

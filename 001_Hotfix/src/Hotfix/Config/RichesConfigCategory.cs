@@ -1,0 +1,8 @@
+namespace Hotfix.Config
+{
+	[Config]
+	public class RichesConfigCategory : ACategory<RichesConfig>
+	{
+    }
+	
+}

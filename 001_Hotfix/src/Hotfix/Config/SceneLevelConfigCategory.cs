@@ -1,0 +1,7 @@
+namespace Hotfix.Config
+{
+	[Config]
+	public class SceneLevelConfigCategory: ACategory2<SceneLevelConfig>
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Hotfix.Config
+{
+	[Config]
+	public class TalkConfigCategory : ACategory2<TalkConfig>
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Hotfix.Config
+{
+	[Config]
+	public class TechnologyConfigCategory : ACategory2<TechnologyConfig>
+	{
+	}
+}

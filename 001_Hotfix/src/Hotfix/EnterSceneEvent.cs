@@ -1,0 +1,9 @@
+namespace Hotfix
+{
+    public enum EnterSceneEvent
+	{
+        None,
+        PlaybackEnd,
+        ShowJiesuan
+	}
+}

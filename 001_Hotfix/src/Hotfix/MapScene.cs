@@ -1,0 +1,12 @@
+/*
+ * Scene type with no overrides, so every hook keeps the empty base behaviour.
+ */
+using Hotfix.Config;
+using UnityEngine;
+
+namespace Hotfix
+{
+    public class MapScene : GameScene
+    {
+    }
+}

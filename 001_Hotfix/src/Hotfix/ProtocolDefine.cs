@@ -1,0 +1,14 @@
+namespace Hotfix
+{
+    public enum ProtocolCategory
+    {
+        Request,
+        Response,
+        Message,
+    }
+
+    public interface IProtocolHandle
+    {
+        void Handle(Session session, object msg);
+    }
+}

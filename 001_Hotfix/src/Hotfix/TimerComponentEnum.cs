@@ -1,0 +1,17 @@
+namespace Hotfix
+{
+    public enum TimeTaskPriority
+    {
+        Low,
+        Middle,
+        Max
+    }
+
+    public enum TimerUnit
+    {
+        Day,
+        Week,
+        Month,
+        Year
+    }
+}

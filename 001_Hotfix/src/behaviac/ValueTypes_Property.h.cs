@@ -1,0 +1,7 @@
+namespace behaviac
+{
+    public interface ICustomizedProperty : IProperty
+    {
+		IInstantiatedVariable	Instantiate();
+	}
+}//namespace behaviac

@@ -1,0 +1,8 @@
+/*
+ * A Toggle subclass that adds no behavior of its own.
+ */
+using UnityEngine.UI;
+
+public class NewToggle : Toggle 
+{
+}
