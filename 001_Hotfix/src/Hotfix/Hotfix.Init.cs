@@ -13,7 +13,6 @@ using Data;
 using UnityEngine;
 using System.Linq;
 using Table;
-using Helper;
 using UI;
 
 

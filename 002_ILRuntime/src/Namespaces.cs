@@ -1,0 +1,2 @@
+// Namespaces that using lines name and that hold nothing the files use.
+namespace xy { }
