@@ -69,7 +69,7 @@ public static class ProtobufHelper
     {
         object instance = Activator.CreateInstance(type);
         var message = (IMessage)instance;
-        message.MergeFrom(stream.GetBuffer(), (int)stream.Position, (int)stream.Length);
+        message.MergeFrom(stream.GetBuffer(), (int)stream.Position, (int)(stream.Length - stream.Position));
         var supportInitialize = instance as ISupportInitialize;
         if (supportInitialize == null)
             return instance;
@@ -86,7 +86,7 @@ public static class ProtobufHelper
     public static object FromStream(object message, MemoryStream stream)
     {
         var type = (IMessage)message;
-        type.MergeFrom(stream.GetBuffer(), (int)stream.Position, (int)stream.Length);
+        type.MergeFrom(stream.GetBuffer(), (int)stream.Position, (int)(stream.Length - stream.Position));
         var supportInitialize = message as ISupportInitialize;
         if (supportInitialize == null)
             return message;

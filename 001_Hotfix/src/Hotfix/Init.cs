@@ -1,6 +1,7 @@
 /*
- * The hotfix entry that Begin runs through the ILRuntime AppDomain: Start starts the hotfix's
- * systems; Update, LateUpdate and FixedUpdate are Begin's frame ticks.
+ * The hotfix entry that Begin runs through the ILRuntime AppDomain: Start loads the event and
+ * protocol tables, joins the main project's network callbacks to ClientNetwork and starts the
+ * hotfix's systems; Update, LateUpdate and FixedUpdate are Begin's frame ticks.
  */
 using System.Linq;
 using UnityEngine;
@@ -13,6 +14,9 @@ namespace Hotfix
         {
             var types = typeof(Init).Assembly.GetTypes().ToList();
             EventDispatcher.Instance.Load(types);
+            ProtocolDispatcher.Instance.Load(types);
+            Base.ClientNetwork.Instance.OnPacket = ClientNetwork.HandleMessage;
+            Base.ClientNetwork.Instance.OnDisconnect = ClientNetwork.SessionDisconnect;
             Debug.Log("hotfix entry started");
         }
 

@@ -112,7 +112,7 @@ namespace Hotfix
 			object message = protocolInfo.Take();
 			try
 			{
-				message = ProtobufHelper.FromStream(message, msgBuffer, bufferLength, length);
+				message = ProtobufHelper.FromStream(message, msgBuffer, bufferLength, length - bufferLength);
 			}
 			catch (Exception exception)
 			{
@@ -207,6 +207,8 @@ namespace Hotfix
 
 		private void FillContent(uint rpcId, object message)
 		{
+			writeMS.Position = 0;
+			writeMS.SetLength(0);
 			ProtocolInfo protocolInfo = ProtocolDispatcher.Instance.GetProtocolInfo(message.GetType());
 			if (protocolInfo == null)
 			{
@@ -216,8 +218,6 @@ namespace Hotfix
 			
 			ByteHelper.WriteTo(opcodeBytes, 0, protocolInfo.Opcode);
 			
-			writeMS.Position = 0;
-			writeMS.SetLength(0);
 
 			// The outgoing header has count 1 with id 0, state and opType 0, clientBytes, opcode,
 			// flags and the rpc id, which is the layout Run reads.

@@ -1,0 +1,12 @@
+/*
+ * Marks a config category for ConfigManager.Load.
+ */
+using System;
+
+namespace Hotfix.Config
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ConfigAttribute : Attribute
+    {
+    }
+}
