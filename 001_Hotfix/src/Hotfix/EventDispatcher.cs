@@ -225,7 +225,7 @@ namespace Hotfix
         }
 
         //下一帧执行.需搭配update一起使用.
-        public void DelayRun(EventPackage eventPackage, bool isMerge)
+        public void DelayRun(EventPackage eventPackage, bool isMerge = false)
         {
             // With isMerge, an event is dropped if one of the same type is already queued, so only
             // the first one's parameters are kept. For example, three merged events of one type in

@@ -60,13 +60,6 @@ namespace Hotfix.Battle
         Friend = 4,
     }
 
-    public enum FrameOpType
-    {
-        Move,           //移动
-        StopMove,       //停止移动
-        UseSkill,       //使用技能
-    }
-
     public enum AtkType
     {
         None,
