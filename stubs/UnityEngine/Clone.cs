@@ -21,8 +21,7 @@ namespace UnityEngine.StandIn
                 if (pair.Key is Component c && !(c is Transform)) pending.Add((c, (Component)pair.Value));
             foreach (var (src, dst) in pending) CopyFields(src, dst, map);
             foreach (var (src, dst) in pending) if (dst is ISerializationCallbackReceiver r) r.OnAfterDeserialize();
-            copy.transform.SetParent(parent, false);
-            if (parent == null || !worldPositionStays) { }
+            copy.transform.SetParent(parent, worldPositionStays);
             // Messages run once the copy is complete, as in Unity.
             foreach (var (src, dst) in pending) Engine.Added(dst);
             return copy;

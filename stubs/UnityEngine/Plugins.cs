@@ -101,7 +101,6 @@ namespace UnityEngine.AI
         public Vector3 velocity;
         public bool isOnNavMesh => enabled && gameObject.activeInHierarchy;
         public bool pathPending => false;
-        public bool hasPathField => hasPath;
         public Vector3 nextPosition { get => transform.position; set => transform.position = value; }
         public Vector3 destination { get => destinationField; set => SetDestination(value); }
         public float remainingDistance => hasPath ? Vector3.Distance(Flat(transform.position), Flat(destinationField)) : 0;
