@@ -1,6 +1,6 @@
 /*
- * Loads assets by the paths the code names, such as "Config/Table_ab_sg/PlayerConfig.txt" or
- * "Prefab/UI_ab_sg/ads.prefab": the folder is the asset bundle (under Assets/res), the file name
+ * Loads assets by the paths the code names, such as "Config/Table_ab_sg/PlayerConfig.txt",
+ * "Prefab/UI_ab_sg/ads.prefab" or "Assets/res/Prefab/UI/MainPanel/RegisterPanel.prefab": the folder is the asset bundle (under Assets/res), the file name
  * the asset in it. Bundles are opened once and kept. BehaviourSingleton<T> is the MonoSingleton
  * that the callers name.
  */
@@ -12,7 +12,7 @@ public class BehaviourSingleton<T> : MonoSingleton<T> where T : MonoBehaviour
 {
 }
 
-public class BundleManager : MonoBehaviour
+public class BundleManager : BehaviourSingleton<BundleManager>
 {
     private readonly Dictionary<string, AssetBundle> bundles = new Dictionary<string, AssetBundle>();
 
@@ -32,6 +32,10 @@ public class BundleManager : MonoBehaviour
     public T LoadAsset<T>(string path) where T : Object
     {
         path = path.Replace('\\', '/');
+        if (path.StartsWith("Assets/res/"))
+        {
+            path = path.Substring("Assets/res/".Length);
+        }
         int i = path.LastIndexOf('/');
         var bundle = GetBundle(i < 0 ? "" : path.Substring(0, i));
         var asset = bundle == null ? null : bundle.LoadAsset<T>(path.Substring(i + 1));

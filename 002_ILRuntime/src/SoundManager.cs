@@ -63,3 +63,19 @@ public class SoundController : MonoBehaviour
         playing.Clear();
     }
 }
+
+/// <summary>The mixer groups that sounds play in; PauseByCategory/RecoverByCategory take one as a byte.</summary>
+public enum GameMixerType : byte
+{
+    Master,
+    Music,
+    SFX,
+}
+
+public static class GameMixerTypeExtensions
+{
+    public static byte ToByte(this GameMixerType type)
+    {
+        return (byte)type;
+    }
+}

@@ -223,6 +223,16 @@ namespace UnityEngine
         public Vector3 MultiplyPoint(Vector3 p) => t + r * Vector3.Scale(s, p);
         public Vector3 MultiplyPoint3x4(Vector3 p) => MultiplyPoint(p);
         public Vector3 MultiplyVector(Vector3 v) => r * Vector3.Scale(s, v);
+        // Composes and inverts as translation-rotation-scale, exact for uniform scales.
+        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b) => TRS(a.MultiplyPoint(b.t), a.r * b.r, Vector3.Scale(a.s, b.s));
+        public Matrix4x4 inverse
+        {
+            get
+            {
+                var si = new Vector3(1 / s.x, 1 / s.y, 1 / s.z); var ri = Quaternion.Inverse(r);
+                return TRS(-(ri * Vector3.Scale(si, t)), ri, si);
+            }
+        }
     }
 
     public static class Mathf

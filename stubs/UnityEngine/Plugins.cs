@@ -561,7 +561,7 @@ public class ETCJoystick : MonoBehaviour
     }
 }
 
-namespace Forge3D { }
+namespace Forge3D { internal static class Names { } }
 /// <summary>A beam between two transforms; it keeps its ends.</summary>
 public class F3DBeam : MonoBehaviour
 {
@@ -570,6 +570,7 @@ public class F3DBeam : MonoBehaviour
     public ColliderType colliderType;
     public bool isOn;
     public void Set(ColliderType type, Transform startTran, Transform endTran, bool on) { colliderType = type; start = startTran; end = endTran; isOn = on; }
+    public void Set(Transform endTran) { end = endTran; }
     public void Clear() { isOn = false; start = end = null; }
 }
 
@@ -578,7 +579,7 @@ public class MB3_MultiMeshBaker : MonoBehaviour
 {
     public class Combiner { public GameObject resultSceneObject; public readonly List<GameObject> objects = new List<GameObject>(); }
     public Combiner meshCombiner = new Combiner();
-    public bool AddDeleteGameObjects(GameObject[] add, GameObject[] delete, bool disableRendererInSource)
+    public bool AddDeleteGameObjects(GameObject[] add, GameObject[] delete, bool disableRendererInSource = true)
     {
         if (add != null) meshCombiner.objects.AddRange(add);
         if (delete != null) meshCombiner.objects.RemoveAll(delete.Contains);
@@ -610,4 +611,5 @@ public class LocalNavMeshBuilder : MonoBehaviour
 {
     public Transform m_Tracked;
     public Vector3 m_Size = new Vector3(80, 20, 80);
+    public void UpdateNavMesh(bool asyncUpdate = false) { }
 }

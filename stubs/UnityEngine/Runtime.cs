@@ -272,6 +272,7 @@ namespace UnityEngine
             return all.Length > 0;
         }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask) => Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) => Raycast(new Ray(origin, direction), out _, maxDistance, -1);
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.MaxValue, int layerMask = -1)
         {
@@ -338,6 +339,10 @@ namespace UnityEngine
         public Vector3[] vertices = new Vector3[0], normals = new Vector3[0];
         public Vector2[] uv = new Vector2[0], uv2 = new Vector2[0];
         public Color[] colors = new Color[0];
+        public Color32[] colors32 = new Color32[0];
+        public Vector4[] tangents = new Vector4[0];
+        public Matrix4x4[] bindposes = new Matrix4x4[0];
+        public BoneWeight[] boneWeights = new BoneWeight[0];
         public int[] triangles = new int[0];
         public Bounds bounds;
         public int vertexCount => vertices.Length;
@@ -354,6 +359,7 @@ namespace UnityEngine
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes = true, bool useMatrices = true) { }
         public void MarkDynamic() { }
     }
+    public struct BoneWeight { public int boneIndex0, boneIndex1, boneIndex2, boneIndex3; public float weight0, weight1, weight2, weight3; }
     public struct CombineInstance { public Mesh mesh; public Matrix4x4 transform; public int subMeshIndex; }
 
     public class Shader : Object
@@ -389,6 +395,7 @@ namespace UnityEngine
         public Vector2 GetTextureOffset(string n) => Get<Vector2>(n + "_Offset");
         public void SetTextureScale(string n, Vector2 s) => props[n + "_Scale"] = s;
         public bool HasProperty(string n) => true;
+        public void CopyPropertiesFromMaterial(Material m) { foreach (var kv in m.props) props[kv.Key] = kv.Value; }
         public void EnableKeyword(string k) => props["kw_" + k] = true;
         public void DisableKeyword(string k) => props.Remove("kw_" + k);
     }
@@ -418,6 +425,22 @@ namespace UnityEngine
         public Color GetPixel(int x, int y) => pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
         public Color[] GetPixels() => (Color[])pixels.Clone();
+        /// <summary>Lays the textures side by side in one row (the padding between) and returns their rects in 0..1.</summary>
+        public Rect[] PackTextures(Texture2D[] textures, int padding, int maximumAtlasSize)
+        {
+            int w = Math.Max(1, textures.Sum(t => t.width) + padding * Math.Max(0, textures.Length - 1)), h = Math.Max(1, textures.Max(t => t.height)), x = 0;
+            var rects = new Rect[textures.Length];
+            var atlas = new Color[w * h];
+            for (int i = 0; i < textures.Length; i++)
+            {
+                var t = textures[i];
+                for (int py = 0; py < t.height; py++) for (int px = 0; px < t.width; px++) atlas[py * w + x + px] = t.GetPixel(px, py);
+                rects[i] = new Rect((float)x / w, 0, (float)t.width / w, (float)t.height / h);
+                x += t.width + padding;
+            }
+            width = w; height = h; pixels = atlas;
+            return rects;
+        }
         public void SetPixels(Color[] c) => pixels = (Color[])c.Clone();
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
@@ -525,6 +548,7 @@ namespace UnityEngine
         }).ToArray();
         public int parameterCount => values.Count;
         public void SetBool(string n, bool v) => values[n] = v;
+        public void SetBool(int id, bool v) => values[id.ToString()] = v;
         public bool GetBool(string n) => values.TryGetValue(n, out var v) && v is bool b && b;
         public void SetFloat(string n, float v) => values[n] = v;
         public void SetFloat(string n, float v, float damp, float dt) => values[n] = v;

@@ -108,7 +108,7 @@ namespace Data {
         public bool IsInTime {
             get {
                 if (resetTime < 0) {
-                    resetTime = Helper.CalculationResetTime(Cf, acceptTime_);
+                    resetTime = TimeHelper.CalculationResetTime(acceptTime_, Cf.refreshTime);
                 }
                 // A deadline of 0 counts as never expiring. Otherwise the task is in time only
                 // while the deadline is later than Game.gameTime: deadline 5000 with gameTime 4999

@@ -299,7 +299,8 @@ namespace Data
         CityChat = 1,
         WorldChat = 2,
         GuildChat = 4,
-        SystemChat = 8
+        SystemChat = 8,
+        CrossChat = 16
     }
 
     //条件类型枚举
@@ -426,7 +427,8 @@ namespace Data
         Battle = 3,
         Death = 4,
         Deal = 5,
-        CaiJi = 6
+        CaiJi = 6,
+        Normal = 0
     }
 
     /// <summary>
@@ -481,6 +483,7 @@ namespace Data
         San = 300,
         Er = 200,
         Yi = 100,
+        Initial = 0,
     }
 
     //公会操作类型
@@ -526,9 +529,10 @@ namespace Data
         ItPlayerSkill = 16,
         ItActivityShop = 17,
         ItTalent = 18,
-        /// <summary>
-        /// 19 to 23 have no member; the two chip kinds sit at 24 and 25.
-        /// </summary>
+        ItSpecial = 19,
+        ItSoul = 20,
+        ItPifu = 21,
+        ItChip = 22,
         ItSkillChip = 24,
         ItHeroChip = 25
     }
@@ -548,6 +552,8 @@ namespace Data
         None = 0,
         MailLook = 1,//邮件状态  已查看
         MailDeal = 2,//邮件状态  已领取
+        MailUnLook = 0,
+        NotRead = 0,
     }
 
     public enum MailType

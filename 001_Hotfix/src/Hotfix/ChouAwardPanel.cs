@@ -68,7 +68,7 @@ namespace Hotfix
             toggleManager.ResetAll();
             if (SystemManager.Get<ActivitySystem>().IsRun(ActivityType.ShenJiang) == true)
             {
-                ItemElem elem1 = toggleManager.Take();
+                CommonToggle elem1 = toggleManager.Take();
                 elem1.Refresh(1, null);
             }
             else
@@ -78,9 +78,9 @@ namespace Hotfix
                     selectIndex = 2;
                 }
             }
-            ItemElem elem2 = toggleManager.Take();
+            CommonToggle elem2 = toggleManager.Take();
             elem2.Refresh(2, null);
-            ItemElem elem3 = toggleManager.Take();
+            CommonToggle elem3 = toggleManager.Take();
             elem3.Refresh(3, null);
 
             Select(selectIndex);

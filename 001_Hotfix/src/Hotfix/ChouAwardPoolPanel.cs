@@ -80,7 +80,7 @@ namespace Hotfix
             }
             else
             {
-                t = Instantiate(title, Content);
+                t = GameObject.Instantiate(title, Content);
                 titles.Add(t);
             }
             titleIndex++;
@@ -98,7 +98,7 @@ namespace Hotfix
             }
             else
             {
-                p = Instantiate(pool, Content);
+                p = GameObject.Instantiate(pool, Content);
                 pools.Add(p);
             }
             poolIndex++;

@@ -58,7 +58,7 @@ namespace Hotfix
             }
             else
             {
-                t = Instantiate(shenjiang, Content).transform;
+                t = GameObject.Instantiate(shenjiang, Content).transform;
             }
             var config = ConfigManager.Instance.Get<ItemConfig>(sj_id);
             t.Find("txt_name").GetComponent<Text>().text = Helper.GetItemName(config);

@@ -16,7 +16,7 @@ namespace Hotfix
         public Image check;
         public Text txt_num;//用于显示右上角数字
 
-        public override void Init(GameObject obj, object itemPool, long index = 0)
+        public override void Init(GameObject obj, object itemPool = null, long index = 0)
         {
             base.Init(obj, itemPool, index);
             if (itemPool != null)

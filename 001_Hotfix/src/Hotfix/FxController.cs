@@ -105,7 +105,7 @@ namespace Hotfix
         /// bing and param1. targetNode is cleared so a type 1 effect does not move until FinishLoad
         /// resolves the new node.
         /// </summary>
-        public void Init(FxConfig data, Vector3 pos, Entity bing, Entity target, object param1)
+        public void Init(FxConfig data, Vector3 pos, Entity bing, Entity target, object param1 = null)
         {
             this.target = target;
             this.bing = bing;
@@ -185,7 +185,7 @@ namespace Hotfix
             // pos_offset places the loaded model relative to this controller's transform.
             if (data.pos_offset != null && gameObject != null)
             {
-                gameObject.transform.localPosition = data.pos_offset.ToVector3();
+                gameObject.transform.localPosition = Battle.Helper.ToVector3(data.pos_offset);
             }
 
             if (fxType == 1)//绑定target骨骼
@@ -241,7 +241,7 @@ namespace Hotfix
             // effect with Time 0 therefore gets totalTime 0 and never expires on its own.
             if (data.IsCycle || data.Time > 0)
             {
-                this.totalTime = data.Time * Helper.timeShrink;
+                this.totalTime = (float)(data.Time * Battle.Helper.timeShrink);
             }
 
             if (this.particleSystemManager != null)

@@ -1,4 +1,4 @@
-using Config;
+using Hotfix.Config;
 using Data;
 using UnityEngine;
 using UnityEngine.UI;

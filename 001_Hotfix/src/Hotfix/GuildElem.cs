@@ -1,4 +1,4 @@
-using Config;
+using Hotfix.Config;
 using Data;
 using System;
 using UnityEngine;

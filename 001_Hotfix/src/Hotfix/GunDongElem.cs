@@ -1,3 +1,4 @@
+using Hotfix.Config;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -44,7 +45,7 @@ namespace Hotfix
         public System.Action change;
         public int min;
 
-        public override void Init(GameObject obj, object itemPool, long index = 0)
+        public override void Init(GameObject obj, object itemPool = null, long index = 0)
         {
             base.Init(obj, itemPool, index);
             btn_add.onPress = OnPressAdd;

@@ -10,7 +10,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Talent = Data.Talent;
 
 namespace Hotfix
 {
@@ -39,7 +38,7 @@ namespace Hotfix
 
         public static System.Random rd = new System.Random();
 
-        public static void ShowMessageBox(string title, string text, string btnTxt1, Action ac1, Action onClose = null, string btnTxt2 = "", Action ac2 = null)
+        public static void ShowMessageBox(string title, string text, string btnTxt1, Action ac1 = null, Action onClose = null, string btnTxt2 = "", Action ac2 = null)
         {
             UIManager.Instance.Show(FrameType.MessagePanel, new object[]
             {
@@ -161,7 +160,7 @@ namespace Hotfix
             SceneSkip.Instance.GoScene(SceneType.Map, true, "");
         }
 
-        public static void ResetUI(GameObject ui)
+        public static void ResetUI(this GameObject ui)
         {
 
             ui.transform.localScale = Vector3.one;

@@ -34,7 +34,7 @@ namespace Hotfix
 			obj=null;
         }
 
-        public override void Init(GameObject obj, object itemPool, long index = 0)
+        public override void Init(GameObject obj, object itemPool = null, long index = 0)
         {
             base.Init(obj, itemPool, index);
             this.btn_onclick.onClick.AddListener(OnclickDown);

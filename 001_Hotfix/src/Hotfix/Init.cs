@@ -1,9 +1,12 @@
 /*
- * The hotfix entry that Begin runs through the ILRuntime AppDomain: Start loads the event and
- * protocol tables, joins the main project's network callbacks to ClientNetwork and starts the
- * hotfix's systems; Update, LateUpdate and FixedUpdate are Begin's frame ticks.
+ * The hotfix entry that Begin runs through the ILRuntime AppDomain: Start loads the event,
+ * function and protocol tables and the first config pass, joins the main project's network
+ * callbacks to ClientNetwork and its view events to Helper.DoAction, and opens LoginPanel;
+ * Update, LateUpdate and FixedUpdate are Begin's frame ticks, handed to the clocks, systems,
+ * events, pools, scene and frames.
  */
 using System.Linq;
+using Hotfix.Config;
 using UnityEngine;
 
 namespace Hotfix
@@ -14,26 +17,38 @@ namespace Hotfix
         {
             var types = typeof(Init).Assembly.GetTypes().ToList();
             EventDispatcher.Instance.Load(types);
+            FuncDispatcher.Instance.Load(types);
             ProtocolDispatcher.Instance.Load(types);
+            ConfigManager.Instance.Load(types, true);
             Base.ClientNetwork.Instance.OnPacket = ClientNetwork.HandleMessage;
             Base.ClientNetwork.Instance.OnDisconnect = ClientNetwork.SessionDisconnect;
+            Begin.Instance.onclickEven_actiont = Helper.DoAction;
+            Game.Update();
             Debug.Log("hotfix entry started");
+            UIManager.Instance.Show(FrameType.LoginPanel);
         }
 
         public static void Update()
         {
+            Game.Update();
             SystemManager.Update();
             EventDispatcher.Instance.Update();
+            GameSceneManager.gameScene?.Update();
+            UIManager.Instance.Update();
         }
 
         public static void LateUpdate()
         {
             SystemManager.LateUpdate();
+            GameObjectPoolManager.Instance.LateUpdate();
+            GameSceneManager.gameScene?.LateUpdate();
+            UIManager.Instance.LateUpdate();
         }
 
         public static void FixedUpdate()
         {
             SystemManager.FixedUpdate();
+            UIManager.Instance.FixedUpdate();
         }
     }
 }

@@ -13,6 +13,14 @@ namespace Hotfix
         public object itemPool;
         public long index;
 
+        public enum Index
+        {
+            Sort_Power = 91,
+            Sort_KIllSoldier = 92,
+            Sort_Help2Troops = 93,
+            Sort_Level = 94,
+        }
+
         public virtual void Init(GameObject obj, object itemPool, long index = 0)
         {
             this.obj = obj;

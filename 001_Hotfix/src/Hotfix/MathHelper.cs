@@ -100,11 +100,11 @@ namespace Hotfix
             float dirAngle = MathHelper.VectorToAngle(dir, Vector2.up);
             // offset needs at least three entries: [0] goes on local x, [2] on local y, and each
             // is scaled by Helper.dis001.
-            Vector2 localPos = new Vector2(offset[0] * Helper.dis001, offset[2] * Helper.dis001);
+            Vector2 localPos = new Vector2(offset[0] * Battle.Helper.dis001, offset[2] * Battle.Helper.dis001);
             Vector2 rotPos = MathHelper.RotatePos(dirAngle, localPos);
             // The rotated 2D y becomes world z, while offset[1] is added straight to height and is
             // never rotated.
-            Vector3 radPos = new Vector3(cur.x + rotPos.x, cur.y + offset[1] * Helper.dis001, cur.z + rotPos.y);
+            Vector3 radPos = new Vector3(cur.x + rotPos.x, cur.y + offset[1] * Battle.Helper.dis001, cur.z + rotPos.y);
             return radPos;
         }
 

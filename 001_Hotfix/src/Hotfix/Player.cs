@@ -21,6 +21,18 @@ namespace Hotfix
         public long i1 { get; set; } = 0;
         public long i2 { get; set; } = 0;
         public bool Bl { get; set; } = false;
+        public object o1 { get; set; }
+
+        public FuncParam()
+        {
+        }
+
+        public FuncParam(long i1, long i2, object o1 = null)
+        {
+            this.i1 = i1;
+            this.i2 = i2;
+            this.o1 = o1;
+        }
 
         //阵营id
         public int arrangeId { get; set; }
@@ -556,7 +568,7 @@ namespace Hotfix
         /// <summary>
         /// 操作属性
         /// </summary>
-        public long OpAttr(long uid, int cid, AttributeType attrType, AttrOp op, FuncParam param)
+        public long OpAttr(long uid, int cid, AttributeType attrType, AttrOp op = AttrOp.GetVal, FuncParam param = null)
         {
             long result = 0;
             if (cid < 10000 && cid > 0)

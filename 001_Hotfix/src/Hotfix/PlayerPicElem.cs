@@ -32,7 +32,7 @@ namespace Hotfix
             this.btn_click = null;
         }
 
-        public override void Init(GameObject obj, object itemPool, long index = 0)
+        public override void Init(GameObject obj, object itemPool = null, long index = 0)
         {
             base.Init(obj, itemPool, index);
 

@@ -29,7 +29,7 @@ namespace Hotfix
         {
             
         }
-        public override void Init(GameObject obj, object itemPool, long index = 0)
+        public override void Init(GameObject obj, object itemPool = null, long index = 0)
         {
             base.Init(obj, itemPool, index);
             this.btn_click.onClick.AddListener(() => {

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using Data;
 using SuperScrollView;
 using Hotfix.Config;
-using Game.UI;
 using System.Collections.Generic;
 
 namespace Hotfix

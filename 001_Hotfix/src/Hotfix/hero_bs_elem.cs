@@ -38,7 +38,7 @@ namespace Hotfix
             sp_gun = null;
         }
 
-        public override void Init(GameObject obj, object itemPool, long index = 0)
+        public override void Init(GameObject obj, object itemPool = null, long index = 0)
         {
             base.Init(obj, itemPool, index);
             btn_join.onClick.AddListener(OnclickUp);

@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using Data;
 using Hotfix.Config;
-using Game.UI;
 using UnityEngine;
 
 namespace Hotfix
@@ -34,7 +33,7 @@ namespace Hotfix
         public NewButton btn_onclick;
         public TalentConfig cf;
 
-        public override void Init(GameObject obj, object itemPool, long index = 0)
+        public override void Init(GameObject obj, object itemPool = null, long index = 0)
         {
             base.Init(obj, itemPool, index);
         }

@@ -14,12 +14,12 @@ namespace ProtocolHandle
             {
                 case MapTriggerEvent.BattleResult:
                 {
-                    Helper.ShowBattleResult((int)message.Array1[0]);
+                    Hotfix.Helper.ShowBattleResult((int)message.Array1[0]);
                 }
                 break;
                 case MapTriggerEvent.MeetJieFei:
                 {
-                    Helper.ShowHint(Helper.GetStringByKey("map_tip_meetjf"));
+                    Hotfix.Helper.ShowHint(Hotfix.Helper.GetStringByKey("map_tip_meetjf"));
                 }
                 break;
                 case MapTriggerEvent.BackCity:

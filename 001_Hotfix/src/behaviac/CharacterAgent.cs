@@ -7,6 +7,8 @@ using System.Collections.Generic;
 
 namespace behaviac
 {
+    using Helper = Hotfix.Battle.Helper;
+
     public class CharacterAgent : Agent
     {
         public Character owner;
@@ -64,7 +66,7 @@ namespace behaviac
         }
         public float GetRandom()
         {
-            return BattleManager.Instance.GetRandom0To10000() * Helper.percentShrink;
+            return (float)(BattleManager.Instance.GetRandom0To10000() * Helper.percentShrink);
         }
         public bool IsCanAtk()
         {
@@ -108,7 +110,7 @@ namespace behaviac
                 if (skills != null && skills.Count > 0)
                 {
                     Skill s = skills[0];
-                    return s.IsCanUse() == SkillResult.None && owner.IsCanAtk() && s.IsInHitRange(followTarget.owner);
+                    return s.IsCanUse() == TriggerSkillResult.Success && owner.IsCanAtk() && s.IsInHitRange(followTarget.owner);
                 }
             }
             return false;

@@ -1108,7 +1108,7 @@ namespace Hotfix.Battle
             {
                 UIManager.Instance.CloseFrame(FrameType.BattlePanel);
                 this.Disposer();
-                Helper.SwitchToCityScene();
+                Hotfix.Helper.SwitchToCityScene();
             }
         }
         
@@ -1227,7 +1227,7 @@ namespace Hotfix.Battle
         }
         
         // 创建特效
-        public long CreateFx(int id, Entity target, Entity target2, object param1 = null)
+        public long CreateFx(int id, Entity target, Entity target2 = null, object param1 = null)
         {
             var cfg = ConfigManager.Instance.Get<FxConfig>(id);
             if (cfg == null)
@@ -1335,7 +1335,7 @@ namespace Hotfix.Battle
             float newDis=0f,dis = 0f;
             foreach (var character in PlayerInputManager.characters)
             {
-                if (character.state != State.Death && character.baseEffect[(byte)EffectKey.Concealment] <= 0)
+                if (character.state != State.Death && character.baseEffect[(byte)BaseEffectType.NotBeSelected] <= 0)
                 {
                     newDis = (pos - character.Position).sqrMagnitude;
                     if (target == null || MathHelper.Less(newDis, dis))
@@ -1363,7 +1363,7 @@ namespace Hotfix.Battle
                         continue;
                     }
                 }
-                else if (character.state == State.Death || character.baseEffect[(byte)EffectKey.Concealment] > 0)
+                else if (character.state == State.Death || character.baseEffect[(byte)BaseEffectType.NotBeSelected] > 0)
                 {
                     continue;
                 }
@@ -1377,7 +1377,7 @@ namespace Hotfix.Battle
         }
 
         // 按类型查找区域内  最近目标
-        public Character FindNear(int selectCamp, Character self, int inRange, int[] TargetCategory,List<Character> notInclude = null)
+        public Character FindNear(int selectCamp, Character self, int inRange, int[] TargetCategory = null,List<Character> notInclude = null)
         {
             Character get = null,character;
             float dis=0,newDis=0;
@@ -1391,7 +1391,7 @@ namespace Hotfix.Battle
             {
                 character = characters[i];
                 if (character.state != State.Death 
-                    && character.baseEffect[(byte)EffectKey.Concealment] <= 0
+                    && character.baseEffect[(byte)BaseEffectType.NotBeSelected] <= 0
                     && Helper.IsFitTargetType(character, TargetCategory) 
                     && Helper.IsFitSelectCamp(selectCamp, self, character))
                 {

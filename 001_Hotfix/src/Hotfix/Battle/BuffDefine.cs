@@ -32,6 +32,12 @@ namespace Hotfix.Battle
         NotBuff,
         //禁止接受buff伤害
         NotBuffDamage,
+        // 不被击飞
+        NotHitFly,
+        // 霸体
+        SuperArmor,
+        // 无敌
+        Unbreakable,
         Max,
     }
 

@@ -1163,7 +1163,7 @@ namespace Hotfix.Battle
                             {
                                 if (IsCanUseSkill(skill) == TriggerSkillResult.Success)
                                 {
-                                    if ((skill.data.cf.SelectCamp & (int)SelectCamp.Enemy) > 0)
+                                    if ((skill.data.cf.SelectCamp & (int)SelectCampType.Enemy) > 0)
                                     {
                                         if (param.o1 != null) UseSkill(skill, param.o1 as Character);
                                     }
@@ -1329,7 +1329,7 @@ namespace Hotfix.Battle
                     result = IsCanUseSkill(skill);
                     if (result == TriggerSkillResult.Success)
                     {
-                        if (skill.data.cf.SelectCamp != (int)SelectCamp.Self)
+                        if (skill.data.cf.SelectCamp != (int)SelectCampType.Self)
                             result = skill.TargetFitSkill(target);
                         if (result == TriggerSkillResult.Success)
                         {
@@ -1375,7 +1375,7 @@ namespace Hotfix.Battle
         }
         public Character FindSkillTarget(Skill skill)
         {
-            if (skill.data.cf.SelectCamp == (int)SelectCamp.Self) return this;
+            if (skill.data.cf.SelectCamp == (int)SelectCampType.Self) return this;
             if (baseEffect[(int)BaseEffectType.LockTarget] > 0)
             {
                 if (skill.TargetFitSkill(lockTarget) != TriggerSkillResult.Success) return null;
@@ -1393,7 +1393,7 @@ namespace Hotfix.Battle
             }
             buffIndex = int.MinValue;
         }
-        public void SetBaseEffect(int id, Character source)
+        public void SetBaseEffect(int id, Character source = null)
         {
             var cf = Hotfix.Config.ConfigManager.Instance.Get<Config.BuffEffectConfig>(id);
             if (cf == null)
@@ -1480,9 +1480,9 @@ namespace Hotfix.Battle
             if (baseEffect[(int)BaseEffectType.NotBuff] > 0) return false;
             if (buffData.cf.isDebuff && baseEffect[(int)BaseEffectType.NotNegativeEffect] > 0) return false;
             if (buffData.cf.MaxOverlayLayer > 0 && GetSameBuffNumberByID(buffData.cf.Id) > buffData.cf.MaxOverlayLayer) return false;
-            if (buffData.cf.Overlay == (int)Overlay.Replace) RemoveBuffByID(buffData.cf.Id);// remove后会导致整个buff顺序变化
-            else if (buffData.cf.Overlay == (int)Overlay.No) { if (IsExistSameIDBuff(buffData.cf.Id)) return false; }
-            else if (buffData.cf.Overlay == (int)Overlay.Reset)
+            if (buffData.cf.Overlay == (int)OverlayType.Replace) RemoveBuffByID(buffData.cf.Id);// remove后会导致整个buff顺序变化
+            else if (buffData.cf.Overlay == (int)OverlayType.Skip) { if (IsExistSameIDBuff(buffData.cf.Id)) return false; }
+            else if (buffData.cf.Overlay == (int)OverlayType.ResetTime)
             {
                 var buff = FindSingleSameBuffByID(buffData.cf.Id);
                 if (buff != null)
@@ -1631,7 +1631,7 @@ namespace Hotfix.Battle
             if (TriggerAbility(abilityType, target)) return true;
             if (isPlayerCtrl && PlayerInputManager.playerCharacter.TriggerAbility(abilityType, target)) return true;
             List<Character> cList = ListPoolManager.Take<Character>();
-            BattleManager.Instance.FindTargets(cList, (int)SelectCamp.MySide, this, false);
+            BattleManager.Instance.FindTargets(cList, (int)SelectCampType.MySide, this, false);
             foreach (var c in PlayerInputManager.characters)
             {
                 if (c.TriggerAbility(abilityType, target)) return true;
@@ -1659,7 +1659,7 @@ namespace Hotfix.Battle
                 source.TriggerPassivitySkills(SkillTriggerType.Kill, new FuncParam(0, 0, this));
 
             List<Character> cList = ListPoolManager.Take<Character>();
-            BattleManager.Instance.FindTargets(cList, (int)SelectCamp.MySide, this, true);
+            BattleManager.Instance.FindTargets(cList, (int)SelectCampType.MySide, this, true);
             foreach (var c in cList)
             {
                 c.TriggerPassivitySkills(SkillTriggerType.FriendKilled, new FuncParam(0, 0, source));
@@ -1792,7 +1792,7 @@ namespace Hotfix.Battle
         }
         public Character FindEnemyTarget(int inRange)
         {
-            return BattleManager.Instance.FindNear((int)SelectCamp.Enemy, this, inRange);
+            return BattleManager.Instance.FindNear((int)SelectCampType.Enemy, this, inRange);
         }
         public bool IsInTrackRange(Entity target)
         {

@@ -113,7 +113,7 @@ namespace Hotfix.Battle
         public void RefreshAgent()
         {
             if (agent == null) return;
-            if (character.baseEffect[(int)BaseBuffType.Fear] > 0 || character.IsDeath)
+            if (character.baseEffect[(int)BaseEffectType.NotNavMeshAgent] > 0 || character.IsDeath)
             {
                 agent.enabled = false;
             }

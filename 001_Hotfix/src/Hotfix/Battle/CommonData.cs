@@ -20,6 +20,9 @@ namespace Hotfix.Battle
         Summon = 4,
         Trap = 8,
         Box = 16,
+        Player = 32,
+        Role = Hero,
+        Unknow = None,
     }
 
     public enum UseType
@@ -49,6 +52,8 @@ namespace Hotfix.Battle
         CritDamage,
         HeadShotDamage,
         CommonCure,
+        Damage = CommonDamage,
+        Therapy = CommonCure,
     }
 
     //确定目标相关
@@ -58,6 +63,7 @@ namespace Hotfix.Battle
         Self = 1,
         Enemy = 2,
         Friend = 4,
+        MySide = Self | Friend,
     }
 
     public enum AtkType
@@ -97,7 +103,9 @@ namespace Hotfix.Battle
         None,
         PuGong,
         Common,
-        Ult
+        Ult,
+        Skill = Common,
+        YongQi = Ult,
     }
 
     public enum CastType
@@ -127,6 +135,8 @@ namespace Hotfix.Battle
         FriendKilled = 1 << 5,
         //死后
         AfterDie = 1 << 6,
+        Talent = 1 << 7,
+        Normal = Active,
         
         Max = 65,
     }
@@ -180,6 +190,8 @@ namespace Hotfix.Battle
         HitFly,
         //冲撞、击退
         HitBack,
+        Up = HitFly,
+        Back = HitBack,
     }
 
 
@@ -236,6 +248,7 @@ namespace Hotfix.Battle
         Body,
         Head,
         Gun,
+        BodyPoint = Body,
         Max
     }
 
@@ -274,7 +287,25 @@ namespace Hotfix.Battle
         FireBuff_JS,
         //金币增幅
         GoldProfit,
-        Max
+        // 暴击伤害
+        Critical,
+        // 物理减伤
+        ReducePhysicsDamage,
+        // 魔法减伤
+        ReduceMagicDamage,
+        Max,
+        MaxPro = Max,
+        Force = Atk,
+        atk = Atk,
+        def = Defense,
+        attackDelay = AtkSpeed,
+        skillCD = SkillCD,
+        range = ShootRange,
+        CritRate = crit_gl,
+        criticalHitChance = crit_gl,
+        Headshot = Headshot_gl,
+        explosiveChance = Headshot_gl,
+        executeChance = Headshot_kill_gl
     }
 
     //叠加类型

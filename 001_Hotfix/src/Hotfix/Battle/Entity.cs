@@ -116,7 +116,7 @@ namespace Hotfix.Battle
         /// </summary>
         /// <param name="pos"></param>
         /// <param name="isImmediately"></param>
-        public virtual void SetPos(Vector3 pos, bool isImmediately)
+        public virtual void SetPos(Vector3 pos, bool isImmediately = false)
         {
             position = pos;
             if (controller != null)

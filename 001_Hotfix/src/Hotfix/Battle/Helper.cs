@@ -309,7 +309,7 @@ namespace Hotfix.Battle
         /// <param name="lv"></param>
         /// <param name="isPuGong"></param>
         /// <returns></returns>
-        public static int GetSkillData(int cid, int lv, bool isPuGong)
+        public static int GetSkillData(int cid, int lv, bool isPuGong = false)
         {
             CharacterLevelConfig cf = ConfigManager.Instance.Get<CharacterLevelConfig>(cid, lv);
             if (cf.skills == null)

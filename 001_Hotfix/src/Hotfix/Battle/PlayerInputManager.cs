@@ -256,11 +256,11 @@ namespace Hotfix.Battle
 				}
 				else
 				{
-					if ((tf.SelectCamp & (int)CharacterCamp.Friend) > 0 && character != playerCharacter)
+					if ((tf.SelectCamp & (int)SelectCampType.Friend) > 0 && character != playerCharacter)
 					{
 						character.AddTalent(tf);
 					}
-					if ((tf.SelectCamp & (int)CharacterCamp.Self) > 0 && character == playerCharacter)
+					if ((tf.SelectCamp & (int)SelectCampType.Self) > 0 && character == playerCharacter)
 					{
 						character.AddTalent(tf);
 					}

@@ -407,7 +407,7 @@ namespace Hotfix.Battle
                         return;
                     }
 
-                    if (childSkill.data.cf.SelectCamp == (int) CampType.MySelf)
+                    if (childSkill.data.cf.SelectCamp == (int) SelectCampType.Self)
                     {
                         childSkill.Start(owner, tirggerEntity);
                         return;
@@ -934,7 +934,7 @@ namespace Hotfix.Battle
             {
                 // 从当前点寻找目标
                 Character next = BattleManager.Instance.FindNear(
-                    CharacterScope.Search_WithCircle,
+                    (int)SelectCampType.MySide,
                     target,
                     data.cf.hitEffect[1],
                     data.cf.TargetCategory,
@@ -990,7 +990,7 @@ namespace Hotfix.Battle
             {
                 foreach (Character role in PlayerInputManager.characters)
                 {
-                    if (role.IsDeath || role.baseEffect[(int) CharacterEffect.DisableMove] > 0)
+                    if (role.IsDeath || role.baseEffect[(int) BaseEffectType.NotMove] > 0)
                     {
                         continue;
                     }
@@ -1245,10 +1245,10 @@ namespace Hotfix.Battle
             }
 
             bool atkToTarget = true;
-            if (data.cf.PropertyType == (int) DamageFormulaType.Damage ||
-                data.cf.PropertyType == (int) DamageFormulaType.DirectKill)
+            if (data.cf.PropertyType == (int) SkillPropertyType.Damage ||
+                data.cf.PropertyType == (int) SkillPropertyType.Lethal)
             {
-                if (target.baseEffect[(int) CharacterEffect.Invincible] <= 0 ||
+                if (target.baseEffect[(int) BaseEffectType.Unbreakable] <= 0 ||
                     target.baseEffect[5] <= 0)
                 {
                     if (target.TriggerAbility_EveryOne(AbilityType.AttackedNotDamage_EveryOne, target))
@@ -1331,7 +1331,7 @@ namespace Hotfix.Battle
         /// <returns></returns>
         public bool DamageCalculations(Character target, Entity source)
         {
-            if (target.baseEffect[(int) CharacterEffect.Invincible] > 0)
+            if (target.baseEffect[(int) BaseEffectType.Unbreakable] > 0)
             {
                 return true;
             }
@@ -1344,7 +1344,7 @@ namespace Hotfix.Battle
             long explosiveChance = owner.curAttrs[(int) AttrType.explosiveChance];
             int r = 0;
             DamageType damageType = DamageType.CommonDamage;
-            if (data.cf.PropertyType == (int) DamageFormulaType.DirectKill)
+            if (data.cf.PropertyType == (int) SkillPropertyType.Lethal)
             {
                 damage = target.hp;
                 Debug.Log(string.Format("{0} 触发致命一击!", owner.cid));
@@ -1470,7 +1470,7 @@ namespace Hotfix.Battle
                 return TriggerSkillResult.TargetNotFit;
             }
 
-            if (target.baseEffect[(int) CharacterEffect.Invisible] > 0 ||
+            if (target.baseEffect[(int) BaseEffectType.NotBeSelected] > 0 ||
                 !Helper.IsFitTargetType(target, data.cf.TargetCategory) ||
                 !Helper.IsFitSelectCamp(data.cf.SelectCamp, owner, target))
             {

@@ -28,7 +28,7 @@ namespace Hotfix.Level
             }
         }
 
-        public void Hide(bool isImmediately)
+        public void Hide(bool isImmediately = false)
         {
             // Nothing to do when there is no result object or it is already hidden.
             if (mb3.meshCombiner.resultSceneObject == null || state == 2)

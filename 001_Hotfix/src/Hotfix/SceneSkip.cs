@@ -1,0 +1,173 @@
+/*
+ * Scene switching: GoScene shows LoadingPanel and runs the queued loading tasks one a frame,
+ * those that belong before the switch first, then makes the target scene current and runs the
+ * rest. weight is the needTime of all queued tasks and CalculateWeight that of the ones left,
+ * which is what LoadingPanel shows as progress. No engine scene is loaded: the game scenes are
+ * GameScene objects that the Load*Task of each scene enters.
+ */
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Hotfix.Config;
+using UnityEngine;
+
+namespace Hotfix
+{
+    public abstract class LoadingTask
+    {
+        public float needTime;
+        public bool isAsyn;
+        public bool isDoAfterEnter;
+
+        public LoadingTask(float needTime, bool isAsyn, bool isDoAfterEnter = false)
+        {
+            this.needTime = needTime;
+            this.isAsyn = isAsyn;
+            this.isDoAfterEnter = isDoAfterEnter;
+        }
+
+        public virtual void Do()
+        {
+        }
+
+        public virtual Task Run()
+        {
+            Do();
+            return Task.CompletedTask;
+        }
+    }
+
+    public class SceneSkip
+    {
+        public static SceneSkip Instance { get; } = new SceneSkip();
+
+        public SceneType curScene = SceneType.Login;
+        public SceneType fromScene = SceneType.Login;
+        public SceneType toScene = SceneType.Login;
+        public float weight;
+        public AsyncOperation async;
+        private readonly List<LoadingTask> tasks = new List<LoadingTask>();
+
+        public void ClearTask()
+        {
+            tasks.Clear();
+            weight = 0;
+        }
+
+        public void AddTaskLoading(LoadingTask task)
+        {
+            tasks.Add(task);
+            weight += task.needTime;
+        }
+
+        public float CalculateWeight()
+        {
+            return tasks.Sum(t => t.needTime);
+        }
+
+        public async void GoScene(SceneType sceneType, bool isShowLoading, string sceneName)
+        {
+            fromScene = curScene;
+            toScene = sceneType;
+            if (isShowLoading)
+            {
+                UIManager.Instance.Show(FrameType.LoadingPanel);
+            }
+            await RunTasks(false);
+            curScene = sceneType;
+            await RunTasks(true);
+            UIManager.Instance.CloseFrame(FrameType.LoadingPanel);
+        }
+
+        private async Task RunTasks(bool afterEnter)
+        {
+            foreach (var task in tasks.Where(t => t.isDoAfterEnter == afterEnter).ToList())
+            {
+                await Task.Yield();
+                await task.Run();
+                tasks.Remove(task);
+            }
+        }
+    }
+
+    public class LoadConfigTask : LoadingTask
+    {
+        public LoadConfigTask(float needTime, bool isAsyn, bool isDoAfterEnter = false) : base(needTime, isAsyn, isDoAfterEnter)
+        {
+        }
+
+        public override void Do()
+        {
+            ConfigManager.Instance.Load(typeof(Init).Assembly.GetTypes().ToList(), false);
+        }
+    }
+
+    public class GetPlayerInfoTask : LoadingTask
+    {
+        public GetPlayerInfoTask(float needTime, bool isAsyn, bool isDoAfterEnter = false) : base(needTime, isAsyn, isDoAfterEnter)
+        {
+        }
+
+        public override async Task Run()
+        {
+            await Game.localPlayer.LoadPlayerInfo();
+            SystemManager.Get<KnapsackSystem>();
+            SystemManager.Get<MailSystem>();
+            SystemManager.Get<ActivitySystem>();
+            SystemManager.Get<GuildSystem>();
+            SystemManager.Get<ReportSystem>();
+            SystemManager.Get<TipEventSystem>();
+            await Task.Yield();
+            await SystemManager.LoadAll();
+        }
+    }
+
+    public class LoadAtlaTask : LoadingTask
+    {
+        public LoadAtlaTask(float needTime, bool isAsyn, bool isDoAfterEnter = false) : base(needTime, isAsyn, isDoAfterEnter)
+        {
+        }
+    }
+
+    public class LoadCityTask : LoadingTask
+    {
+        public LoadCityTask(float needTime, bool isAsyn, bool isDoAfterEnter = false) : base(needTime, isAsyn, isDoAfterEnter)
+        {
+        }
+
+        public override void Do()
+        {
+            GameSceneManager.gameScene = new CityScene();
+            GameSceneManager.gameScene.Init();
+            GameSceneManager.gameScene.Enter();
+        }
+    }
+
+    public class LoadBattleTask : LoadingTask
+    {
+        public LoadBattleTask(float needTime, bool isAsyn, bool isDoAfterEnter = false) : base(needTime, isAsyn, isDoAfterEnter)
+        {
+        }
+
+        public override void Do()
+        {
+            GameSceneManager.gameScene = new BattleScene();
+            GameSceneManager.gameScene.Init();
+            GameSceneManager.gameScene.Enter();
+        }
+    }
+
+    public class LoadFieldTask : LoadingTask
+    {
+        public LoadFieldTask(float needTime, bool isAsyn, bool isDoAfterEnter = false) : base(needTime, isAsyn, isDoAfterEnter)
+        {
+        }
+
+        public override void Do()
+        {
+            GameSceneManager.gameScene = new MapScene();
+            GameSceneManager.gameScene.Init();
+            GameSceneManager.gameScene.Enter();
+        }
+    }
+}
