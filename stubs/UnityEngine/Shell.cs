@@ -29,7 +29,7 @@ namespace UnityEngine.StandIn
                     case "quit": return null;
                     case "ui": return Ui();
                     case "frames": for (int i = 0; i < int.Parse(parts[1]); i++) Engine.Step(); return "";
-                    case "wait": { float end = Time.time + F(1); while (Time.time < end) Engine.Step(); return ""; }
+                    case "wait": { float end = Time.time + F(1); while (Time.time < end) { Engine.Step(); System.Threading.Thread.Sleep((int)(Engine.DeltaTime * 1000)); } return ""; }
                     case "click": case "toggle": return Click(Find(parts[1]));
                     case "type": return Type(Find(parts[1]), parts.Length > 2 ? parts[2] : "");
                     case "drag": { var p = line.Trim().Split(' '); return Drag(Find(p[1]), float.Parse(p[2], CultureInfo.InvariantCulture), float.Parse(p[3], CultureInfo.InvariantCulture)); }

@@ -18,6 +18,9 @@ namespace Hotfix
             base.Init();
             btn_create.onClick.AddListener( CreateCharacter );
             btn_randomName.onClick.AddListener(OnclickRandomName);
+            toggle_boy.onValueChanged.AddListener(isOn => { if (isOn) SelectSexToggle(1); });
+            toggle_girl.onValueChanged.AddListener(isOn => { if (isOn) SelectSexToggle(2); });
+            ScrollView.InitListView(0, OnGetItemByIndex);
 
         }
 
@@ -30,6 +33,7 @@ namespace Hotfix
         {
             base.Show(arg);
             sex = 1;
+            Refresh();
         }
 
         void SelectSexToggle(int sex)
@@ -114,6 +118,7 @@ namespace Hotfix
             var req = new C2M_CreateCharacterRequest();
             req.Name = input_name.text;
             req.Sex = sex;
+            req.PicId = selectCf == null ? 0 : selectCf.Id;
         var resp= await	ClientNetwork.Instance.Call(req, SessionType.Gate) as M2C_CreateCharacterResponse;
             if (resp==null)return;
             if (resp.ErrorCode==0)
@@ -161,6 +166,7 @@ namespace Hotfix
             ScrollView = Rc.Get<GameObject>("ScrollView").GetComponent<LoopListView2>();
             toggle_boy = Rc.Get<GameObject>("toggle_boy").GetComponent<Toggle>();
             toggle_girl = Rc.Get<GameObject>("toggle_girl").GetComponent<Toggle>();
+            sp_player = Rc.Get<GameObject>("sp_player").GetComponent<Image>();
         }
 
         public void ClearData()

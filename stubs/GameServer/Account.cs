@@ -1,0 +1,107 @@
+// The game server stand-in's accounts and players: register, login with the areas, enter an area
+// (a one-time key for the gate), gate verify, random names, create character, player info.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Data;
+
+namespace GameServer
+{
+    public partial class Server
+    {
+        public class Account
+        {
+            public long Id;
+            public string Name;
+            public string Password;
+            public PlayerBaseInfo_DBComponent Player;
+        }
+
+        private static readonly string[] surnames = { "赵", "钱", "孙", "李", "周", "吴", "郑", "王" };
+        private static readonly string[][] givenNames = { new[] { "云", "飞", "羽", "超", "亮" }, new[] { "婉", "月", "霜", "琳", "雪" } };
+        private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+        private readonly Dictionary<long, Account> gateKeys = new Dictionary<long, Account>();
+        private readonly Random random = new Random();
+        private readonly long openServerTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        private void RegisterAccount()
+        {
+            On<C2L_RegisterRequest>((c, request) =>
+            {
+                var response = new L2C_RegisterResponse();
+                if (accounts.ContainsKey(request.Account))
+                    response.ErrorCode = ErrorCode.ERR_AccountExist;
+                else
+                    accounts[request.Account] = new Account { Id = 10000 + accounts.Count + 1, Name = request.Account, Password = request.Password };
+                return response;
+            });
+            On<C2L_LoginRequest>((c, request) =>
+            {
+                var response = new L2C_LoginResponse();
+                if (!accounts.TryGetValue(request.Account, out var account) || account.Password != request.Password)
+                {
+                    response.ErrorCode = ErrorCode.ERR_AccountOrPasswordError;
+                    return response;
+                }
+                c.account = account;
+                response.Id = account.Id;
+                response.Areas.Add(new AreaInfo { Id = 1, Name = "一区", IsOpen = true, EnterCount = account.Player == null ? 0 : 1 });
+                return response;
+            });
+            On<C2L_EnterAreaRequest>((c, request) =>
+            {
+                var response = new L2C_EnterAreaResponse();
+                if (c.account == null || request.Areaid != 1)
+                {
+                    response.ErrorCode = ErrorCode.ERR_AreaNotOpen;
+                    return response;
+                }
+                response.GateIp = ip;
+                response.GatePort = GatePort;
+                response.Key = random.NextInt64(1, long.MaxValue);
+                gateKeys[response.Key] = c.account;
+                return response;
+            });
+            On<C2Gate_PlayerGateVerifyRequest>((c, request) =>
+            {
+                var response = new Gate2C_PlayerGateVerifyResponse();
+                if (!gateKeys.Remove(request.Key, out c.account))
+                    response.ErrorCode = ErrorCode.ERR_KeyError;
+                else
+                    response.IsCreateRole = c.account.Player != null;
+                return response;
+            });
+            On<C2M_GetRandomNameRequest>((c, request) =>
+            {
+                var names = givenNames[request.Sex == 2 ? 1 : 0];
+                return new M2C_GetRandomNameResponse { RandomName = surnames[random.Next(surnames.Length)] + names[random.Next(names.Length)] + names[random.Next(names.Length)] };
+            });
+            On<C2M_CreateCharacterRequest>((c, request) =>
+            {
+                var response = new M2C_CreateCharacterResponse();
+                if (c.account == null || c.account.Player != null)
+                    response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
+                else if (accounts.Values.Any(a => a.Player != null && a.Player.Name == request.Name))
+                    response.ErrorCode = ErrorCode.ERR_NameExist;
+                else
+                    c.account.Player = new PlayerBaseInfo_DBComponent { Name = request.Name, Sex = request.Sex, PicId = request.PicId, Playerid = c.account.Id, Lv = 1, CurLevelId = 1, CurLayerId = 1 };
+                return response;
+            });
+            On<C2G_GetPlayerInfoRequest>((c, request) =>
+            {
+                var response = new G2C_GetPlayerInfoResponse();
+                if (c.account?.Player == null)
+                {
+                    response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
+                    return response;
+                }
+                response.Base = c.account.Player;
+                response.GameTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                response.OpenServerTime = openServerTime;
+                response.StoryData = new PlayerStory_DBComponent();
+                response.HeroData = new PlayerHero_DBComponent();
+                return response;
+            });
+        }
+    }
+}
