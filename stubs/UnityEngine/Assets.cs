@@ -28,7 +28,8 @@ namespace UnityEngine
         string folder;
         readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
-        public static AssetBundle LoadFromFile(string path) => Directory.Exists(path) ? new AssetBundle { folder = path, name = Path.GetFileName(path) } : null;
+        // A folder that is not there is an empty bundle, so that missing art still loads as a placeholder.
+        public static AssetBundle LoadFromFile(string path) => new AssetBundle { folder = path, name = Path.GetFileName(path) };
 
         public T LoadAsset<T>(string assetName) where T : Object => (T)LoadAsset(assetName, typeof(T));
         public Object LoadAsset(string assetName, Type type)

@@ -297,7 +297,7 @@ namespace UnityEngine.UI
         public enum ToggleTransition { None, Fade }
         public class ToggleEvent : UnityEvent<bool> { }
         ToggleGroup _group;
-        bool _isOn;
+        [SerializeField] bool _isOn;
         public Graphic graphic;
         public ToggleTransition toggleTransition;
         public ToggleEvent onValueChanged = new ToggleEvent();

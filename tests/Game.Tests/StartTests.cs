@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Xunit;
 
 namespace Game.Tests
@@ -7,27 +5,20 @@ namespace Game.Tests
     [Collection("engine")]
     public class StartTests
     {
-        [Fact]
-        public void PlayerStartRunsBeginThroughTheAppDomainToTheHotfixEntry()
-        {
-            var commands = Path.GetTempFileName();
-            File.WriteAllText(commands, "ui\nquit\n");
-            var output = new StringWriter();
-            var stdout = Console.Out;
-            Console.SetOut(output);
-            try
-            {
-                Assert.Equal(0, Program.Main(new[] { commands }));
-            }
-            finally
-            {
-                Console.SetOut(stdout);
-            }
+        private readonly Client client;
 
-            var text = output.ToString();
-            Assert.Contains("[Log] hotfix entry started", text);
+        public StartTests(Client client)
+        {
+            this.client = client;
+        }
+
+        [Fact]
+        public void PlayerStartRunsBeginThroughTheAppDomainToTheLoginPanel()
+        {
+            Assert.Contains("[Log] hotfix entry started", client.StartOutput);
             Assert.Equal("Hotfix", Begin.Instance.appdomain.Assembly.GetName().Name);
-            Assert.Contains("> ui\nBegin", text.Replace("\r", ""));
+            Assert.Contains("Finish Load --- PlayerConfig --- Config.", client.StartOutput);
+            Assert.Contains("    LoginPanel\n      account [input:", client.StartOutput);
         }
     }
 }

@@ -1,0 +1,46 @@
+using Hotfix;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("engine")]
+    public class AccountTests
+    {
+        private readonly Client client;
+
+        public AccountTests(Client client)
+        {
+            this.client = client;
+        }
+
+        [Fact]
+        public void RegisterLoginEnterAreaCreateCharacterLandsInTheCity()
+        {
+            var text = client.Run("type LoginPanel/account 12345", "type LoginPanel/password abcdef12", "click LoginPanel/btn_login", "ui");
+            Assert.Contains("帐号只能是6至12个数字", text);
+            Assert.False(ClientNetwork.Instance.IsConnect(SessionType.Login));
+
+            text = client.Run("click LoginPanel/btn_register", "type RegisterPanel/account 55555555", "type RegisterPanel/password abcdef12",
+                "click RegisterPanel/btn_register", "wait 1", "ui");
+            Assert.Contains("注册成功!", text);
+
+            text = client.Run("type LoginPanel/account 55555555", "type LoginPanel/password wrong123", "click LoginPanel/btn_login", "wait 1", "ui");
+            Assert.Contains("ERR_AccountOrPasswordError", text);
+            Assert.Contains("    LoginPanel\n", text);
+
+            text = client.Run("type LoginPanel/password abcdef12", "click LoginPanel/btn_login", "wait 1", "click btn_start", "wait 1",
+                "toggle toggle_girl", "click btn_randomName", "wait 1", "ui");
+            Assert.Contains("toggle_girl [on]", text);
+            Assert.Equal(2, Shell.Find("ScrollView").transform.childCount - 1);
+            string name = Shell.Find("input_name").GetComponent<UnityEngine.UI.InputField>().text;
+            Assert.NotEmpty(name);
+
+            client.Run("click btn_create", "wait 2");
+            Assert.IsType<CityScene>(GameSceneManager.gameScene);
+            Assert.Equal(SceneType.Main, SceneSkip.Instance.curScene);
+            Assert.Equal(name, Hotfix.Game.localPlayer.baseInfo.Name);
+            Assert.Equal(2, Hotfix.Game.localPlayer.baseInfo.Sex);
+        }
+    }
+}
