@@ -15,6 +15,13 @@ namespace Game.Tests
     [Collection("engine")]
     public class NetworkTests
     {
+        private readonly Client client;
+
+        public NetworkTests(Client client)
+        {
+            this.client = client;
+        }
+
         static byte[] ReadFrame(NetworkStream s)
         {
             var head = new byte[4];
@@ -24,8 +31,20 @@ namespace Game.Tests
             return body;
         }
 
+        static byte[] Frame(int opcode, uint rpcId, IMessage message)
+        {
+            var ms = new MemoryStream();
+            ms.Write(BitConverter.GetBytes((short)0));
+            ms.Write(new byte[6]);
+            ms.Write(BitConverter.GetBytes(opcode));
+            ms.WriteByte(0);
+            ms.Write(BitConverter.GetBytes(rpcId));
+            message.WriteTo(ms);
+            return ms.ToArray();
+        }
+
         [Fact]
-        public void CallRoundTripsThroughSessionFramingAndTheOpcodeTable()
+        public void CallAndPushRoundTripThroughSessionFramingAndTheOpcodeTableUntilTheConnectionDrops()
         {
             Engine.Init();
             ProtocolDispatcher.Instance.Load(typeof(Session).Assembly.GetTypes().ToList());
@@ -48,16 +67,15 @@ namespace Game.Tests
                 var response = new L2C_LoginResponse { Id = 7, ErrorCode = 0 };
                 response.Areas.Add(new AreaInfo { Id = 1, Name = request.Account });
                 response.Areas.Add(new AreaInfo { Id = 2, Name = "two" });
-                var ms = new MemoryStream();
-                ms.Write(BitConverter.GetBytes((short)0));
-                ms.Write(new byte[6]);
-                ms.Write(BitConverter.GetBytes(ProtocolDispatcher.Instance.GetProtocolInfo(typeof(L2C_LoginResponse)).Opcode));
-                ms.WriteByte(0);
-                ms.Write(BitConverter.GetBytes(rpcId));
-                response.WriteTo(ms);
-                var body = ms.ToArray();
+                var body = Frame(ProtocolDispatcher.Instance.GetProtocolInfo(typeof(L2C_LoginResponse)).Opcode, rpcId, response);
                 s.Write(BitConverter.GetBytes(body.Length));
                 s.Write(body);
+                var push = new A2C_ChatMessage();
+                push.Infos.Add(new ChatInfo { Channel = ChatChannel.WorldChat, Name = "bob" });
+                body = Frame(ProtocolDispatcher.Instance.GetProtocolInfo(typeof(A2C_ChatMessage)).Opcode, 0, push);
+                s.Write(BitConverter.GetBytes(body.Length));
+                s.Write(body);
+                ReadFrame(s);
                 ReadFrame(s);
                 return opcode;
             });
@@ -70,10 +88,39 @@ namespace Game.Tests
             var answer = Assert.IsType<L2C_LoginResponse>(call.Result);
             Assert.Equal(7, answer.Id);
             Assert.Equal(new[] { "alice", "two" }, answer.Areas.Select(a => a.Name));
+            Assert.True(Engine.RunUntil(() => ChatManager.Instance.Count(ChatChannel.WorldChat) == 1));
+            Assert.Equal("bob", ChatManager.Instance.Get(ChatChannel.WorldChat, 0).Name);
+
+            // The peer reads one more message and this call, then drops the connection unanswered.
             ClientNetwork.Instance.Send(new C2L_LoginRequest(), SessionType.Login);
+            var unanswered = ClientNetwork.Instance.Call(new C2L_LoginRequest(), SessionType.Login);
             Assert.Equal(ProtocolDispatcher.Instance.GetProtocolInfo(typeof(C2L_LoginRequest)).Opcode, peer.Result);
+            Assert.True(Engine.RunUntil(() => unanswered.IsCompleted));
+            Assert.Null(unanswered.Result);
             ClientNetwork.Instance.Disconnect(SessionType.Login);
             listener.Stop();
+        }
+
+        [Fact]
+        public void ServerStandInRegistersThenLogsInWithTheSameAccount()
+        {
+            Engine.Init();
+            var connect = ClientNetwork.Instance.Connect(SessionType.Login, "127.0.0.1", client.Server.LoginPort);
+            Assert.True(Engine.RunUntil(() => connect.IsCompleted) && connect.Result);
+            object Call(object request)
+            {
+                var call = ClientNetwork.Instance.Call(request, SessionType.Login);
+                Assert.True(Engine.RunUntil(() => call.IsCompleted));
+                return call.Result;
+            }
+
+            Assert.Equal(0, ((L2C_RegisterResponse)Call(new C2L_RegisterRequest { Account = "carol123", Password = "secret1" })).ErrorCode);
+            Assert.Equal(ErrorCode.ERR_AccountExist, ((L2C_RegisterResponse)Call(new C2L_RegisterRequest { Account = "carol123", Password = "other12" })).ErrorCode);
+            Assert.Equal(ErrorCode.ERR_AccountOrPasswordError, ((L2C_LoginResponse)Call(new C2L_LoginRequest { Account = "carol123", Password = "other12" })).ErrorCode);
+            var login = (L2C_LoginResponse)Call(new C2L_LoginRequest { Account = "carol123", Password = "secret1" });
+            Assert.Equal(0, login.ErrorCode);
+            Assert.Contains(login.Areas, a => a.IsOpen);
+            ClientNetwork.Instance.Disconnect(SessionType.Login);
         }
     }
 }
