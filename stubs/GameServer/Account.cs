@@ -1,5 +1,6 @@
 // The game server stand-in's accounts and players: register, login with the areas, enter an area
-// (a one-time key for the gate), gate verify, random names, create character, player info.
+// (a one-time key for the gate), gate verify, random names, create character, player info, and the
+// player's timed refreshes (each stamps its time, which the client keeps).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +24,8 @@ namespace GameServer
         private readonly Dictionary<long, Account> gateKeys = new Dictionary<long, Account>();
         private readonly Random random = new Random();
         private readonly long openServerTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        private static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
         private void RegisterAccount()
         {
@@ -84,7 +87,7 @@ namespace GameServer
                 else if (accounts.Values.Any(a => a.Player != null && a.Player.Name == request.Name))
                     response.ErrorCode = ErrorCode.ERR_NameExist;
                 else
-                    c.account.Player = new PlayerBaseInfo_DBComponent { Name = request.Name, Sex = request.Sex, PicId = request.PicId, Playerid = c.account.Id, Lv = 1, CurLevelId = 1, CurLayerId = 1 };
+                    c.account.Player = new PlayerBaseInfo_DBComponent { Name = request.Name, Sex = request.Sex, PicId = request.PicId, Playerid = c.account.Id, Lv = 1, Tili = 100, DayRefresh = Now, CurLevelId = 1, CurLayerId = 1 };
                 return response;
             });
             On<C2G_GetPlayerInfoRequest>((c, request) =>
@@ -96,10 +99,29 @@ namespace GameServer
                     return response;
                 }
                 response.Base = c.account.Player;
-                response.GameTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                response.GameTime = Now;
                 response.OpenServerTime = openServerTime;
                 response.StoryData = new PlayerStory_DBComponent();
                 response.HeroData = new PlayerHero_DBComponent();
+                return response;
+            });
+            On<C2G_RefreshRequest>((c, request) =>
+            {
+                var response = new G2C_RefreshResponse();
+                var player = c.account?.Player;
+                if (player == null)
+                {
+                    response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
+                    return response;
+                }
+                if (request.Refresh == RefreshType.EverydayRefresh)
+                    player.DayRefresh = Now;
+                else if (request.Refresh == RefreshType.TiliRefresh)
+                {
+                    player.Tili = Math.Min(100, player.Tili + 1);
+                    player.TiliRefresh = Now;
+                }
+                response.Params1.Add(Now);
                 return response;
             });
         }
