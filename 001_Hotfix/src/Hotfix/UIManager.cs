@@ -4,7 +4,8 @@
  * named as its FrameType (Frame where there is none); its view is the prefab that its
  * AssetReferenceAttribute names, else Prefab/UI_ab_sg/<FrameType>.prefab. Show loads and inits a
  * frame once, puts its panel under the given parent, the parent frame's panel or its layer, and
- * shows it on top.
+ * shows it on top; a frame on a layer is then told it is on top (ToTopRefresh), and so is the one
+ * below it when it closes.
  */
 using System;
 using System.Collections.Generic;
@@ -67,6 +68,10 @@ namespace Hotfix
             parentFrame?.AddChildFrame(frame);
             frame.panel.transform.SetAsLastSibling();
             frame.Show(args);
+            if (frame.canvas != null)
+            {
+                frame.ToTopRefresh(true);
+            }
             return frame;
         }
 
@@ -85,7 +90,6 @@ namespace Hotfix
             frame.prefab = prefab;
             frame.panel = UnityEngine.Object.Instantiate(prefab);
             frame.panel.name = frameType.ToString();
-            frame.panel.SetActive(false);
             frames[frameType] = frame;
             frame.Init();
             return frame;
@@ -101,12 +105,23 @@ namespace Hotfix
             frames.Remove(frameType);
         }
 
+        /// <summary>After a frame on a layer closes, the frame now on top of that layer is refreshed.</summary>
         public void FrameAdjust(Frame frame)
         {
-            if (frame.panel != null && frame.canvas != null)
+            if (frame.canvas == null)
             {
-                frame.panel.transform.SetAsFirstSibling();
+                return;
             }
+            Frame top = null;
+            foreach (var other in frames.Values)
+            {
+                if (other != frame && other.canvas == frame.canvas && other.State == FrameState.Show
+                    && (top == null || other.panel.transform.GetSiblingIndex() > top.panel.transform.GetSiblingIndex()))
+                {
+                    top = other;
+                }
+            }
+            top?.ToTopRefresh(false);
         }
 
         public void BackCanvas(Frame frame)
