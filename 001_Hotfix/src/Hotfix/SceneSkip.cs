@@ -35,6 +35,13 @@ namespace Hotfix
             Do();
             return Task.CompletedTask;
         }
+
+        protected static void Enter(GameScene scene)
+        {
+            GameSceneManager.gameScene = scene;
+            scene.Init();
+            scene.Enter();
+        }
     }
 
     public class SceneSkip
@@ -137,9 +144,7 @@ namespace Hotfix
 
         public override void Do()
         {
-            GameSceneManager.gameScene = new CityScene();
-            GameSceneManager.gameScene.Init();
-            GameSceneManager.gameScene.Enter();
+            Enter(new CityScene());
         }
     }
 
@@ -151,9 +156,7 @@ namespace Hotfix
 
         public override void Do()
         {
-            GameSceneManager.gameScene = new BattleScene();
-            GameSceneManager.gameScene.Init();
-            GameSceneManager.gameScene.Enter();
+            Enter(new BattleScene());
         }
     }
 
@@ -165,9 +168,7 @@ namespace Hotfix
 
         public override void Do()
         {
-            GameSceneManager.gameScene = new MapScene();
-            GameSceneManager.gameScene.Init();
-            GameSceneManager.gameScene.Enter();
+            Enter(new MapScene());
         }
     }
 }
