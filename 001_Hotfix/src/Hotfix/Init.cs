@@ -6,6 +6,7 @@
  * events, pools, scene and frames.
  */
 using System.Linq;
+using Hotfix.Battle;
 using Hotfix.Config;
 using UnityEngine;
 
@@ -34,6 +35,7 @@ namespace Hotfix
             SystemManager.Update();
             EventDispatcher.Instance.Update();
             GameSceneManager.gameScene?.Update();
+            BattleManager.Instance.Update();
             UIManager.Instance.Update();
         }
 
@@ -42,12 +44,14 @@ namespace Hotfix
             SystemManager.LateUpdate();
             GameObjectPoolManager.Instance.LateUpdate();
             GameSceneManager.gameScene?.LateUpdate();
+            BattleManager.Instance.LateUpdate();
             UIManager.Instance.LateUpdate();
         }
 
         public static void FixedUpdate()
         {
             SystemManager.FixedUpdate();
+            BattleManager.Instance.FixedUpdate();
             UIManager.Instance.FixedUpdate();
         }
     }
