@@ -21,7 +21,7 @@ namespace Game.Tests
                 sideRoad_size = 1, sideRoad_minCount = 1, sideRoad_maxCount = 2, sideRoad_gap = 5, delete_road_percent = 10,
                 wall_length_min = 3, wall_length_max = 6, wall_minCount = 1, wall_maxCount = 2,
                 park_minCount = 1, park_maxCount = 2, park_min_side = 3, park_percent = 50,
-                builds = new[] { "house" }, build_precent = 50, empty_decorations = new[] { "tree" }, empty_decorations_precent = 10,
+                builds = new[] { "house" }, build_precent = 2000, empty_decorations = new[] { "tree" }, empty_decorations_precent = 10,
                 road_decorations = new[] { "lamp" }, road_decorations_precent = 5, park_decorations = new[] { "bush" }, park_decorations_precent = 20,
             };
             RandomMapTool.isRunning = true;
