@@ -1,5 +1,5 @@
 // The game server stand-in's accounts and players: register, login with the areas, enter an area
-// (a one-time key for the gate), gate verify, random names, create character, player info, and the
+// (a one-time key for the gate), gate verify, random names, create character (with a starter hero), player info, and the
 // player's timed refreshes (each stamps its time, which the client keeps).
 using System;
 using System.Collections.Generic;
@@ -16,6 +16,7 @@ namespace GameServer
             public string Name;
             public string Password;
             public PlayerBaseInfo_DBComponent Player;
+            public PlayerHero_DBComponent Heroes;
         }
 
         private static readonly string[] surnames = { "赵", "钱", "孙", "李", "周", "吴", "郑", "王" };
@@ -24,6 +25,9 @@ namespace GameServer
         private readonly Dictionary<long, Account> gateKeys = new Dictionary<long, Account>();
         private readonly Random random = new Random();
         private readonly long openServerTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        /// <summary>The hero a new character starts with (CharacterLevelConfig and HeroConfig 2001).</summary>
+        private const int StarterHero = 2001;
 
         private static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
@@ -87,7 +91,11 @@ namespace GameServer
                 else if (accounts.Values.Any(a => a.Player != null && a.Player.Name == request.Name))
                     response.ErrorCode = ErrorCode.ERR_NameExist;
                 else
+                {
                     c.account.Player = new PlayerBaseInfo_DBComponent { Name = request.Name, Sex = request.Sex, PicId = request.PicId, Playerid = c.account.Id, Lv = 1, Tili = 100, DayRefresh = Now, CurLevelId = 1, CurLayerId = 1 };
+                    c.account.Heroes = new PlayerHero_DBComponent();
+                    c.account.Heroes.Heros.Add(new HeroInfo { Cid = StarterHero, Lv = 1 });
+                }
                 return response;
             });
             On<C2G_GetPlayerInfoRequest>((c, request) =>
@@ -102,7 +110,7 @@ namespace GameServer
                 response.GameTime = Now;
                 response.OpenServerTime = openServerTime;
                 response.StoryData = new PlayerStory_DBComponent();
-                response.HeroData = new PlayerHero_DBComponent();
+                response.HeroData = c.account.Heroes;
                 return response;
             });
             On<C2G_RefreshRequest>((c, request) =>

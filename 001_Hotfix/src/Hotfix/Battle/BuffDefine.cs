@@ -32,13 +32,13 @@ namespace Hotfix.Battle
         NotBuff,
         //禁止接受buff伤害
         NotBuffDamage,
-        // 不被击飞
-        NotHitFly,
-        // 霸体
-        SuperArmor,
-        // 无敌
-        Unbreakable,
         Max,
+        // Older names that callers use; baseEffect holds Max entries.
+        // 不被击飞, 霸体
+        NotHitFly = NotPassiveDisplacement,
+        SuperArmor = NotPassiveDisplacement,
+        // 无敌
+        Unbreakable = NotBeSelected,
     }
 
     /// <summary>

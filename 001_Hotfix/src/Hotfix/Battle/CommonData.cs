@@ -287,14 +287,12 @@ namespace Hotfix.Battle
         FireBuff_JS,
         //金币增幅
         GoldProfit,
-        // 暴击伤害
-        Critical,
-        // 物理减伤
-        ReducePhysicsDamage,
-        // 魔法减伤
-        ReduceMagicDamage,
         Max,
+        // Older names that callers use; the attribute arrays hold Max entries.
         MaxPro = Max,
+        Critical = Scale,
+        ReducePhysicsDamage = None,
+        ReduceMagicDamage = None,
         Force = Atk,
         atk = Atk,
         def = Defense,
