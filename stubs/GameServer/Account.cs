@@ -1,6 +1,7 @@
 // The game server stand-in's accounts and players: register, login with the areas, enter an area
-// (a one-time key for the gate), gate verify, random names, create character (with a starter hero), player info, and the
-// player's timed refreshes (each stamps its time, which the client keeps).
+// (a one-time key for the gate), gate verify, random names, create character (with a starter hero), player info, the player's
+// timed refreshes (each stamps its time, which the client keeps) and the idle reward (gold for the
+// time since the last claim, pushed to the client as a data sync).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +26,9 @@ namespace GameServer
         private readonly Dictionary<long, Account> gateKeys = new Dictionary<long, Account>();
         private readonly Random random = new Random();
         private readonly long openServerTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        /// <summary>Idle gold: so much a second since the last claim, for at most eight hours.</summary>
+        private const long GoldPerIdleSecond = 10, MaxIdleSeconds = 8 * 3600;
 
         /// <summary>The hero a new character starts with (CharacterLevelConfig and HeroConfig 2001).</summary>
         private const int StarterHero = 2001;
@@ -92,7 +96,7 @@ namespace GameServer
                     response.ErrorCode = ErrorCode.ERR_NameExist;
                 else
                 {
-                    c.account.Player = new PlayerBaseInfo_DBComponent { Name = request.Name, Sex = request.Sex, PicId = request.PicId, Playerid = c.account.Id, Lv = 1, Tili = 100, DayRefresh = Now, CurLevelId = 1, CurLayerId = 1 };
+                    c.account.Player = new PlayerBaseInfo_DBComponent { Name = request.Name, Sex = request.Sex, PicId = request.PicId, Playerid = c.account.Id, Lv = 1, Tili = 100, DayRefresh = Now, GjTime = Now, CurLevelId = 1, CurLayerId = 1 };
                     c.account.Heroes = new PlayerHero_DBComponent();
                     c.account.Heroes.Heros.Add(new HeroInfo { Cid = StarterHero, Lv = 1 });
                 }
@@ -130,6 +134,30 @@ namespace GameServer
                     player.TiliRefresh = Now;
                 }
                 response.Params1.Add(Now);
+                return response;
+            });
+            On<C2G_GetGuaJiAwardRequest>((c, request) =>
+            {
+                var response = new G2C_GetGuaJiAwardResponse();
+                var player = c.account?.Player;
+                if (player == null)
+                {
+                    response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
+                    return response;
+                }
+                long gold = Math.Min((Now - player.GjTime) / 1000, MaxIdleSeconds) * GoldPerIdleSecond;
+                player.GjTime = Now;
+                player.Gold += gold;
+                response.GjTime = player.GjTime;
+                if (gold > 0)
+                {
+                    response.Awards.Add((int)AttributeType.Gold);
+                    response.Awards.Add((int)gold);
+                }
+                var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
+                sync.Ls2.Add((long)AttributeType.Gold);
+                sync.Ls2.Add(player.Gold);
+                c.Send(sync, 0);
                 return response;
             });
         }

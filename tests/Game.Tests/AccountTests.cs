@@ -5,6 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     [Collection("engine")]
+    [TestCaseOrderer("Game.Tests.ByName", "Game.Tests")]
     public class AccountTests
     {
         private readonly Client client;
@@ -15,7 +16,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RegisterLoginEnterAreaCreateCharacterLandsInTheCity()
+        public void T1_RegisterLoginEnterAreaCreateCharacterLandsInTheCity()
         {
             var text = client.Run("type LoginPanel/account 12345", "type LoginPanel/password abcdef12", "click LoginPanel/btn_login", "ui");
             Assert.Contains("帐号只能是6至12个数字", text);
@@ -41,6 +42,25 @@ namespace Game.Tests
             Assert.Equal(SceneType.Main, SceneSkip.Instance.curScene);
             Assert.Equal(name, Hotfix.Game.localPlayer.baseInfo.Name);
             Assert.Equal(2, Hotfix.Game.localPlayer.baseInfo.Sex);
+        }
+
+        [Fact]
+        public void T2_CityShowsItsPagesAndAssetsAndTheIdleRewardAddsGoldThroughAPush()
+        {
+            var text = client.Run("wait 1", "ui");
+            Assert.Contains("page_shop\n            ShopPanel", text);
+            Assert.Contains("page_hero\n            HeroPanel", text);
+            Assert.Contains("toggle_level [on]", text);
+            Assert.Contains("txt_lv \"1\"", text);
+            Assert.Contains("txt_gold \"0\"", text);
+            Assert.Empty(Hotfix.Battle.BattleManager.Instance.characters.FindAll(c => c.IsDeath));
+            Assert.NotEmpty(Hotfix.Battle.BattleManager.Instance.characters);
+
+            text = client.Run("wait 2", "click btn_gjaward", "wait 1", "ui");
+            long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
+            Assert.True(gold >= 30, gold.ToString());
+            Assert.Contains("AwardPanel", text);
+            Assert.Contains($"txt_count \"{gold}\"", text);
         }
     }
 }

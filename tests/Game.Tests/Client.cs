@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine.StandIn;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 
 namespace Game.Tests
 {
@@ -58,5 +61,14 @@ namespace Game.Tests
     [CollectionDefinition("engine")]
     public class EngineCollection : ICollectionFixture<Client>
     {
+    }
+
+    /// <summary>Runs a class's tests in name order, for jobs that go on from where the last one left the client.</summary>
+    public class ByName : ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
+        {
+            return testCases.OrderBy(t => t.TestMethod.Method.Name);
+        }
     }
 }
