@@ -53,14 +53,29 @@ namespace Game.Tests
             Assert.Contains("toggle_level [on]", text);
             Assert.Contains("txt_lv \"1\"", text);
             Assert.Contains("txt_gold \"0\"", text);
-            Assert.Empty(Hotfix.Battle.BattleManager.Instance.characters.FindAll(c => c.IsDeath));
-            Assert.NotEmpty(Hotfix.Battle.BattleManager.Instance.characters);
+            Assert.Contains(Hotfix.Battle.BattleManager.Instance.characters, c => c.cid == 2001);
 
             text = client.Run("wait 2", "click btn_gjaward", "wait 1", "ui");
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
             Assert.True(gold >= 30, gold.ToString());
             Assert.Contains("AwardPanel", text);
             Assert.Contains($"txt_count \"{gold}\"", text);
+        }
+
+        [Fact]
+        public void T3_IdleBattleMonstersRunTheirTreeCloseInAndFightTheHeroes()
+        {
+            var battle = Hotfix.Battle.BattleManager.Instance;
+            var hero = battle.characters.Find(c => c.cid == 2001);
+            float Distance(Hotfix.Battle.Character c) => (c.Position - hero.Position).magnitude;
+            client.Run("frames 1");
+            var monster = battle.characters.FindLast(c => c.cid == 1001 && !c.IsDeath);
+            float start = Distance(monster);
+            client.Run("wait 2");
+
+            Assert.True(Distance(monster) < start || monster.IsDeath, $"{start} -> {Distance(monster)}");
+            Assert.True(hero.hp < hero.maxHp, hero.hp.ToString());
+            Assert.Contains(battle.characters, c => c.cid == 1001 && c.IsDeath);
         }
     }
 }
