@@ -77,5 +77,20 @@ namespace Game.Tests
             Assert.True(hero.hp < hero.maxHp, hero.hp.ToString());
             Assert.Contains(battle.characters, c => c.cid == 1001 && c.IsDeath);
         }
+
+        [Fact]
+        public void T4_AMonsterWithNoTargetInViewStaysOnPatrolNearWhereItStarted()
+        {
+            var battle = Hotfix.Battle.BattleManager.Instance;
+            var far = new Hotfix.Battle.Character();
+            far.Init(battle.GetId(), 1001, 2, new UnityEngine.Vector3(-30, 0, -30), UnityEngine.Vector3.forward);
+            battle.characters.Add(far);
+            client.Run("wait 1");
+
+            Assert.Null(far.aiAgent.followTarget);
+            Assert.True(far.aiAgent.idleTime > 0 || far.aiAgent.isPatrol);
+            Assert.NotEqual(Hotfix.Battle.State.Atk, far.state);
+            Assert.InRange((far.Position - far.initPos).magnitude, 0f, far.cf.patrolRadius * 0.01f + 0.5f);
+        }
     }
 }
