@@ -18,6 +18,7 @@ namespace GameServer
             public string Password;
             public PlayerBaseInfo_DBComponent Player;
             public PlayerHero_DBComponent Heroes;
+            public List<Mail> Mails = new List<Mail>();
         }
 
         private static readonly string[] surnames = { "赵", "钱", "孙", "李", "周", "吴", "郑", "王" };
@@ -33,10 +34,34 @@ namespace GameServer
         /// <summary>The hero a new character starts with (CharacterLevelConfig and HeroConfig 2001).</summary>
         private const int StarterHero = 2001;
 
+        /// <summary>The diamonds the welcome mail carries.</summary>
+        private const int WelcomeDiamonds = 100;
+
         private static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        /// <summary>Adds (id, count) pairs of gold and diamonds to the player and pushes the new values.</summary>
+        private void Grant(Connection c, IList<int> awards)
+        {
+            var player = c.account.Player;
+            var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
+            for (int i = 1; i < awards.Count; i += 2)
+            {
+                long value;
+                if (awards[i - 1] == (int)AttributeType.Gold)
+                    value = player.Gold += awards[i];
+                else if (awards[i - 1] == (int)AttributeType.Diamond)
+                    value = player.Diamond += awards[i];
+                else
+                    continue;
+                sync.Ls2.Add(awards[i - 1]);
+                sync.Ls2.Add(value);
+            }
+            c.Send(sync, 0);
+        }
 
         private void RegisterAccount()
         {
+            RegisterMail();
             On<C2L_RegisterRequest>((c, request) =>
             {
                 var response = new L2C_RegisterResponse();
@@ -99,6 +124,7 @@ namespace GameServer
                     c.account.Player = new PlayerBaseInfo_DBComponent { Name = request.Name, Sex = request.Sex, PicId = request.PicId, Playerid = c.account.Id, Lv = 1, Tili = 100, DayRefresh = Now, GjTime = Now, CurLevelId = 1, CurLayerId = 1 };
                     c.account.Heroes = new PlayerHero_DBComponent();
                     c.account.Heroes.Heros.Add(new HeroInfo { Cid = StarterHero, Lv = 1 });
+                    SendMail(c, c.account, MailType.SystemMail, (int)AttributeType.Diamond, WelcomeDiamonds);
                 }
                 return response;
             });
@@ -147,17 +173,13 @@ namespace GameServer
                 }
                 long gold = Math.Min((Now - player.GjTime) / 1000, MaxIdleSeconds) * GoldPerIdleSecond;
                 player.GjTime = Now;
-                player.Gold += gold;
                 response.GjTime = player.GjTime;
                 if (gold > 0)
                 {
                     response.Awards.Add((int)AttributeType.Gold);
                     response.Awards.Add((int)gold);
                 }
-                var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
-                sync.Ls2.Add((long)AttributeType.Gold);
-                sync.Ls2.Add(player.Gold);
-                c.Send(sync, 0);
+                Grant(c, response.Awards);
                 return response;
             });
         }

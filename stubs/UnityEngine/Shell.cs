@@ -56,17 +56,20 @@ namespace UnityEngine.StandIn
             }
         }
 
-        /// <summary>An active object by path from a root (as Transform.Find takes it), or by a unique name.</summary>
+        /// <summary>An active object by path from a root (as Transform.Find takes it), or by a unique name;
+        /// PATH#N takes the Nth of the objects that match.</summary>
         public static GameObject Find(string path)
         {
-            foreach (var r in Engine.Roots())
+            int hash = path.LastIndexOf('#'), pick = 0;
+            if (hash > 0 && int.TryParse(path.Substring(hash + 1), out pick)) path = path.Substring(0, hash);
+            foreach (var r in pick > 0 ? new GameObject[0] : Engine.Roots())
             {
                 if (!r.activeInHierarchy) continue;
                 if (r.name == path) return r;
                 if (path.StartsWith(r.name + "/")) { var t = r.transform.Find(path.Substring(r.name.Length + 1)); if (t != null && t.gameObject.activeInHierarchy) return t.gameObject; }
             }
             var named = Engine.AllObjects().OfType<GameObject>().Where(g => g.activeInHierarchy && (g.name == path || Path(g).EndsWith("/" + path))).ToList();
-            if (named.Count == 1) return named[0];
+            if (named.Count == 1 || pick > 0 && pick <= named.Count) return named[Math.Max(pick, 1) - 1];
             throw new ArgumentException(named.Count == 0 ? "no active object " + path : $"{named.Count} objects named {path}: give a path");
         }
 

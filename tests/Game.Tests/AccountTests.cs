@@ -92,5 +92,18 @@ namespace Game.Tests
             Assert.NotEqual(Hotfix.Battle.State.Atk, far.state);
             Assert.InRange((far.Position - far.initPos).magnitude, 0f, far.cf.patrolRadius * 0.01f + 0.5f);
         }
+
+        [Fact]
+        public void T5_TheWelcomeMailIsClaimedAndItsDiamondsArrive()
+        {
+            var text = client.Run("click btn_MailPanel", "toggle togglePrefab(Clone)#2", "frames 1", "ui");
+            Assert.Contains("txt_des \"欢迎来到游戏", text);
+            Assert.Equal(0, Hotfix.Game.localPlayer.baseInfo.Diamond);
+
+            text = client.Run("click mail/btn_deal", "wait 1", "ui");
+            Assert.Equal(100, Hotfix.Game.localPlayer.baseInfo.Diamond);
+            Assert.Contains("txt_diamond \"100\"", text);
+            Assert.Contains("btn_deal [button, disabled]", text);
+        }
     }
 }
