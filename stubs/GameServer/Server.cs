@@ -9,7 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading.Tasks;
+using System.Threading;
 using Google.Protobuf;
 using Hotfix;
 
@@ -65,7 +65,9 @@ namespace GameServer
                 {
                     return;
                 }
-                _ = Task.Run(() => Serve(new Connection(client)));
+                // A connection reads with blocking calls, so it gets a thread of its own rather than
+                // one of the pool's.
+                new Thread(() => Serve(new Connection(client))) { IsBackground = true }.Start();
             }
         }
 

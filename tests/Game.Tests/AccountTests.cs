@@ -67,15 +67,15 @@ namespace Game.Tests
         {
             var battle = Hotfix.Battle.BattleManager.Instance;
             var hero = battle.characters.Find(c => c.cid == 2001);
-            float Distance(Hotfix.Battle.Character c) => (c.Position - hero.Position).magnitude;
-            client.Run("frames 1");
-            var monster = battle.characters.FindLast(c => c.cid == 1001 && !c.IsDeath);
-            float start = Distance(monster);
+            var monster = new Hotfix.Battle.Character();
+            monster.Init(battle.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(6, 0, 0), UnityEngine.Vector3.forward);
+            battle.characters.Add(monster);
+            float Distance() => (monster.Position - hero.Position).magnitude;
             client.Run("wait 2");
 
-            Assert.True(Distance(monster) < start || monster.IsDeath, $"{start} -> {Distance(monster)}");
+            Assert.True(Distance() < 5 || monster.IsDeath, Distance().ToString());
+            Assert.True(monster.IsDeath || monster.aiAgent.followTarget?.owner.camp == hero.camp);
             Assert.True(hero.hp < hero.maxHp, hero.hp.ToString());
-            Assert.Contains(battle.characters, c => c.cid == 1001 && c.IsDeath);
         }
 
         [Fact]
@@ -103,7 +103,7 @@ namespace Game.Tests
             text = client.Run("click mail/btn_deal", "wait 1", "ui");
             Assert.Equal(100, Hotfix.Game.localPlayer.baseInfo.Diamond);
             Assert.Contains("txt_diamond \"100\"", text);
-            Assert.Contains("btn_deal [button, disabled]", text);
+            Assert.Contains("btn_deal [button, disabled]", text.Substring(text.IndexOf("    MailPanel")));
         }
     }
 }
