@@ -44,10 +44,13 @@ namespace Game.Tests
             Engine.Init();
             int fired = 0;
             var task = new IntervalTask(100, () => fired++);
+            long start = Hotfix.Game.nowTime;
             SystemManager.Get<TimeSystem>().Add(task);
             client.Run("wait 0.55");
             SystemManager.Get<TimeSystem>().Remove(task.Id);
-            Assert.InRange(fired, 3, 6);
+            long expected = (Hotfix.Game.nowTime - start) / 100;
+            Assert.InRange(fired, expected - 2, expected + 1);
+            Assert.True(fired >= 3);
 
             var seen = new List<long>();
             System.Action<EventPackage> record = e => seen.Add(e.param1);
