@@ -62,6 +62,7 @@ namespace GameServer
         private void RegisterAccount()
         {
             RegisterMail();
+            RegisterShop();
             On<C2L_RegisterRequest>((c, request) =>
             {
                 var response = new L2C_RegisterResponse();

@@ -105,5 +105,18 @@ namespace Game.Tests
             Assert.Contains("txt_diamond \"100\"", text);
             Assert.Contains("btn_deal [button, disabled]", text.Substring(text.IndexOf("    MailPanel")));
         }
+
+        [Fact]
+        public void T6_DiamondsExchangeForGoldAtTheFirstOffer()
+        {
+            var player = Hotfix.Game.localPlayer.baseInfo;
+            long diamond = player.Diamond, gold = player.Gold;
+            var text = client.Run("click MailPanel/btn_close", "click itme1", "frames 1", "ui");
+            Assert.Contains("txt_price \"10\"", text.Substring(text.IndexOf("ConfirmBuyPanel")));
+
+            client.Run("click btn_go", "wait 1");
+            Assert.Equal(diamond - 10, player.Diamond);
+            Assert.Equal(gold + 1000, player.Gold);
+        }
     }
 }

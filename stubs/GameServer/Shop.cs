@@ -1,0 +1,41 @@
+// The game server stand-in's shop: diamonds exchanged for gold at the offers of the shipped const
+// table (ConstConfig row 109: price and gold for each offer), granted and pushed.
+using System.IO;
+using System.Linq;
+using Data;
+
+namespace GameServer
+{
+    public partial class Server
+    {
+        private int[] goldOffers;
+
+        /// <summary>Column a1 of a row of the shipped ConstConfig.tsv (copied beside the server).</summary>
+        private static int[] ConstArray(int id)
+        {
+            var rows = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "ConstConfig.tsv"));
+            int column = rows[0].Split('\t').ToList().FindIndex(c => c.EndsWith(":a1"));
+            var cells = rows.Skip(1).Select(r => r.Split('\t')).First(r => r[0] == id.ToString());
+            return cells[column].Split(',').Select(int.Parse).ToArray();
+        }
+
+        private void RegisterShop()
+        {
+            goldOffers = ConstArray(109);
+            On<C2G_DiamondExchangeGoldRequest>((c, request) =>
+            {
+                var response = new G2C_DiamondExchangeGoldResponse();
+                int i = request.Index * 2;
+                if (c.account?.Player == null || i < 0 || i + 1 >= goldOffers.Length || c.account.Player.Diamond < goldOffers[i])
+                {
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                    return response;
+                }
+                response.ItemIds.Add((int)AttributeType.Gold);
+                response.ItemIds.Add(goldOffers[i + 1]);
+                Grant(c, new[] { (int)AttributeType.Diamond, -goldOffers[i], (int)AttributeType.Gold, goldOffers[i + 1] });
+                return response;
+            });
+        }
+    }
+}
