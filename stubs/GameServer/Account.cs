@@ -63,6 +63,7 @@ namespace GameServer
         {
             RegisterMail();
             RegisterShop();
+            RegisterChat();
             On<C2L_RegisterRequest>((c, request) =>
             {
                 var response = new L2C_RegisterResponse();
@@ -105,7 +106,10 @@ namespace GameServer
                 if (!gateKeys.Remove(request.Key, out c.account))
                     response.ErrorCode = ErrorCode.ERR_KeyError;
                 else
+                {
                     response.IsCreateRole = c.account.Player != null;
+                    online.Add(c);
+                }
                 return response;
             });
             On<C2M_GetRandomNameRequest>((c, request) =>

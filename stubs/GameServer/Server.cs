@@ -91,6 +91,10 @@ namespace GameServer
             }
             finally
             {
+                lock (sync)
+                {
+                    online.Remove(connection);
+                }
                 connection.Close();
             }
         }

@@ -43,6 +43,49 @@ namespace Hotfix
         private Object[] expressionSpriteAsset;
         private long preSendTime = 0;
 
+        public override void Init()
+        {
+            base.Init();
+            btn_expression = rc.Get<GameObject>("btn_expression").GetComponent<Button>();
+            btn_ShowPreContent = rc.Get<GameObject>("btn_ShowPreContent").GetComponent<Button>();
+            btn_preContent = rc.Get<GameObject>("btn_preContent").GetComponent<Button>();
+            btn_send = rc.Get<GameObject>("btn_send").GetComponent<Button>();
+            btn_close = rc.Get<GameObject>("btn_close").GetComponent<Button>();
+            txt_preContent = rc.Get<GameObject>("txt_preContent").GetComponent<TextMeshProUGUI>();
+            input_talk = rc.Get<GameObject>("input_talk").GetComponent<TMP_InputField>();
+            system_toggle = rc.Get<GameObject>("system_toggle").GetComponent<Toggle>();
+            world_toggle = rc.Get<GameObject>("world_toggle").GetComponent<Toggle>();
+            union_toggle = rc.Get<GameObject>("union_toggle").GetComponent<Toggle>();
+            city_toggle = rc.Get<GameObject>("city_toggle").GetComponent<Toggle>();
+            all_toggle = rc.Get<GameObject>("all_toggle").GetComponent<Toggle>();
+            Expression = rc.Get<GameObject>("Expression");
+            chatLoopList = rc.Get<GameObject>("chatLoopList").GetComponent<LoopListView2>();
+            btn_send.onClick.AddListener(ClickSend);
+            btn_close.onClick.AddListener(ClickBg);
+            btn_expression.onClick.AddListener(ClickExpression);
+            btn_preContent.onClick.AddListener(ClickPreTalk);
+            btn_ShowPreContent.onClick.AddListener(ClickShowPreTalk);
+            all_toggle.onValueChanged.AddListener(OnAllToggleChanged);
+            system_toggle.onValueChanged.AddListener(OnSystemToggleChanged);
+            world_toggle.onValueChanged.AddListener(OnWorldToggleChanged);
+            union_toggle.onValueChanged.AddListener(OnUnionToggleChanged);
+            city_toggle.onValueChanged.AddListener(OnCityToggleChanged);
+            chatLoopList.InitListView(0, OnGetItemByIndex);
+            // ChatManager reports added lines (param1 0, the lines in param3) and cleared channels
+            // (param1 1, the channel in param2).
+            AddRegister(EventIdType.ShowChatInfo, e =>
+            {
+                if (e.param1 == 0)
+                {
+                    foreach (ChatInfo info in (System.Collections.Generic.IEnumerable<ChatInfo>)e.param3) AddChatInfo(info);
+                }
+                else
+                {
+                    DeleteChatInfo((ChatChannel)e.param2);
+                }
+            });
+        }
+
         public override void Close()
         {
             base.Close();
