@@ -122,14 +122,15 @@ namespace Game.Tests
         [Fact]
         public void T7_AChatLineComesBackThroughThePushAndTheSameLineWithinAMinuteIsRefused()
         {
+            int before = Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat);
             client.Run("click ConfirmBuyPanel/btn_close", "click MainPanel/Chat/btn_chat", "type input_talk hello", "click btn_send", "wait 1");
             var text = client.Run("ui");
-            Assert.Equal(1, Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat));
+            Assert.Equal(before + 1, Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat));
             Assert.Contains("hello", text.Substring(text.IndexOf("    ChatPanel")));
 
             text = client.Run("type input_talk hello", "click btn_send", "frames 1", "ui");
             Assert.Contains("一分钟内无法发送重复内容!", text);
-            Assert.Equal(1, Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat));
+            Assert.Equal(before + 1, Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat));
         }
     }
 }
