@@ -64,6 +64,7 @@ namespace GameServer
             RegisterMail();
             RegisterShop();
             RegisterChat();
+            RegisterRank();
             On<C2L_RegisterRequest>((c, request) =>
             {
                 var response = new L2C_RegisterResponse();

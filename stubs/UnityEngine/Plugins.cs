@@ -379,7 +379,7 @@ namespace SuperScrollView
     /// name and asks the callback for item 0..count-1. Templates are the item prefabs of
     /// mItemPrefabDataList, or else the children of the content that are not items yet.
     /// </summary>
-    public class LoopListView2 : MonoBehaviour
+    public class LoopListView2 : MonoBehaviour, UnityEngine.EventSystems.IBeginDragHandler, UnityEngine.EventSystems.IDragHandler, UnityEngine.EventSystems.IEndDragHandler
     {
         public List<ItemPrefabConfData> mItemPrefabDataList = new List<ItemPrefabConfData>();
         public ListItemArrangeType mArrangeType;
@@ -398,6 +398,9 @@ namespace SuperScrollView
         public int ShownItemCount => shown.Count;
         public float ViewPortSize => ((RectTransform)(ScrollRect?.viewport ?? transform)).sizeDelta.y;
         public bool IsDraging { get; internal set; }
+        public void OnBeginDrag(UnityEngine.EventSystems.PointerEventData e) { IsDraging = true; mOnBeginDragAction?.Invoke(); }
+        public void OnDrag(UnityEngine.EventSystems.PointerEventData e) { mOnDragingAction?.Invoke(); }
+        public void OnEndDrag(UnityEngine.EventSystems.PointerEventData e) { IsDraging = false; mOnEndDragAction?.Invoke(); }
         public bool IsBottom => true;
 
         public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex, LoopListViewInitParam initParam = null)
@@ -406,8 +409,13 @@ namespace SuperScrollView
             foreach (var d in mItemPrefabDataList) if (d.mItemPrefab != null) Template(d.mItemPrefab);
             foreach (Transform c in ContainerTrans) if (c.GetComponent<LoopListViewItem2>() == null || !templates.ContainsKey(c.name)) Template(c.gameObject);
             ListViewInited = true;
-            SetListItemCount(itemTotalCount);
+            // The items are asked for on the list's next update, unless a count is set before.
+            ItemTotalCount = itemTotalCount;
+            refreshPending = true;
         }
+
+        bool refreshPending;
+        void Update() { if (refreshPending) RefreshAllShownItem(); }
 
         void Template(GameObject go)
         {
@@ -442,6 +450,7 @@ namespace SuperScrollView
 
         public void RefreshAllShownItem()
         {
+            refreshPending = false;
             foreach (var s in shown) { s.gameObject.SetActive(false); pool.Add(s); }
             shown.Clear();
             if (onGetItemByIndex == null) return;

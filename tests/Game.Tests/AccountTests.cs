@@ -132,5 +132,16 @@ namespace Game.Tests
             Assert.Contains("一分钟内无法发送重复内容!", text);
             Assert.Equal(before + 1, Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat));
         }
+
+        [Fact]
+        public void T8_TheRankingPagesInPlayersByLevelWithTheAskingPlayersPlace()
+        {
+            client.Run("click ChatPanel/btn_close", "click btn_PlayerSortPanel", "frames 1", "drag PlayerSortPanel/scrollView 0 -100", "wait 1");
+            var text = client.Run("ui");
+            text = text.Substring(text.IndexOf("    PlayerSortPanel"));
+            Assert.Contains($"txt_name \"{Hotfix.Game.localPlayer.baseInfo.Name}\"", text);
+            Assert.Contains("txt_sort \"1\"", text);
+            Assert.Contains("txt_my \"1\"", text);
+        }
     }
 }
