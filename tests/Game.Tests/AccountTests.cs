@@ -143,5 +143,36 @@ namespace Game.Tests
             Assert.Contains("txt_sort \"1\"", text);
             Assert.Contains("txt_my \"1\"", text);
         }
+
+        [Fact]
+        public void T9_AChatLineFromAnotherPlayerReachesThisOneThroughThePush()
+        {
+            // A second player, on a session of its own, logs in, makes a character and talks.
+            object Call(object request)
+            {
+                var call = ClientNetwork.Instance.Call(request, SessionType.Chat);
+                Assert.True(Engine.RunUntil(() => call.IsCompleted));
+                return call.Result;
+            }
+            bool Connect(int port)
+            {
+                var connect = ClientNetwork.Instance.Connect(SessionType.Chat, "127.0.0.1", port);
+                return Engine.RunUntil(() => connect.IsCompleted) && connect.Result;
+            }
+            Engine.Init();
+            Assert.True(Connect(client.Server.LoginPort));
+            Call(new Data.C2L_RegisterRequest { Account = "other123", Password = "secret1" });
+            Call(new Data.C2L_LoginRequest { Account = "other123", Password = "secret1" });
+            var area = (Data.L2C_EnterAreaResponse)Call(new Data.C2L_EnterAreaRequest { Areaid = 1 });
+            ClientNetwork.Instance.Disconnect(SessionType.Chat);
+            Assert.True(Connect(area.GatePort));
+            Call(new Data.C2Gate_PlayerGateVerifyRequest { Key = area.Key });
+            Call(new Data.C2M_CreateCharacterRequest { Name = "路人甲", Sex = 1 });
+            ClientNetwork.Instance.Send(new Data.C2S_ChatMessage { Channel = Data.ChatChannel.WorldChat, Talk = "hi" }, SessionType.Chat);
+
+            var text = client.Run("click MainPanel/Chat/btn_chat", "wait 1", "ui");
+            Assert.Contains("路人甲：</color>hi", text);
+            ClientNetwork.Instance.Disconnect(SessionType.Chat);
+        }
     }
 }
