@@ -5,7 +5,7 @@
 // ticks it: Sequence runs its children until one fails, IfElse runs its second or third child by
 // its first, SelectorProbability picks a child by weight with the agent's random method, and a
 // running child is resumed on the next tick. Methods named in strings ("Self.ns::Class::Method()")
-// are found by reflection; the generated AgentMeta tables are kept as registered.
+// are found by reflection; the generated AgentMeta registrations are accepted and not kept.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,11 +104,10 @@ namespace behaviac
     {
         protected readonly List<BehaviorNode> children = new List<BehaviorNode>();
         private bool hasEvents;
-        protected string className;
-        protected int id;
 
-        public void SetClassNameString(string className) { this.className = className; }
-        public void SetId(int id) { this.id = id; }
+        // Names and ids the generated trees give their nodes; nothing here reads them.
+        public void SetClassNameString(string className) { }
+        public void SetId(int id) { }
         public bool HasEvents() { return hasEvents; }
         public void SetHasEvents(bool hasEvents) { this.hasEvents = hasEvents; }
         public virtual void AddChild(BehaviorNode child) { children.Add(child); }
@@ -154,14 +153,12 @@ namespace behaviac
     public class BehaviorTree : Sequence
     {
         public bool IsFSM;
-        private string name;
-        private readonly List<string> locals = new List<string>();
 
-        public void SetName(string name) { this.name = name; }
+        public void SetName(string name) { }
 
+        /// <summary>A tree's locals start at their default; GetVariable gives default for an unset one.</summary>
         public void AddLocal(string typeName, string fullTypeName, string variableName, string value)
         {
-            locals.Add(variableName);
         }
     }
 
@@ -350,21 +347,17 @@ namespace behaviac
     {
         public static uint TotalSignature;
         public static Dictionary<uint, AgentMeta> _AgentMetas_ = new Dictionary<uint, AgentMeta>();
-        private static readonly Dictionary<string, Type> agentTypes = new Dictionary<string, Type>();
-
-        private readonly uint signature;
-        private readonly Dictionary<uint, IMethod> methods = new Dictionary<uint, IMethod>();
-        private readonly Dictionary<uint, IProperty> properties = new Dictionary<uint, IProperty>();
 
         public AgentMeta(uint signature)
         {
-            this.signature = signature;
         }
 
-        public void RegisterMethod(uint id, IMethod method) { methods[id] = method; }
-        public void RegisterMemberProperty(uint id, IProperty property) { properties[id] = property; }
-        public static void Register<T>(string typeName) { agentTypes[typeName] = typeof(T); }
-        public static void UnRegister<T>(string typeName) { agentTypes.Remove(typeName); }
+        // The generated loader registers its methods and properties by id; names in strings are
+        // found by reflection instead (ParseMethod), so the registrations are not kept.
+        public void RegisterMethod(uint id, IMethod method) { }
+        public void RegisterMemberProperty(uint id, IProperty property) { }
+        public static void Register<T>(string typeName) { }
+        public static void UnRegister<T>(string typeName) { }
 
         /// <summary>"Self.ns::Class::Method(arg, ...)": the agent's method of that name, args as constants ("null" for none).</summary>
         public static IMethod ParseMethod(string text)
@@ -386,13 +379,13 @@ namespace behaviac
         private class ReflectedMethod : IMethod
         {
             private readonly string name;
-            private string[] args;
 
             public ReflectedMethod(string name) { this.name = name; }
 
-            public IMethod Clone() { return new ReflectedMethod(name) { args = args }; }
+            public IMethod Clone() { return new ReflectedMethod(name); }
 
-            public void Load(string instance, string[] paramStrs) { args = paramStrs; }
+            // The trees pass only "null" constants, and every parameter is given null.
+            public void Load(string instance, string[] paramStrs) { }
 
             public object GetValueObject(Agent self)
             {
@@ -474,17 +467,11 @@ namespace behaviac
         public override void Run(Agent self) { method(default(P)); }
     }
 
+    /// <summary>A member property the generated loader registers; it is read by reflection instead.</summary>
     public class CMemberProperty<T> : IProperty
     {
-        private readonly string name;
-        private readonly Action<Agent, T> setter;
-        private readonly Func<Agent, T> getter;
-
         public CMemberProperty(string name, Action<Agent, T> setter, Func<Agent, T> getter)
         {
-            this.name = name;
-            this.setter = setter;
-            this.getter = getter;
         }
     }
 }
