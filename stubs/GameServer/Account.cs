@@ -61,10 +61,6 @@ namespace GameServer
 
         private void RegisterAccount()
         {
-            RegisterMail();
-            RegisterShop();
-            RegisterChat();
-            RegisterRank();
             On<C2L_RegisterRequest>((c, request) =>
             {
                 var response = new L2C_RegisterResponse();

@@ -29,6 +29,10 @@ namespace GameServer
             this.ip = ip;
             ProtocolDispatcher.Instance.Load(typeof(ProtocolDispatcher).Assembly.GetTypes().ToList());
             RegisterAccount();
+            RegisterMail();
+            RegisterShop();
+            RegisterChat();
+            RegisterRank();
         }
 
         /// <summary>Listens on both ports (0 takes a free one).</summary>
