@@ -1,5 +1,5 @@
 // The game server stand-in's accounts and players: register, login with the areas, enter an area
-// (a one-time key for the gate), gate verify, random names, create character (with a starter hero), player info, the player's
+// (a one-time key for the gate), gate verify, random names, create character (with a starter hero and box), player info, the player's
 // timed refreshes (each stamps its time, which the client keeps) and the idle reward (gold for the
 // time since the last claim, pushed to the client as a data sync).
 using System;
@@ -18,6 +18,7 @@ namespace GameServer
             public string Password;
             public PlayerBaseInfo_DBComponent Player;
             public PlayerHero_DBComponent Heroes;
+            public PlayerItem_DBComponent Items;
             public List<Mail> Mails = new List<Mail>();
         }
 
@@ -39,7 +40,7 @@ namespace GameServer
 
         private static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
-        /// <summary>Adds (id, count) pairs of gold and diamonds to the player and pushes the new values.</summary>
+        /// <summary>Adds (id, count) pairs of gold, diamonds and items to the player and pushes the new values.</summary>
         private void Grant(Connection c, IList<int> awards)
         {
             var player = c.account.Player;
@@ -51,6 +52,8 @@ namespace GameServer
                     value = player.Gold += awards[i];
                 else if (awards[i - 1] == (int)AttributeType.Diamond)
                     value = player.Diamond += awards[i];
+                else if (IsItem(awards[i - 1]))
+                    value = AddItem(c.account, awards[i - 1], awards[i]);
                 else
                     continue;
                 sync.Ls2.Add(awards[i - 1]);
@@ -126,6 +129,8 @@ namespace GameServer
                     c.account.Player = new PlayerBaseInfo_DBComponent { Name = request.Name, Sex = request.Sex, PicId = request.PicId, Playerid = c.account.Id, Lv = 1, Tili = 100, DayRefresh = Now, GjTime = Now, CurLevelId = 1, CurLayerId = 1 };
                     c.account.Heroes = new PlayerHero_DBComponent();
                     c.account.Heroes.Heros.Add(new HeroInfo { Cid = StarterHero, Lv = 1 });
+                    c.account.Items = new PlayerItem_DBComponent { BeibaoSize = 50 };
+                    AddItem(c.account, StarterBox, 1);
                     SendMail(c, c.account, MailType.SystemMail, (int)AttributeType.Diamond, WelcomeDiamonds);
                 }
                 return response;

@@ -30,6 +30,7 @@ namespace GameServer
             ProtocolDispatcher.Instance.Load(typeof(ProtocolDispatcher).Assembly.GetTypes().ToList());
             RegisterAccount();
             RegisterMail();
+            RegisterItems();
             RegisterShop();
             RegisterChat();
             RegisterRank();

@@ -10,14 +10,16 @@ namespace GameServer
     {
         private int[] goldOffers;
 
-        /// <summary>Column a1 of a row of the shipped ConstConfig.tsv (copied beside the server).</summary>
-        private static int[] ConstArray(int id)
+        /// <summary>A column of a row of a shipped table (Tables/*.tsv, copied beside the server) as numbers; none if the row or cell is not there.</summary>
+        private static int[] TableArray(string table, int id, string column)
         {
-            var rows = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "ConstConfig.tsv"));
-            int column = rows[0].Split('\t').ToList().FindIndex(c => c.EndsWith(":a1"));
-            var cells = rows.Skip(1).Select(r => r.Split('\t')).First(r => r[0] == id.ToString());
-            return cells[column].Split(',').Select(int.Parse).ToArray();
+            var rows = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Tables", table + ".tsv"));
+            int at = rows[0].Split('\t').ToList().FindIndex(c => c.EndsWith(":" + column));
+            var cells = rows.Skip(1).Select(r => r.Split('\t')).FirstOrDefault(r => r[0] == id.ToString());
+            return cells == null || at >= cells.Length || cells[at] == "" ? new int[0] : cells[at].Split(',').Select(int.Parse).ToArray();
         }
+
+        private static int[] ConstArray(int id) => TableArray("ConstConfig", id, "a1");
 
         private void RegisterShop()
         {

@@ -174,5 +174,22 @@ namespace Game.Tests
             Assert.Contains("路人甲：</color>hi", text);
             ClientNetwork.Instance.Disconnect(SessionType.Chat);
         }
+
+        [Fact]
+        public void T10_UsingTheStarterBoxAddsItsLootAndTakesItFromTheBag()
+        {
+            var player = Hotfix.Game.localPlayer.baseInfo;
+            long diamond = player.Diamond, gold = player.Gold;
+            var text = client.Run("click ChatPanel/btn_close", "click btn_KnapsackPanel", "wait 1", "ui");
+            Assert.Contains("txt_itemName \"木箱\"", text);
+            Assert.Equal(1, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001));
+
+            text = client.Run("click btn_use", "wait 1", "ui");
+            Assert.Contains("txt_count \"500\"", text.Substring(text.IndexOf("    AwardPanel")));
+            Assert.Null(SystemManager.Get<KnapsackSystem>().FindItem(80001));
+            Assert.Equal(gold + 500, player.Gold);
+            Assert.Equal(diamond + 20, player.Diamond);
+            Assert.DoesNotContain("txt_itemName", text);
+        }
     }
 }

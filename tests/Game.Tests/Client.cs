@@ -63,12 +63,12 @@ namespace Game.Tests
     {
     }
 
-    /// <summary>Runs a class's tests in name order, for jobs that go on from where the last one left the client.</summary>
+    /// <summary>Runs a class's tests in the order of the number in their names (T2 before T10), for jobs that go on from where the last one left the client.</summary>
     public class ByName : ITestCaseOrderer
     {
         public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
         {
-            return testCases.OrderBy(t => t.TestMethod.Method.Name);
+            return testCases.OrderBy(t => int.Parse(System.Text.RegularExpressions.Regex.Match(t.TestMethod.Method.Name, @"\d+").Value)).ThenBy(t => t.TestMethod.Method.Name);
         }
     }
 }

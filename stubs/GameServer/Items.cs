@@ -1,0 +1,65 @@
+// The game server stand-in's bag: each player's items in memory (a new character starts with a
+// box), the bag's list, and using boxes: each box opened gives the fixed loot of its BoxConfig
+// loot ids (LootConfig fixed_ids: id, -, count), granted with the boxes taken and pushed.
+using System.Collections.Generic;
+using System.Linq;
+using Data;
+
+namespace GameServer
+{
+    public partial class Server
+    {
+        /// <summary>The box a new character finds in its bag (ItemConfig and BoxConfig 80001).</summary>
+        private const int StarterBox = 80001;
+
+        /// <summary>The ids the client keeps as bag items (Player.OpAttr's item ranges).</summary>
+        private static bool IsItem(int cid) => cid >= 10000 && cid < 20000 || cid >= 70000 && cid < 90000;
+
+        /// <summary>Adds count (less than 0 takes) to the player's item and gives its new count.</summary>
+        private static int AddItem(Account account, int cid, int count)
+        {
+            var item = account.Items.Items.FirstOrDefault(i => i.Cid == cid);
+            if (item == null)
+                account.Items.Items.Add(item = new Item { Cid = cid });
+            item.Count += count;
+            if (item.TotalCount <= 0)
+                account.Items.Items.Remove(item);
+            return item.Count;
+        }
+
+        private void RegisterItems()
+        {
+            On<C2G_GetPlayerItemRequest>((c, request) =>
+            {
+                var response = new G2C_GetPlayerItemResponse();
+                if (c.account?.Items == null)
+                    response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
+                response.Info = c.account?.Items;
+                return response;
+            });
+            On<C2G_UseItemRequest>((c, request) =>
+            {
+                var response = new G2C_UseItemResponse();
+                var loots = TableArray("BoxConfig", request.ItemId, "lootIds");
+                var item = c.account?.Items?.Items.FirstOrDefault(i => i.Cid == request.ItemId);
+                if (item == null || request.Count <= 0 || item.Count < request.Count || loots.Length == 0)
+                {
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                    return response;
+                }
+                for (int n = 0; n < request.Count; n++)
+                    foreach (int loot in loots)
+                    {
+                        var ids = TableArray("LootConfig", loot, "fixed_ids");
+                        for (int i = 2; i < ids.Length; i += 3)
+                        {
+                            response.Awards.Add(ids[i - 2]);
+                            response.Awards.Add(ids[i]);
+                        }
+                    }
+                Grant(c, new List<int> { request.ItemId, -request.Count }.Concat(response.Awards).ToList());
+                return response;
+            });
+        }
+    }
+}
