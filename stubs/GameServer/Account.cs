@@ -32,19 +32,19 @@ namespace GameServer
         /// <summary>Idle gold: so much a second since the last claim, for at most eight hours.</summary>
         private const long GoldPerIdleSecond = 10, MaxIdleSeconds = 8 * 3600;
 
-        /// <summary>The hero a new character starts with (CharacterLevelConfig and HeroConfig 2001).</summary>
-        private const int StarterHero = 2001;
+        /// <summary>The hero a new character starts with (CharacterLevelConfig and HeroConfig 140002).</summary>
+        private const int StarterHero = 140002;
 
         /// <summary>The diamonds the welcome mail carries.</summary>
         private const int WelcomeDiamonds = 100;
 
         private static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
-        /// <summary>Adds (id, count) pairs of gold, diamonds and items to the player and pushes the new values.</summary>
-        private void Grant(Connection c, IList<int> awards)
+        /// <summary>Adds (id, count) pairs of gold, diamonds, items, hero chips and heroes to the player and pushes the new values (with what sync holds already).</summary>
+        private void Grant(Connection c, IList<int> awards, A2C_SynDataMessage sync = null)
         {
             var player = c.account.Player;
-            var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
+            sync = sync ?? new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
             for (int i = 1; i < awards.Count; i += 2)
             {
                 long value;
@@ -54,12 +54,27 @@ namespace GameServer
                     value = player.Diamond += awards[i];
                 else if (IsItem(awards[i - 1]))
                     value = AddItem(c.account, awards[i - 1], awards[i]);
+                else if (IsHero(awards[i - 1]) && !c.account.Heroes.Heros.Any(h => h.Cid == awards[i - 1]))
+                {
+                    c.account.Heroes.Heros.Add(new HeroInfo { Cid = awards[i - 1], Lv = 1 });
+                    value = 1;
+                }
                 else
                     continue;
                 sync.Ls2.Add(awards[i - 1]);
                 sync.Ls2.Add(value);
             }
             c.Send(sync, 0);
+        }
+
+        /// <summary>What the player has of gold, diamonds or an item.</summary>
+        private static long Count(Account account, int cid)
+        {
+            if (cid == (int)AttributeType.Gold)
+                return account.Player.Gold;
+            if (cid == (int)AttributeType.Diamond)
+                return account.Player.Diamond;
+            return ItemList(account, cid).FirstOrDefault(i => i.Cid == cid)?.Count ?? 0;
         }
 
         private void RegisterAccount()

@@ -12,18 +12,23 @@ namespace GameServer
         /// <summary>The box a new character finds in its bag (ItemConfig and BoxConfig 80001).</summary>
         private const int StarterBox = 80001;
 
-        /// <summary>The ids the client keeps as bag items (Player.OpAttr's item ranges).</summary>
-        private static bool IsItem(int cid) => cid >= 10000 && cid < 20000 || cid >= 70000 && cid < 90000;
+        /// <summary>The ids the client keeps as bag items and hero chips (Player.OpAttr's ranges).</summary>
+        private static bool IsItem(int cid) => cid >= 10000 && cid < 20000 || cid >= 70000 && cid < 90000 || IsHeroChip(cid);
+
+        private static bool IsHeroChip(int cid) => cid >= 240000 && cid < 250000;
+
+        private static IList<Item> ItemList(Account account, int cid) => IsHeroChip(cid) ? account.Items.HeroChips : account.Items.Items;
 
         /// <summary>Adds count (less than 0 takes) to the player's item and gives its new count.</summary>
         private static int AddItem(Account account, int cid, int count)
         {
-            var item = account.Items.Items.FirstOrDefault(i => i.Cid == cid);
+            var items = ItemList(account, cid);
+            var item = items.FirstOrDefault(i => i.Cid == cid);
             if (item == null)
-                account.Items.Items.Add(item = new Item { Cid = cid });
+                items.Add(item = new Item { Cid = cid });
             item.Count += count;
             if (item.TotalCount <= 0)
-                account.Items.Items.Remove(item);
+                items.Remove(item);
             return item.Count;
         }
 

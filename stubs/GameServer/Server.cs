@@ -31,6 +31,7 @@ namespace GameServer
             RegisterAccount();
             RegisterMail();
             RegisterItems();
+            RegisterHeroes();
             RegisterShop();
             RegisterChat();
             RegisterRank();

@@ -10,12 +10,12 @@ namespace GameServer
     {
         private int[] goldOffers;
 
-        /// <summary>A column of a row of a shipped table (Tables/*.tsv, copied beside the server) as numbers; none if the row or cell is not there.</summary>
-        private static int[] TableArray(string table, int id, string column)
+        /// <summary>A column of a row of a shipped table (Tables/*.tsv, copied beside the server) as numbers; none if the row or cell is not there. id2 is the second key of a two-key table.</summary>
+        private static int[] TableArray(string table, int id, string column, int? id2 = null)
         {
             var rows = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Tables", table + ".tsv"));
             int at = rows[0].Split('\t').ToList().FindIndex(c => c.EndsWith(":" + column));
-            var cells = rows.Skip(1).Select(r => r.Split('\t')).FirstOrDefault(r => r[0] == id.ToString());
+            var cells = rows.Skip(1).Select(r => r.Split('\t')).FirstOrDefault(r => r[0] == id.ToString() && (id2 == null || r[1] == id2.ToString()));
             return cells == null || at >= cells.Length || cells[at] == "" ? new int[0] : cells[at].Split(',').Select(int.Parse).ToArray();
         }
 

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Hotfix;
 using UnityEngine.StandIn;
 using Xunit;
@@ -53,7 +54,7 @@ namespace Game.Tests
             Assert.Contains("toggle_level [on]", text);
             Assert.Contains("txt_lv \"1\"", text);
             Assert.Contains("txt_gold \"0\"", text);
-            Assert.Contains(Hotfix.Battle.BattleManager.Instance.characters, c => c.cid == 2001);
+            Assert.Contains(Hotfix.Battle.BattleManager.Instance.characters, c => c.cid == 140002);
 
             text = client.Run("wait 2", "click btn_gjaward", "wait 1", "ui");
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
@@ -66,7 +67,7 @@ namespace Game.Tests
         public void T3_IdleBattleMonstersRunTheirTreeCloseInAndFightTheHeroes()
         {
             var battle = Hotfix.Battle.BattleManager.Instance;
-            var hero = battle.characters.Find(c => c.cid == 2001);
+            var hero = battle.characters.Find(c => c.cid == 140002);
             var monster = new Hotfix.Battle.Character();
             monster.Init(battle.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(6, 0, 0), UnityEngine.Vector3.forward);
             battle.characters.Add(monster);
@@ -190,6 +191,34 @@ namespace Game.Tests
             Assert.Equal(gold + 500, player.Gold);
             Assert.Equal(diamond + 20, player.Diamond);
             Assert.DoesNotContain("txt_itemName", text);
+        }
+
+        [Fact]
+        public void T11_ATenDrawGivesTenChipsForItsCostOneThePlayerCannotPayIsRefusedAndTheChipsUpgradeTheHero()
+        {
+            var player = Hotfix.Game.localPlayer;
+            long diamond = player.baseInfo.Diamond;
+            var text = client.Run("click AwardPanel/btn_close", "click KnapsackPanel/btn_return", "click btn_ChouAwardPanel", "click wj_ten_btn", "frames 1", "ui");
+            Assert.Contains("txt_content \"花费钻石 100\"", text);
+
+            text = client.Run("click MessagePanel/btn_1", "wait 1", "ui");
+            Assert.Equal(diamond - 100, player.baseInfo.Diamond);
+            Assert.Equal(10, Regex.Matches(text.Substring(text.IndexOf("    AwardPanel")), "CommonItemElem").Count);
+            Assert.Equal(20, SystemManager.Get<KnapsackSystem>().GetHeroChipCount(240002));
+
+            text = client.Run("click AwardPanel/btn_close", "click wj_ten_btn", "frames 1", "click MessagePanel/btn_1", "wait 1", "ui");
+            Assert.Contains("ERR_NotEnoughAsset", text);
+            Assert.Equal(diamond - 100, player.baseInfo.Diamond);
+
+            long gold = player.baseInfo.Gold;
+            text = client.Run("click ChouAwardPanel/btn_close", "click toggle_hero", "frames 2", "click btn_icon", "frames 1", "ui");
+            Assert.Contains("txt_chip \"20/10\"", text.Substring(text.IndexOf("    HeroDetailPanel")));
+
+            text = client.Run("click btn_upgrade", "wait 1", "ui");
+            Assert.Equal(2, player.FindHero(140002).Lv);
+            Assert.Equal(10, SystemManager.Get<KnapsackSystem>().GetHeroChipCount(240002));
+            Assert.Equal(gold - 200, player.baseInfo.Gold);
+            Assert.Contains("txt_lv \"等级:2\"", text);
         }
     }
 }

@@ -16,6 +16,7 @@ namespace Data
         public const int ERR_KeyError = 5;
         public const int ERR_PlayerNotExist = 6;
         public const int ERR_NameExist = 7;
+        public const int ERR_NotEnoughAsset = 8;
 
         private readonly int code;
 

@@ -1,10 +1,12 @@
 /*
  * Runs the functions that view events name (Helper.DoAction): every static method marked
  * [Function(name)] that takes the event's string[] parameters. ShowFrame opens the frame whose
- * FrameType is named by the first parameter, so a button can open a panel that no code opens.
+ * FrameType is named by the first parameter, with the numbers after it as the frame's arguments,
+ * so a button can open a panel that no code opens.
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -46,7 +48,7 @@ namespace Hotfix
         [Function("ShowFrame")]
         private static void ShowFrame(string[] param)
         {
-            UIManager.Instance.Show((FrameType)Enum.Parse(typeof(FrameType), param[0]));
+            UIManager.Instance.Show((FrameType)Enum.Parse(typeof(FrameType), param[0]), param.Length > 1 ? param.Skip(1).Select(p => (object)int.Parse(p)).ToArray() : null);
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Hotfix
         private static void SetButton(Button button, string text)
         {
             button.gameObject.SetActive(!string.IsNullOrEmpty(text));
-            button.GetComponentInChildren<Text>().text = text;
+            button.GetComponentInChildren<Text>(true).text = text;
         }
 
         private void Answer(Action action)
