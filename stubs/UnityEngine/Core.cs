@@ -134,10 +134,11 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        // As Unity does, the object asked is searched whether it is active or not; its children only when active or includeInactive.
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
-            var list = new List<T>();
-            Collect(this, list, includeInactive);
+            var list = new List<T>(GetComponents<T>());
+            foreach (Transform child in transform) Collect(child.gameObject, list, includeInactive);
             return list.ToArray();
         }
         static void Collect<T>(GameObject go, List<T> list, bool includeInactive)
