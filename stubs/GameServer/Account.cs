@@ -19,6 +19,7 @@ namespace GameServer
             public PlayerBaseInfo_DBComponent Player;
             public PlayerHero_DBComponent Heroes;
             public PlayerItem_DBComponent Items;
+            public PlayerStory_DBComponent Story;
             public List<Mail> Mails = new List<Mail>();
         }
 
@@ -32,8 +33,8 @@ namespace GameServer
         /// <summary>Idle gold: so much a second since the last claim, for at most eight hours.</summary>
         private const long GoldPerIdleSecond = 10, MaxIdleSeconds = 8 * 3600;
 
-        /// <summary>The hero a new character starts with (CharacterLevelConfig and HeroConfig 140002).</summary>
-        private const int StarterHero = 140002;
+        /// <summary>The hero a new character starts with (CharacterLevelConfig and HeroConfig 142001).</summary>
+        private const int StarterHero = 142001;
 
         /// <summary>The diamonds the welcome mail carries.</summary>
         private const int WelcomeDiamonds = 100;
@@ -145,6 +146,7 @@ namespace GameServer
                     c.account.Heroes = new PlayerHero_DBComponent();
                     c.account.Heroes.Heros.Add(new HeroInfo { Cid = StarterHero, Lv = 1 });
                     c.account.Items = new PlayerItem_DBComponent { BeibaoSize = 50 };
+                    c.account.Story = new PlayerStory_DBComponent();
                     AddItem(c.account, StarterBox, 1);
                     SendMail(c, c.account, MailType.SystemMail, (int)AttributeType.Diamond, WelcomeDiamonds);
                 }
@@ -161,7 +163,7 @@ namespace GameServer
                 response.Base = c.account.Player;
                 response.GameTime = Now;
                 response.OpenServerTime = openServerTime;
-                response.StoryData = new PlayerStory_DBComponent();
+                response.StoryData = c.account.Story;
                 response.HeroData = c.account.Heroes;
                 return response;
             });

@@ -32,6 +32,7 @@ namespace GameServer
             RegisterMail();
             RegisterItems();
             RegisterHeroes();
+            RegisterStory();
             RegisterShop();
             RegisterChat();
             RegisterRank();

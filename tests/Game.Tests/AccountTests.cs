@@ -54,7 +54,7 @@ namespace Game.Tests
             Assert.Contains("toggle_level [on]", text);
             Assert.Contains("txt_lv \"1\"", text);
             Assert.Contains("txt_gold \"0\"", text);
-            Assert.Contains(Hotfix.Battle.BattleManager.Instance.characters, c => c.cid == 140002);
+            Assert.Contains(Hotfix.Battle.BattleManager.Instance.characters, c => c.cid == 142001);
 
             text = client.Run("wait 2", "click btn_gjaward", "wait 1", "ui");
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
@@ -67,7 +67,7 @@ namespace Game.Tests
         public void T3_IdleBattleMonstersRunTheirTreeCloseInAndFightTheHeroes()
         {
             var battle = Hotfix.Battle.BattleManager.Instance;
-            var hero = battle.characters.Find(c => c.cid == 140002);
+            var hero = battle.characters.Find(c => c.cid == 142001);
             var monster = new Hotfix.Battle.Character();
             monster.Init(battle.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(6, 0, 0), UnityEngine.Vector3.forward);
             battle.characters.Add(monster);
@@ -204,7 +204,7 @@ namespace Game.Tests
             text = client.Run("click MessagePanel/btn_1", "wait 1", "ui");
             Assert.Equal(diamond - 100, player.baseInfo.Diamond);
             Assert.Equal(10, Regex.Matches(text.Substring(text.IndexOf("    AwardPanel")), "CommonItemElem").Count);
-            Assert.Equal(20, SystemManager.Get<KnapsackSystem>().GetHeroChipCount(240002));
+            Assert.Equal(20, SystemManager.Get<KnapsackSystem>().GetHeroChipCount(242001));
 
             text = client.Run("click AwardPanel/btn_close", "click wj_ten_btn", "frames 1", "click MessagePanel/btn_1", "wait 1", "ui");
             Assert.Contains("ERR_NotEnoughAsset", text);
@@ -215,10 +215,28 @@ namespace Game.Tests
             Assert.Contains("txt_chip \"20/10\"", text.Substring(text.IndexOf("    HeroDetailPanel")));
 
             text = client.Run("click btn_upgrade", "wait 1", "ui");
-            Assert.Equal(2, player.FindHero(140002).Lv);
-            Assert.Equal(10, SystemManager.Get<KnapsackSystem>().GetHeroChipCount(240002));
+            Assert.Equal(2, player.FindHero(142001).Lv);
+            Assert.Equal(10, SystemManager.Get<KnapsackSystem>().GetHeroChipCount(242001));
             Assert.Equal(gold - 200, player.baseInfo.Gold);
             Assert.Contains("txt_lv \"等级:2\"", text);
+        }
+
+        [Fact]
+        public void T12_TheFirstCityEntryPlaysItsStoryToTheEndWhoseEventOpensTheRecruitPanel()
+        {
+            var text = client.Run("ui");
+            Assert.Contains("txt_talk \"这里就是主城了。\"", text.Substring(text.IndexOf("    StoryPanel")));
+            Assert.Equal(1, Hotfix.Game.localPlayer.FindStory(3).StoryNodeId);
+
+            text = client.Run("click HeroDetailPanel/btn_back", "click btn_next", "click btn_next", "wait 1", "ui");
+            Assert.Contains("txt_talk \"主公，招募处在此。\"", text);
+            Assert.Contains("txt_npcName \"新兵\"", text);
+
+            text = client.Run("click btn_next", "wait 1", "ui");
+            Assert.Equal(0, Hotfix.Game.localPlayer.FindStory(3).StoryNodeId);
+            Assert.DoesNotContain("StoryPanel", text);
+            Assert.Contains("    ChouAwardPanel", text);
+            Assert.False(Hotfix.Game.localPlayer.TriggerStory(StoryTriggerType.Enter_Scene, (int)PlayerView.City));
         }
     }
 }

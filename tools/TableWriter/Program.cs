@@ -2,7 +2,7 @@
 // readable sources, 002_ILRuntime/Tables/<Config>.tsv, with the project's MMO_MemoryStream:
 // each row is a record (int32 length, then tag byte and value for each filled cell). The first
 // line names the columns as tag:type:name; types are int, long, short, byte, bool, string and
-// int[], long[] (values split by ','), string[] (split by '|'). Usage: TableWriter SOURCES OUT
+// int[], long[] (values split by ','), string[] (split by ';', as its strings may hold the '|' that event strings use). Usage: TableWriter SOURCES OUT
 using System;
 using System.IO;
 using System.Linq;
@@ -48,7 +48,7 @@ public static class Program
             case "string": s.WriteUTF8String(value); break;
             case "int[]": s.WriteIntArray(value.Split(',').Select(int.Parse).ToList()); break;
             case "long[]": s.WriteLongArray(value.Split(',').Select(long.Parse).ToList()); break;
-            case "string[]": s.WriteStringArray(value.Split('|').ToList()); break;
+            case "string[]": s.WriteStringArray(value.Split(';').ToList()); break;
             default: throw new FormatException("unknown column type " + type);
         }
     }
