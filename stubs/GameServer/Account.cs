@@ -68,6 +68,33 @@ namespace GameServer
             c.Send(sync, 0);
         }
 
+        /// <summary>
+        /// The (id, -count) pairs that pay a cost of (id, count) pairs, as Helper.CostAsset offers it:
+        /// gold short is paid in diamonds one for one; null when diamonds or an item fall short.
+        /// </summary>
+        private static List<int> Pay(Account account, IList<int> cost)
+        {
+            var paid = new List<int>();
+            long gold = 0, diamond = 0;
+            for (int i = 1; i < cost.Count; i += 2)
+            {
+                if (cost[i - 1] == (int)AttributeType.Gold)
+                    gold += cost[i];
+                else if (cost[i - 1] == (int)AttributeType.Diamond)
+                    diamond += cost[i];
+                else if (Count(account, cost[i - 1]) < cost[i])
+                    return null;
+                else
+                    paid.AddRange(new[] { cost[i - 1], -cost[i] });
+            }
+            diamond += Math.Max(0, gold - account.Player.Gold);
+            gold = Math.Min(gold, account.Player.Gold);
+            if (diamond > account.Player.Diamond)
+                return null;
+            paid.AddRange(new[] { (int)AttributeType.Gold, (int)-gold, (int)AttributeType.Diamond, (int)-diamond });
+            return paid;
+        }
+
         /// <summary>What the player has of gold, diamonds or an item.</summary>
         private static long Count(Account account, int cid)
         {

@@ -2,7 +2,7 @@
 // CharacterLevelConfig row when the next level's row is there; hero and skill draws (one, ten,
 // advanced) take the ConstConfig cost (40-43 heroes, 45-46 skills; one a day free by 44 and 47)
 // and give, for each draw, one (id, count) picked at random from the ids_range rows of the loot
-// that ConstConfig names (i1 of 40, 42 or 45). All is granted and pushed.
+// that ConstConfig names (i1 of 40, 42 or 45). Costs are paid as Pay says; all is granted and pushed.
 using System.Collections.Generic;
 using System.Linq;
 using Data;
@@ -33,7 +33,7 @@ namespace GameServer
             var player = c.account?.Player;
             if (player == null)
                 return ErrorCode.ERR_PlayerNotExist;
-            var cost = ConstArray(ten ? tenConst : oneConst).ToList();
+            var cost = ConstArray(ten ? tenConst : oneConst);
             var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
             if (free)
             {
@@ -45,11 +45,11 @@ namespace GameServer
                 if (count == AttributeType.HeroFree) { player.HeroFree++; player.HeroFreeTime = Now; }
                 else { player.SkillFree++; player.SkillFreeTime = Now; }
                 sync.Ls2.Add(new long[] { (int)count, used + 1, (int)time, Now });
-                cost.Clear();
+                cost = new int[0];
             }
-            for (int i = 1; i < cost.Count; i += 2)
-                if (Count(c.account, cost[i - 1]) < cost[i])
-                    return ErrorCode.ERR_NotEnoughAsset;
+            var paid = Pay(c.account, cost);
+            if (paid == null)
+                return ErrorCode.ERR_NotEnoughAsset;
             var pool = LootPool(TableArray("ConstConfig", oneConst, "i1")[0]);
             for (int n = ten ? 10 : 1; n > 0 && pool.Count > 0; n--)
             {
@@ -57,7 +57,7 @@ namespace GameServer
                 awards.Add(pick[0]);
                 awards.Add(pick[1]);
             }
-            Grant(c, cost.Select((v, i) => i % 2 == 1 ? -v : v).Concat(awards).ToList(), sync);
+            Grant(c, paid.Concat(awards).ToList(), sync);
             return ErrorCode.ERR_Success;
         }
 
@@ -81,17 +81,17 @@ namespace GameServer
             {
                 var response = new G2C_HeroUpgradeResponse();
                 var hero = c.account?.Heroes?.Heros.FirstOrDefault(h => h.Cid == request.HeroId);
-                var cost = hero == null ? null : TableArray("CharacterLevelConfig", hero.Cid, "upgrade_cost", hero.Lv);
+                var paid = hero == null ? null : Pay(c.account, TableArray("CharacterLevelConfig", hero.Cid, "upgrade_cost", hero.Lv));
                 if (hero == null || TableArray("CharacterLevelConfig", hero.Cid, "Id", hero.Lv + 1).Length == 0)
                     response.ErrorCode = ErrorCode.ERR_Exception;
-                else if (Enumerable.Range(0, cost.Length / 2).Any(i => Count(c.account, cost[2 * i]) < cost[2 * i + 1]))
+                else if (paid == null)
                     response.ErrorCode = ErrorCode.ERR_NotEnoughAsset;
                 else
                 {
                     hero.Lv++;
                     var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
                     sync.Ls3.Add(new long[] { hero.Cid, (int)AttributeType.Level, hero.Lv });
-                    Grant(c, cost.Select((v, i) => i % 2 == 1 ? -v : v).ToList(), sync);
+                    Grant(c, paid, sync);
                 }
                 return response;
             });

@@ -33,6 +33,7 @@ namespace GameServer
             RegisterItems();
             RegisterHeroes();
             RegisterStory();
+            RegisterActivities();
             RegisterShop();
             RegisterChat();
             RegisterRank();

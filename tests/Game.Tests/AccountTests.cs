@@ -238,5 +238,32 @@ namespace Game.Tests
             Assert.Contains("    ChouAwardPanel", text);
             Assert.False(Hotfix.Game.localPlayer.TriggerStory(StoryTriggerType.Enter_Scene, (int)PlayerView.City));
         }
+
+        [Fact]
+        public void T13_TheDivineGeneralActivityDrawReturnsItsAwardAndADrawPastTheGoldStopsAtTheShortfallPromptBuyingNothing()
+        {
+            var player = Hotfix.Game.localPlayer.baseInfo;
+            var text = client.Run("toggle toggles/CommonToggle(Clone)#1", "frames 1", "ui");
+            Assert.Contains("sj_one_txt \"500\"", text);
+
+            long gold = player.Gold;
+            int chips = SystemManager.Get<KnapsackSystem>().GetHeroChipCount(242001);
+            text = client.Run("click sj_one_btn", "frames 1", "click MessagePanel/btn_1", "wait 1", "ui");
+            Assert.Single(Regex.Matches(text.Substring(text.IndexOf("    AwardPanel")), "CommonItemElem"));
+            int gotChip = SystemManager.Get<KnapsackSystem>().GetHeroChipCount(242001) - chips;
+            Assert.Equal(gold - 500 + (gotChip == 1 ? 0 : 50), player.Gold);
+
+            gold = player.Gold;
+            long diamond = player.Diamond;
+            text = client.Run("click AwardPanel/btn_close", "click sj_ten_btn", "frames 1", "click MessagePanel/btn_1", "frames 1", "ui");
+            Assert.Contains($"txt_content \"花费钻石 {5000 - gold}\"", text);
+            client.Run("click MessagePanel/btn_close", "wait 1");
+            Assert.Equal(gold, player.Gold);
+            Assert.Equal(diamond, player.Diamond);
+
+            client.Run("click switch_btn", "frames 1", "click ChouSwitchSJPanel/switch_btn", "wait 1");
+            Assert.Equal(new long[] { 0, 0 }, Hotfix.Game.localPlayer.FindActivityRecord(Data.ActivityType.ShenJiang).Params1);
+            Assert.Equal(gold - 100, player.Gold);
+        }
     }
 }
