@@ -34,6 +34,7 @@ namespace GameServer
             RegisterHeroes();
             RegisterStory();
             RegisterActivities();
+            RegisterGuild();
             RegisterShop();
             RegisterChat();
             RegisterRank();

@@ -145,29 +145,38 @@ namespace Game.Tests
             Assert.Contains("txt_my \"1\"", text);
         }
 
-        [Fact]
-        public void T9_AChatLineFromAnotherPlayerReachesThisOneThroughThePush()
+        /// <summary>A call on the second player's session (SessionType.Chat).</summary>
+        private static object Call(object request)
         {
-            // A second player, on a session of its own, logs in, makes a character and talks.
-            object Call(object request)
-            {
-                var call = ClientNetwork.Instance.Call(request, SessionType.Chat);
-                Assert.True(Engine.RunUntil(() => call.IsCompleted));
-                return call.Result;
-            }
-            bool Connect(int port)
-            {
-                var connect = ClientNetwork.Instance.Connect(SessionType.Chat, "127.0.0.1", port);
-                return Engine.RunUntil(() => connect.IsCompleted) && connect.Result;
-            }
-            Engine.Init();
-            Assert.True(Connect(client.Server.LoginPort));
-            Call(new Data.C2L_RegisterRequest { Account = "other123", Password = "secret1" });
+            var call = ClientNetwork.Instance.Call(request, SessionType.Chat);
+            Assert.True(Engine.RunUntil(() => call.IsCompleted));
+            return call.Result;
+        }
+
+        private static bool Connect(int port)
+        {
+            var connect = ClientNetwork.Instance.Connect(SessionType.Chat, "127.0.0.1", port);
+            return Engine.RunUntil(() => connect.IsCompleted) && connect.Result;
+        }
+
+        /// <summary>The second player, connected to the login port, logs in and verifies on the gate.</summary>
+        private void OtherEntersTheGate()
+        {
             Call(new Data.C2L_LoginRequest { Account = "other123", Password = "secret1" });
             var area = (Data.L2C_EnterAreaResponse)Call(new Data.C2L_EnterAreaRequest { Areaid = 1 });
             ClientNetwork.Instance.Disconnect(SessionType.Chat);
             Assert.True(Connect(area.GatePort));
             Call(new Data.C2Gate_PlayerGateVerifyRequest { Key = area.Key });
+        }
+
+        [Fact]
+        public void T9_AChatLineFromAnotherPlayerReachesThisOneThroughThePush()
+        {
+            // A second player, on a session of its own, logs in, makes a character and talks.
+            Engine.Init();
+            Assert.True(Connect(client.Server.LoginPort));
+            Call(new Data.C2L_RegisterRequest { Account = "other123", Password = "secret1" });
+            OtherEntersTheGate();
             Call(new Data.C2M_CreateCharacterRequest { Name = "路人甲", Sex = 1 });
             ClientNetwork.Instance.Send(new Data.C2S_ChatMessage { Channel = Data.ChatChannel.WorldChat, Talk = "hi" }, SessionType.Chat);
 
@@ -264,6 +273,41 @@ namespace Game.Tests
             client.Run("click switch_btn", "frames 1", "click ChouSwitchSJPanel/switch_btn", "wait 1");
             Assert.Equal(new long[] { 0, 0 }, Hotfix.Game.localPlayer.FindActivityRecord(Data.ActivityType.ShenJiang).Params1);
             Assert.Equal(gold - 100, player.Gold);
+        }
+
+        [Fact]
+        public void T14_AGuildIsCreatedJoinedByASecondPlayerWhomTheLeaderKicksOutAndNamesThePanelRejectsSendNothing()
+        {
+            var player = Hotfix.Game.localPlayer.baseInfo;
+            foreach (var name in new[] { "", "一二三四五六七八九" })
+            {
+                var hint = client.Run("click ChouAwardPanel/btn_close", "click btn_GuildListPanel", "wait 1", "click btn_create", $"type Input_Name {name}",
+                    "click GuildCreatePanel/btn_create", "wait 1", "ui");
+                Assert.Contains("txt_content \"公会名称长度需在2至8字之间\"", hint);
+                Assert.DoesNotContain("ERR_", hint);
+                Assert.Equal(0, player.GuildId);
+            }
+
+            var text = client.Run("type Input_Name 天下会", "click GuildCreatePanel/btn_create", "frames 1", "click MessagePanel/btn_1", "wait 1", "ui");
+            Assert.Contains("txt_guildName \"天下会\"", text);
+            long guildId = player.GuildId;
+            Assert.True(guildId > 0);
+
+            Engine.Init();
+            Assert.True(Connect(client.Server.LoginPort));
+            OtherEntersTheGate();
+            Assert.Equal(0, ((Data.S2C_JoinGuildResponse)Call(new Data.C2S_JoinGuildRequest { GuildId = guildId })).ErrorCode);
+            text = client.Run("click btn_chengyuan", "wait 1", "ui");
+            Assert.Equal(2, SystemManager.Get<GuildSystem>().members.Count);
+            Assert.Contains("txt_name \"路人甲\"", text);
+
+            text = client.Run("click MemberElem2/btn_click#2", "click btn_func", "click funcs/func(Clone)#2", "frames 1", "ui");
+            Assert.Contains("txt_content \"你确定将此人踢出公会吗?\"", text);
+            text = client.Run("click MessagePanel/btn_1", "wait 1", "ui");
+            Assert.Single(SystemManager.Get<GuildSystem>().members);
+            Assert.DoesNotContain("路人甲", text);
+            Assert.NotEqual(0, ((Data.S2C_GetGuildInfoResponse)Call(new Data.C2S_GetGuildInfoRequest { GuildId = guildId })).ErrorCode);
+            ClientNetwork.Instance.Disconnect(SessionType.Chat);
         }
     }
 }

@@ -168,6 +168,7 @@ namespace Hotfix
             }
 
             baseInfo = rsp.Base;
+            id = baseInfo.Playerid;
             storyData = rsp.StoryData;
             heroData = rsp.HeroData;
             Game.gameTime = rsp.GameTime + TimeHelper.ClientNow() - nowTime;
