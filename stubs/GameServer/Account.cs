@@ -66,6 +66,7 @@ namespace GameServer
                 sync.Ls2.Add(value);
             }
             c.Send(sync, 0);
+            CheckTasks(c);
         }
 
         /// <summary>

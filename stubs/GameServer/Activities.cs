@@ -3,7 +3,6 @@
 // divine-general activity draws one or ten times (Activity_ShenJiang costs; each draw one pick
 // from the round's general's chip and the loot's id ranges) or switches the general (op 3, its
 // switch cost; kept as the player's activity record and pushed).
-using System.IO;
 using System.Linq;
 using Data;
 
@@ -18,8 +17,7 @@ namespace GameServer
             On<C2G_GetActivityRequest>((c, request) =>
             {
                 var response = new G2C_GetActivityResponse();
-                var rows = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Tables", "ActivityConfig.tsv")).Skip(1);
-                foreach (int id in rows.Select(r => int.Parse(r.Split('\t')[0])))
+                foreach (int id in TableIds("ActivityConfig"))
                     response.Activitys.Add(new ActivityInfo { Id = id, Data = ActivityData(id) });
                 return response;
             });
@@ -34,7 +32,7 @@ namespace GameServer
                     return response;
                 }
                 // Round 0 of the data above picks the first Activity_ShenJiang row.
-                int row = int.Parse(File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Tables", "Activity_ShenJiang.tsv"))[1].Split('\t')[0]);
+                int row = TableIds("Activity_ShenJiang").First();
                 var sjs = TableArray("Activity_ShenJiang", row, "sjs");
                 var record = story.Activitys.FirstOrDefault(r => r.AcType == (int)ActivityType.ShenJiang);
                 int sj = record != null && record.Params1.Count > 1 ? (int)record.Params1[1] : 0;

@@ -55,13 +55,19 @@ namespace GameServer
             MemberId = account.Id, GuildId = guildId, Job = job, Name = account.Player.Name, Icon = account.Player.PicId, CastleLv = account.Player.Lv,
         };
 
-        /// <summary>The guild of the asking player and their member record, if they may do op there.</summary>
-        private (Guild, GuildMember_DBComponent) Allowed(Connection c, long guildId, GuildOpType op)
+        /// <summary>The guild of the asking player and their member record, if they are in it.</summary>
+        private (Guild, GuildMember_DBComponent) Member(Connection c, long guildId)
         {
             if (c.account?.Player == null || c.account.Player.GuildId != guildId || !guilds.TryGetValue(guildId, out var guild))
                 return (null, null);
-            var self = guild.Members.First(m => m.MemberId == c.account.Id);
-            return TableArray("GuildLimitConfig", (int)self.Job, "funcs").Contains((int)op) ? (guild, self) : (null, null);
+            return (guild, guild.Members.First(m => m.MemberId == c.account.Id));
+        }
+
+        /// <summary>The guild of the asking player and their member record, if they may do op there.</summary>
+        private (Guild, GuildMember_DBComponent) Allowed(Connection c, long guildId, GuildOpType op)
+        {
+            var (guild, self) = Member(c, guildId);
+            return guild != null && TableArray("GuildLimitConfig", (int)self.Job, "funcs").Contains((int)op) ? (guild, self) : (null, null);
         }
 
         private void RegisterGuild()
@@ -79,6 +85,8 @@ namespace GameServer
                 else
                 {
                     var guild = new Guild { Info = new GuildInfo_DBComponent { GuildId = ++lastGuildId, Name = request.GuildName, Des = request.Declaration, Icon = request.Icon, Lv = 1, Time = Now } };
+                    guild.Detail.AcPoint = TableArray("GuildLvConfig", 1, "actionPoint")[0];
+                    guild.Detail.PoolTasks.AddRange(TableIds("TaskConfig").Where(id => TableArray("TaskConfig", id, "type")[0] == (int)TaskType.Guild));
                     guild.Members.Add(NewMember(c.account, guild.Info.GuildId, GuildJobType.Leader));
                     guilds[guild.Info.GuildId] = guild;
                     Grant(c, paid);

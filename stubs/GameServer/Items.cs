@@ -32,6 +32,19 @@ namespace GameServer
             return item.Count;
         }
 
+        /// <summary>The fixed loot (id, count pairs) of a box's BoxConfig loot ids.</summary>
+        private static List<int> BoxLoot(int box)
+        {
+            var awards = new List<int>();
+            foreach (int loot in TableArray("BoxConfig", box, "lootIds"))
+            {
+                var ids = TableArray("LootConfig", loot, "fixed_ids");
+                for (int i = 2; i < ids.Length; i += 3)
+                    awards.AddRange(new[] { ids[i - 2], ids[i] });
+            }
+            return awards;
+        }
+
         private void RegisterItems()
         {
             On<C2G_GetPlayerItemRequest>((c, request) =>
@@ -53,15 +66,7 @@ namespace GameServer
                     return response;
                 }
                 for (int n = 0; n < request.Count; n++)
-                    foreach (int loot in loots)
-                    {
-                        var ids = TableArray("LootConfig", loot, "fixed_ids");
-                        for (int i = 2; i < ids.Length; i += 3)
-                        {
-                            response.Awards.Add(ids[i - 2]);
-                            response.Awards.Add(ids[i]);
-                        }
-                    }
+                    response.Awards.AddRange(BoxLoot(request.ItemId));
                 Grant(c, new List<int> { request.ItemId, -request.Count }.Concat(response.Awards).ToList());
                 return response;
             });

@@ -35,6 +35,7 @@ namespace GameServer
             RegisterStory();
             RegisterActivities();
             RegisterGuild();
+            RegisterGuildTasks();
             RegisterShop();
             RegisterChat();
             RegisterRank();

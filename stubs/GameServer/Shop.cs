@@ -1,5 +1,6 @@
 // The game server stand-in's shop: diamonds exchanged for gold at the offers of the shipped const
 // table (ConstConfig row 109: price and gold for each offer), granted and pushed.
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Data;
@@ -18,6 +19,10 @@ namespace GameServer
             var cells = rows.Skip(1).Select(r => r.Split('\t')).FirstOrDefault(r => r[0] == id.ToString() && (id2 == null || r[1] == id2.ToString()));
             return cells == null || at >= cells.Length || cells[at] == "" ? new int[0] : cells[at].Split(',').Select(int.Parse).ToArray();
         }
+
+        /// <summary>The first column of every row of a shipped table.</summary>
+        private static IEnumerable<int> TableIds(string table) =>
+            File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Tables", table + ".tsv")).Skip(1).Select(r => int.Parse(r.Split('\t')[0]));
 
         private static int[] ConstArray(int id) => TableArray("ConstConfig", id, "a1");
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Hotfix;
 using UnityEngine.StandIn;
@@ -297,6 +298,8 @@ namespace Game.Tests
             Assert.True(Connect(client.Server.LoginPort));
             OtherEntersTheGate();
             Assert.Equal(0, ((Data.S2C_JoinGuildResponse)Call(new Data.C2S_JoinGuildRequest { GuildId = guildId })).ErrorCode);
+            // Its session leaves before the kick: in this one process its pushes would land on this player.
+            ClientNetwork.Instance.Disconnect(SessionType.Chat);
             text = client.Run("click btn_chengyuan", "wait 1", "ui");
             Assert.Equal(2, SystemManager.Get<GuildSystem>().members.Count);
             Assert.Contains("txt_name \"路人甲\"", text);
@@ -306,8 +309,31 @@ namespace Game.Tests
             text = client.Run("click MessagePanel/btn_1", "wait 1", "ui");
             Assert.Single(SystemManager.Get<GuildSystem>().members);
             Assert.DoesNotContain("路人甲", text);
+            Assert.Equal(guildId, player.GuildId);
+            Assert.True(Connect(client.Server.LoginPort));
+            OtherEntersTheGate();
             Assert.NotEqual(0, ((Data.S2C_GetGuildInfoResponse)Call(new Data.C2S_GetGuildInfoRequest { GuildId = guildId })).ErrorCode);
             ClientNetwork.Instance.Disconnect(SessionType.Chat);
+        }
+
+        [Fact]
+        public void T15_APublishedGuildTaskIsAcceptedFinishedByTheGoldHeldAndItsAwardReachesTheBag()
+        {
+            var text = client.Run("click GuildMumPanel/btn_close", "click btn_task", "frames 2", "click btn_pool", "frames 1", "ui");
+            Assert.Contains("txt_action \"100\"", text);
+
+            text = client.Run("click btn_send", "wait 1", "click btn_guildTask", "frames 1", "click btn_accept", "wait 1", "ui");
+            Assert.Contains("txt_action \"90\"", text);
+            Assert.Contains("txt_des2 \"(100/100)\"", text);
+            var task = Hotfix.Game.localPlayer.storyData.Tasks.Single();
+            Assert.Equal(Data.TaskState.TaskFinish, task.State);
+            long uid = task.Uid;
+
+            int boxes = SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001);
+            text = client.Run("click btn_award", "wait 1", "ui");
+            Assert.Equal(Data.TaskState.TaskEnd, Hotfix.Game.localPlayer.FindTask(uid).State);
+            Assert.Equal(boxes + 1, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001));
+            Assert.Contains("txt_hy \"10\"", text);
         }
     }
 }
