@@ -1,5 +1,7 @@
-// The game server stand-in's shop: diamonds exchanged for gold at the offers of the shipped const
-// table (ConstConfig row 109: price and gold for each offer), granted and pushed.
+// The game server stand-in's shops: diamonds exchanged for gold at the offers of the shipped const
+// table (ConstConfig row 109: price and gold for each offer); the activity shops' exchanges
+// (ActivityShopConfig cost type, ActivityShopItemConfig price and limit, the bought counts kept as
+// the player's shop record). All is granted and pushed.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -28,6 +30,33 @@ namespace GameServer
 
         private void RegisterShop()
         {
+            On<C2G_ActivityShopDuiHuanRequest>((c, request) =>
+            {
+                var response = new G2C_ActivityShopDuiHuanResponse();
+                var price = TableArray("ActivityShopItemConfig", request.ShopId, "price", request.ItemId);
+                int limit = TableArray("ActivityShopItemConfig", request.ShopId, "limit", request.ItemId).FirstOrDefault();
+                var shop = c.account?.Items?.Acshops.FirstOrDefault(s => s.ShopId == request.ShopId);
+                int at = shop == null ? -1 : Enumerable.Range(0, shop.Items.Count / 2).Select(i => 2 * i).FirstOrDefault(i => shop.Items[i] == request.ItemId, -1);
+                int bought = at < 0 ? 0 : shop.Items[at + 1];
+                var paid = price.Length == 0 || request.Count <= 0 ? null : Pay(c.account, new[] { TableArray("ActivityShopConfig", request.ShopId, "costType")[0], price[0] * request.Count });
+                if (paid == null || TableArray("ActivityShopConfig", request.ShopId, "shopType")[0] != 1 || limit > 0 && bought + request.Count > limit)
+                {
+                    response.ErrorCode = ErrorCode.ERR_NotEnoughAsset;
+                    return response;
+                }
+                if (shop == null)
+                    c.account.Items.Acshops.Add(shop = new ActivityShopBuyInfo { ShopId = request.ShopId, RefreshTime = Now });
+                if (at < 0)
+                {
+                    shop.Items.Add(new[] { request.ItemId, 0 });
+                    at = shop.Items.Count - 2;
+                }
+                shop.Items[at + 1] = bought + request.Count;
+                var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
+                sync.Infos.Add(new SynInfo { Cid = request.ShopId, Attr = AttributeType.Count, Op = AttrOp.SetOp, Array = { request.ItemId, bought + request.Count } });
+                Grant(c, paid.Concat(new[] { request.ItemId, request.Count }).ToList(), sync);
+                return response;
+            });
             goldOffers = ConstArray(109);
             On<C2G_DiamondExchangeGoldRequest>((c, request) =>
             {

@@ -335,5 +335,17 @@ namespace Game.Tests
             Assert.Equal(boxes + 1, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001));
             Assert.Contains("txt_hy \"10\"", text);
         }
+
+        [Fact]
+        public void T16_TheActivityShopExchangesGoldForABoxWithinItsLimit()
+        {
+            long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
+            int boxes = SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001);
+            var text = client.Run("click AwardPanel/btn_close", "click GuildTaskPanel/btn_close", "click GuildPanel/btn_close", "click btn_ActivityPanel", "frames 2",
+                "click btn_shop", "frames 2", "click btn_use", "wait 1", "ui");
+            Assert.Contains("txt_limit \"4/5\"", text);
+            Assert.Equal(gold - 100, Hotfix.Game.localPlayer.baseInfo.Gold);
+            Assert.Equal(boxes + 1, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001));
+        }
     }
 }
