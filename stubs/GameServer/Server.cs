@@ -36,6 +36,7 @@ namespace GameServer
             RegisterActivities();
             RegisterGuild();
             RegisterGuildTasks();
+            RegisterBattle();
             RegisterShop();
             RegisterChat();
             RegisterRank();

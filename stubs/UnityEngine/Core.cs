@@ -158,12 +158,18 @@ namespace UnityEngine
             foreach (var c in components.ToArray()) Engine.Call(c, methodName, value);
         }
 
+        // As in Unity, a name with '/' is a path: its first part names a root object.
         public static GameObject Find(string name)
         {
             foreach (var go in Engine.Roots())
             {
                 if (!go.activeInHierarchy) continue;
                 if (go.name == name) return go;
+                if (name.StartsWith(go.name + "/"))
+                {
+                    var p = go.transform.Find(name.Substring(go.name.Length + 1));
+                    if (p != null && p.gameObject.activeInHierarchy) return p.gameObject;
+                }
                 var t = go.transform.FindDeep(name);
                 if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
             }

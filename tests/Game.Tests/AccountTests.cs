@@ -347,5 +347,28 @@ namespace Game.Tests
             Assert.Equal(gold - 100, Hotfix.Game.localPlayer.baseInfo.Gold);
             Assert.Equal(boxes + 1, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001));
         }
+
+        [Fact]
+        public void T17_ALevelChallengedFromTheLineUpIsFoughtClearedAndPassedForItsAwardThenTheResultLeadsBackToTheCity()
+        {
+            long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
+            var text = client.Run("click ActivityShopPanel/btn_return", "click ActivityPanel/out_btn", "click toggle_level", "click btn_enter", "frames 1",
+                "click btn_join", "wait 1", "ui");
+            Assert.Contains("txt_name \"新兵\"", text.Substring(text.IndexOf("battlehero")));
+            Assert.Equal(new[] { 142001 }, Hotfix.Game.localPlayer.heroData.BattleHeros);
+
+            client.Run("click btn_battle", "wait 1");
+            Assert.IsType<BattleScene>(GameSceneManager.gameScene);
+            Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000));
+            text = client.Run("ui");
+            text = text.Substring(text.IndexOf("    BattleResultPanel"));
+            Assert.Contains("txt_killNum \"2\"", text);
+            Assert.Contains("txt_count \"200\"", text);
+            Assert.Equal(gold + 200, Hotfix.Game.localPlayer.baseInfo.Gold);
+
+            client.Run("click BattleResultPanel/bg", "wait 2");
+            Assert.IsType<CityScene>(GameSceneManager.gameScene);
+            Assert.False(Hotfix.Battle.BattleManager.Instance.isBattleResult);
+        }
     }
 }

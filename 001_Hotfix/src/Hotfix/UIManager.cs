@@ -35,6 +35,11 @@ namespace Hotfix
                 layers[i].sortingOrder = i * 1000;
                 layers[i].worldCamera = UICamera;
             }
+            // The battle's joystick, which BattlePanel finds under the root and shows.
+            GameObject joystickCanvas = new GameObject("JoystickCanvas", typeof(RectTransform), typeof(Canvas));
+            joystickCanvas.transform.SetParent(root.transform, false);
+            GameObject joystick = new GameObject("moveJoystick", typeof(RectTransform), typeof(ETCJoystick));
+            joystick.transform.SetParent(joystickCanvas.transform, false);
         }
 
         public static ShowLayer LayerOf(FrameType frameType)

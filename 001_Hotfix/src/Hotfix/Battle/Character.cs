@@ -184,7 +184,7 @@ namespace Hotfix.Battle
         {
             this.id = id;
             this.star = star;
-            this.characterType = cid == PlayerInputManager.playerCharacterId ? CharacterType.Player : CharacterType.Monster;
+            this.characterType = cid == PlayerInputManager.playerCharacterId ? CharacterType.Player : CharacterType.Hero;
             isPlayerCtrl = cid != PlayerInputManager.playerCharacterId;
             this.lvCf = Hotfix.Config.ConfigManager.Instance.Get<Hotfix.Config.CharacterLevelConfig>(cid, lv);
             if (lvCf == null)

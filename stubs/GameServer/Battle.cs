@@ -1,0 +1,99 @@
+// The game server stand-in's levels: the line-up (owned heroes, at most four), a challenge of a
+// SceneLevelConfig layer (the saved record replaced by the one sent), passing a layer (the record
+// kept; the award is the fixed loot of the layer's passDropId; passing the last layer of the
+// current level moves the player to the next level, or marks all passed), the end of a challenge
+// pickups during a challenge and the doubled reward after an ad (the items sent, once more).
+using System.Linq;
+using Data;
+
+namespace GameServer
+{
+    public partial class Server
+    {
+        private void RegisterBattle()
+        {
+            On<C2G_HeroGoToBattleRequest>((c, request) =>
+            {
+                var response = new G2C_HeroGoToBattleResponse();
+                var heroes = c.account?.Heroes;
+                if (heroes == null || request.HeroIds.Count > 4 || request.HeroIds.Distinct().Count() != request.HeroIds.Count || request.HeroIds.Any(id => heroes.Heros.All(h => h.Cid != id)))
+                {
+                    response.ErrorCode = 10;
+                    response.HeroIds.AddRange(heroes?.BattleHeros ?? new Google.Protobuf.Collections.RepeatedField<int>());
+                    return response;
+                }
+                heroes.BattleHeros.Clear();
+                heroes.BattleHeros.AddRange(request.HeroIds);
+                return response;
+            });
+            On<C2G_ChallengeLevelRequest>((c, request) =>
+            {
+                var response = new G2C_ChallengeLevelResponse();
+                if (c.account?.Heroes == null || TableArray("SceneLevelConfig", request.LevelId, "Id", request.LayerId).Length == 0)
+                {
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                    return response;
+                }
+                c.account.Heroes.IsBattling = true;
+                c.account.Heroes.LevelRecord = request.Record;
+                return response;
+            });
+            On<C2G_PassLevelRequest>((c, request) =>
+            {
+                var response = new G2C_PassLevelResponse();
+                var player = c.account?.Player;
+                var drop = TableArray("SceneLevelConfig", request.LevelId, "passDropId", request.LayerId);
+                if (player == null || !c.account.Heroes.IsBattling || drop.Length == 0)
+                {
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                    return response;
+                }
+                c.account.Heroes.LevelRecord = request.Record;
+                var ids = TableArray("LootConfig", drop[0], "fixed_ids");
+                for (int i = 2; i < ids.Length; i += 3)
+                    response.Awards.Add(new[] { ids[i - 2], ids[i] });
+                var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
+                if (request.LevelId == player.CurLevelId && TableArray("SceneLevelConfig", request.LevelId, "Id", request.LayerId + 1).Length == 0)
+                {
+                    if (TableArray("SceneLevelConfig", player.CurLevelId + 1, "Id", 1).Length > 0)
+                        player.CurLevelId++;
+                    else
+                        player.IsPass = true;
+                    sync.Ls2.Add(new long[] { (int)AttributeType.LevelId, player.CurLevelId, (int)AttributeType.IsPass, player.IsPass ? 1 : 0 });
+                }
+                Grant(c, response.Awards, sync);
+                return response;
+            });
+            On<C2G_EndLevelChallengeRequest>((c, request) =>
+            {
+                if (c.account?.Heroes != null)
+                {
+                    c.account.Heroes.IsBattling = false;
+                    c.account.Heroes.LevelRecord = null;
+                }
+                return new G2C_EndLevelChallengeResponse();
+            });
+            On<C2G_PickupItemRequest>((c, request) =>
+            {
+                var response = new G2C_PickupItemResponse();
+                if (c.account?.Heroes?.IsBattling != true)
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                else
+                    Grant(c, request.ItemIds);
+                return response;
+            });
+            On<C2G_OnclickAdsRequest>((c, request) =>
+            {
+                var response = new G2C_OnclickAdsResponse();
+                if (c.account?.Player == null)
+                    response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
+                else
+                {
+                    response.Awards.AddRange(request.Items);
+                    Grant(c, response.Awards);
+                }
+                return response;
+            });
+        }
+    }
+}
