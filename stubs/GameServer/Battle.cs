@@ -2,7 +2,7 @@
 // SceneLevelConfig layer (the saved record replaced by the one sent), passing a layer (the record
 // kept; the award is the fixed loot of the layer's passDropId; passing the last layer of the
 // current level moves the player to the next level, or marks all passed), the end of a challenge
-// pickups during a challenge and the doubled reward after an ad (the items sent, once more).
+// going on with a saved challenge or dropping it, pickups during a challenge and the doubled reward after an ad (the items sent, once more).
 using System.Linq;
 using Data;
 
@@ -63,6 +63,15 @@ namespace GameServer
                 }
                 Grant(c, response.Awards, sync);
                 return response;
+            });
+            On<C2G_GoOnRecordBattleRequest>((c, request) =>
+            {
+                if (c.account?.Heroes != null && !request.IsGoOn)
+                {
+                    c.account.Heroes.IsBattling = false;
+                    c.account.Heroes.LevelRecord = null;
+                }
+                return new G2C_GoOnRecordBattleResponse();
             });
             On<C2G_EndLevelChallengeRequest>((c, request) =>
             {

@@ -349,7 +349,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void T17_ALevelChallengedFromTheLineUpIsFoughtClearedAndPassedForItsAwardThenTheResultLeadsBackToTheCity()
+        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
             var text = client.Run("click ActivityShopPanel/btn_return", "click ActivityPanel/out_btn", "click toggle_level", "click btn_enter", "frames 1",
@@ -362,9 +362,10 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000));
             text = client.Run("ui");
             text = text.Substring(text.IndexOf("    BattleResultPanel"));
-            Assert.Contains("txt_killNum \"2\"", text);
-            Assert.Contains("txt_count \"200\"", text);
-            Assert.Equal(gold + 200, Hotfix.Game.localPlayer.baseInfo.Gold);
+            Assert.Contains("txt_killNum \"4\"", text);
+            Assert.Contains("txt_count \"400\"", text);
+            Assert.Equal(gold + 400, Hotfix.Game.localPlayer.baseInfo.Gold);
+            Assert.True(Hotfix.Game.localPlayer.baseInfo.IsPass);
 
             client.Run("click BattleResultPanel/bg", "wait 2");
             Assert.IsType<CityScene>(GameSceneManager.gameScene);
