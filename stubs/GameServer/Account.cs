@@ -20,6 +20,9 @@ namespace GameServer
             public PlayerHero_DBComponent Heroes;
             public PlayerItem_DBComponent Items;
             public PlayerStory_DBComponent Story;
+            public List<ReportInfo> Reports = new List<ReportInfo>();
+            /// <summary>What the passes of the running level challenge gave.</summary>
+            public List<int> ChallengeAwards = new List<int>();
             public List<Mail> Mails = new List<Mail>();
         }
 

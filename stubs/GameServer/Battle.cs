@@ -1,8 +1,9 @@
 // The game server stand-in's levels: the line-up (owned heroes, at most four), a challenge of a
 // SceneLevelConfig layer (the saved record replaced by the one sent), passing a layer (the record
 // kept; the award is the fixed loot of the layer's passDropId; passing the last layer of the
-// current level moves the player to the next level, or marks all passed), the end of a challenge
-// going on with a saved challenge or dropping it, pickups during a challenge and the doubled reward after an ad (the items sent, once more).
+// current level moves the player to the next level, or marks all passed), going on with a saved
+// challenge or dropping it, pickups during a challenge, the end of a challenge (filed as a report,
+// Reports.cs) and the doubled reward after an ad (the items sent, once more).
 using System.Linq;
 using Data;
 
@@ -34,6 +35,8 @@ namespace GameServer
                     response.ErrorCode = ErrorCode.ERR_Exception;
                     return response;
                 }
+                if (request.Record == null)
+                    c.account.ChallengeAwards.Clear();
                 c.account.Heroes.IsBattling = true;
                 c.account.Heroes.LevelRecord = request.Record;
                 return response;
@@ -61,6 +64,7 @@ namespace GameServer
                         player.IsPass = true;
                     sync.Ls2.Add(new long[] { (int)AttributeType.LevelId, player.CurLevelId, (int)AttributeType.IsPass, player.IsPass ? 1 : 0 });
                 }
+                c.account.ChallengeAwards.AddRange(response.Awards);
                 Grant(c, response.Awards, sync);
                 return response;
             });
@@ -75,6 +79,8 @@ namespace GameServer
             });
             On<C2G_EndLevelChallengeRequest>((c, request) =>
             {
+                if (c.account?.Heroes?.IsBattling == true)
+                    FileReport(c);
                 if (c.account?.Heroes != null)
                 {
                     c.account.Heroes.IsBattling = false;

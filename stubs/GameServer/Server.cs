@@ -37,6 +37,7 @@ namespace GameServer
             RegisterGuild();
             RegisterGuildTasks();
             RegisterBattle();
+            RegisterReports();
             RegisterShop();
             RegisterChat();
             RegisterRank();

@@ -399,7 +399,13 @@ namespace SuperScrollView
         public float ViewPortSize => ((RectTransform)(ScrollRect?.viewport ?? transform)).sizeDelta.y;
         public bool IsDraging { get; internal set; }
         public void OnBeginDrag(UnityEngine.EventSystems.PointerEventData e) { IsDraging = true; mOnBeginDragAction?.Invoke(); }
-        public void OnDrag(UnityEngine.EventSystems.PointerEventData e) { mOnDragingAction?.Invoke(); }
+        // Dragging the content up (a positive y) scrolls towards the last items, as far as they go past the viewport.
+        float scroll;
+        public void OnDrag(UnityEngine.EventSystems.PointerEventData e)
+        {
+            scroll = Mathf.Clamp(scroll + e.delta.y, 0, Math.Max(0, shown.Sum(x => x.ItemSize) - ViewPortSize));
+            mOnDragingAction?.Invoke();
+        }
         public void OnEndDrag(UnityEngine.EventSystems.PointerEventData e) { IsDraging = false; mOnEndDragAction?.Invoke(); }
         public bool IsBottom => true;
 
@@ -471,7 +477,7 @@ namespace SuperScrollView
         public LoopListViewItem2 GetShownItemByIndex(int index) => index >= 0 && index < shown.Count ? shown[index] : null;
         public Vector3 GetItemCornerPosInViewPort(LoopListViewItem2 item, ItemCornerEnum corner = ItemCornerEnum.LeftBottom)
         {
-            float y = 0;
+            float y = scroll;
             foreach (var s in shown) { if (s == item) break; y -= s.ItemSize; }
             return new Vector3(0, y - (corner == ItemCornerEnum.LeftBottom || corner == ItemCornerEnum.RightBottom ? item.ItemSize : 0), 0);
         }

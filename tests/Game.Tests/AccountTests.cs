@@ -146,10 +146,10 @@ namespace Game.Tests
             Assert.Contains("txt_my \"1\"", text);
         }
 
-        /// <summary>A call on the second player's session (SessionType.Chat).</summary>
-        private static object Call(object request)
+        /// <summary>A call on the second player's session (SessionType.Chat), or on this player's.</summary>
+        private static object Call(object request, SessionType session = SessionType.Chat)
         {
-            var call = ClientNetwork.Instance.Call(request, SessionType.Chat);
+            var call = ClientNetwork.Instance.Call(request, session);
             Assert.True(Engine.RunUntil(() => call.IsCompleted));
             return call.Result;
         }
@@ -370,6 +370,26 @@ namespace Game.Tests
             client.Run("click BattleResultPanel/bg", "wait 2");
             Assert.IsType<CityScene>(GameSceneManager.gameScene);
             Assert.False(Hotfix.Battle.BattleManager.Instance.isBattleResult);
+        }
+
+        [Fact]
+        public void T18_EndedChallengesAreFiledAsReportsThatPageInOrder()
+        {
+            var reports = SystemManager.Get<ReportSystem>();
+            Assert.Equal(1, reports.reports.Single().Winner);
+            for (int i = 0; i < 11; i++)
+            {
+                Call(new Data.C2G_ChallengeLevelRequest { LevelId = 1, LayerId = 1 }, SessionType.Gate);
+                Call(new Data.C2G_EndLevelChallengeRequest(), SessionType.Gate);
+            }
+            Assert.Equal(12, reports.reports.Count);
+
+            reports.reports.Clear();
+            client.Run("click btn_MailPanel", "toggle togglePrefab(Clone)#5", "wait 1");
+            Assert.Equal(10, reports.reports.Count);
+            client.Run("wait 2", "drag BattleReportPanel/scrollView 0 1000", "wait 1");
+            Assert.Equal(Enumerable.Range(1, 12).Select(i => (long)i), reports.reports.Select(r => r.Id - reports.reports[0].Id + 1));
+            Assert.Equal(2, reports.reports[11].Winner);
         }
     }
 }
