@@ -377,6 +377,7 @@ namespace Game.Tests
         {
             var reports = SystemManager.Get<ReportSystem>();
             Assert.Equal(1, reports.reports.Single().Winner);
+            Engine.Init();
             for (int i = 0; i < 11; i++)
             {
                 Call(new Data.C2G_ChallengeLevelRequest { LevelId = 1, LayerId = 1 }, SessionType.Gate);
