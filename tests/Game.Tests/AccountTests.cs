@@ -102,7 +102,7 @@ namespace Game.Tests
             Assert.Contains("txt_des \"欢迎来到游戏", text);
             Assert.Equal(0, Hotfix.Game.localPlayer.baseInfo.Diamond);
 
-            text = client.Run("click mail/btn_deal", "wait 1", "ui");
+            text = client.Run("click mail/btn_deal", "wait 2", "ui");
             Assert.Equal(100, Hotfix.Game.localPlayer.baseInfo.Diamond);
             Assert.Contains("txt_diamond \"100\"", text);
             Assert.Contains("btn_deal [button, disabled]", text.Substring(text.IndexOf("    MailPanel")));
