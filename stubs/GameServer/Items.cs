@@ -1,6 +1,7 @@
 // The game server stand-in's bag: each player's items in memory (a new character starts with a
-// box), the bag's list, and using boxes: each box opened gives the fixed loot of its BoxConfig
-// loot ids (LootConfig fixed_ids: id, -, count), granted with the boxes taken and pushed.
+// box), the bag's list, removing goods deal records (one, or all for id 0), and using boxes: each
+// box opened gives the fixed loot of its BoxConfig loot ids (LootConfig fixed_ids: id, -, count),
+// granted with the boxes taken and pushed.
 using System.Collections.Generic;
 using System.Linq;
 using Data;
@@ -54,6 +55,13 @@ namespace GameServer
                     response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
                 response.Info = c.account?.Items;
                 return response;
+            });
+            On<C2G_RemoveGoodsDealRecordRequest>((c, request) =>
+            {
+                var records = c.account?.Items?.DealRecords;
+                var gone = records?.Where(r => request.Id == 0 || r.Id == request.Id).ToList();
+                gone?.ForEach(r => records.Remove(r));
+                return new G2C_RemoveGoodsDealRecordResponse { ErrorCode = gone == null ? ErrorCode.ERR_PlayerNotExist : ErrorCode.ERR_Success };
             });
             On<C2G_UseItemRequest>((c, request) =>
             {
