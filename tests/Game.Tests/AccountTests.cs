@@ -392,5 +392,23 @@ namespace Game.Tests
             Assert.Equal(Enumerable.Range(1, 12).Select(i => (long)i), reports.reports.Select(r => r.Id - reports.reports[0].Id + 1));
             Assert.Equal(2, reports.reports[11].Winner);
         }
+
+        [Fact]
+        public void T19_AHeroSkillHitTakesWhatItsDataAndTheAttributesGive()
+        {
+            var battle = Hotfix.Battle.BattleManager.Instance;
+            var hero = battle.characters.Find(c => c.cid == 142001);
+            var monster = new Hotfix.Battle.Character();
+            monster.Init(battle.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(40, 0, 0), UnityEngine.Vector3.forward);
+            var skill = hero.puGong ?? hero.skills[0];
+            // (basic value + attack x coefficient - defence), times 0.85 to 1.15; a critical hit doubles it, a headshot four times.
+            double hit = skill.data.PhyBasicValue + hero.curAttrs[(int)Hotfix.Battle.AttrType.atk] * skill.data.Phy_XS * 0.0001 - monster.curAttrs[(int)Hotfix.Battle.AttrType.def];
+            long hp = monster.hp;
+            skill.DamageCalculations(monster, hero);
+            long dealt = hp - monster.hp;
+            Assert.Contains(new[] { 1, 2, 4 }, times => dealt >= (long)(hit * times * 0.85) - 1 && dealt <= hit * times * 1.15 + 1);
+            Assert.True(hit > 0);
+            monster.Dispose();
+        }
     }
 }
