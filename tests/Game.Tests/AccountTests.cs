@@ -410,5 +410,25 @@ namespace Game.Tests
             Assert.True(hit > 0);
             monster.Dispose();
         }
+
+        [Fact]
+        public void T20_ABuffHoldsItsEffectsForItsTotalTimeOfLogicFramesThenEnds()
+        {
+            var hero = Hotfix.Battle.BattleManager.Instance.characters.Find(c => c.cid == 142001);
+            var data = new Hotfix.Battle.BuffData();
+            data.Init(Hotfix.Config.ConfigManager.Instance.Get<Hotfix.Config.BuffConfig>(1), 1);
+            var buff = ObjectPoolManager.Take<Hotfix.Battle.Buff>();
+            buff.Init(Hotfix.Battle.BattleManager.Instance.GetId(), hero, null, data, null);
+            Engine.Init();
+            hero.AddBuff(buff);
+            Assert.Equal(1, hero.baseEffect[(int)Hotfix.Battle.BaseEffectType.NotSkill]);
+
+            // 3000 ms of 60 ms logic frames, each three engine frames long.
+            int steps = 0;
+            for (; hero.buffs.Contains(buff) && steps < 1000; steps++)
+                Engine.Step();
+            Assert.InRange(steps, 3000 / 60 * 3 - 3, 3000 / 60 * 3 + 3);
+            Assert.Equal(0, hero.baseEffect[(int)Hotfix.Battle.BaseEffectType.NotSkill]);
+        }
     }
 }
