@@ -21,7 +21,8 @@ namespace GameServer
             public PlayerItem_DBComponent Items;
             public PlayerStory_DBComponent Story;
             public List<ReportInfo> Reports = new List<ReportInfo>();
-            /// <summary>What the passes of the running level challenge gave.</summary>
+            /// <summary>The running level challenge's level and what its passes gave.</summary>
+            public int ChallengeLevel;
             public List<int> ChallengeAwards = new List<int>();
             public List<Mail> Mails = new List<Mail>();
         }

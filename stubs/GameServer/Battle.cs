@@ -37,6 +37,7 @@ namespace GameServer
                 }
                 if (request.Record == null)
                     c.account.ChallengeAwards.Clear();
+                c.account.ChallengeLevel = request.LevelId;
                 c.account.Heroes.IsBattling = true;
                 c.account.Heroes.LevelRecord = request.Record;
                 return response;

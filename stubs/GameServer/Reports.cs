@@ -24,7 +24,7 @@ namespace GameServer
                 Id = ++lastReportId, Time = Now, ReportType = ReportType.Battle, BattleType = BattleType.AtkMonster,
                 Winner = account.ChallengeAwards.Count > 0 ? 1 : 2,
                 Camp1 = new ReportCamp { Camp = 1, Members = { self } },
-                Camp2 = new ReportCamp { Camp = 2, Members = { new ReportMember { LevelId = account.Player.CurLevelId, Main = true } } },
+                Camp2 = new ReportCamp { Camp = 2, Members = { new ReportMember { LevelId = account.ChallengeLevel, Main = true } } },
             };
             report.Items.AddRange(account.ChallengeAwards);
             account.ChallengeAwards.Clear();

@@ -365,7 +365,7 @@ namespace Game.Tests
             Assert.Contains("txt_killNum \"4\"", text);
             Assert.Contains("txt_count \"400\"", text);
             Assert.Equal(gold + 400, Hotfix.Game.localPlayer.baseInfo.Gold);
-            Assert.True(Hotfix.Game.localPlayer.baseInfo.IsPass);
+            Assert.Equal(2, Hotfix.Game.localPlayer.baseInfo.CurLevelId);
 
             client.Run("click BattleResultPanel/bg", "wait 2");
             Assert.IsType<CityScene>(GameSceneManager.gameScene);
@@ -429,6 +429,25 @@ namespace Game.Tests
                 Engine.Step();
             Assert.InRange(steps, 3000 / 60 * 3 - 3, 3000 / 60 * 3 + 3);
             Assert.Equal(0, hero.baseEffect[(int)Hotfix.Battle.BaseEffectType.NotSkill]);
+        }
+
+        [Fact]
+        public void T21_ABattleIsPausedResumedAndQuitBackToTheCity()
+        {
+            client.Run("click BattleReportPanel/btn_close", "click MailPanel/btn_close", "click btn_battle", "wait 1");
+            var battle = Hotfix.Battle.BattleManager.Instance;
+            Assert.IsType<BattleScene>(GameSceneManager.gameScene);
+            Assert.Equal(2, battle.levelCf.Id);
+
+            var text = client.Run("click btn_exit", "frames 1", "ui");
+            Assert.True(battle.isPause);
+            Assert.Contains("    GamePausePanel", text);
+            client.Run("click btn_go", "frames 1");
+            Assert.False(battle.isPause);
+
+            client.Run("click btn_exit", "frames 1", "click btn_end", "wait 2");
+            Assert.IsType<CityScene>(GameSceneManager.gameScene);
+            Assert.False(Hotfix.Game.localPlayer.heroData.IsBattling);
         }
     }
 }
