@@ -102,7 +102,9 @@ namespace Game.Tests
             Assert.Contains("txt_des \"欢迎来到游戏", text);
             Assert.Equal(0, Hotfix.Game.localPlayer.baseInfo.Diamond);
 
-            text = client.Run("click mail/btn_deal", "wait 2", "ui");
+            client.Run("click mail/btn_deal");
+            Assert.True(Engine.RunUntil(() => !Shell.Find("mail/btn_deal").GetComponent<UnityEngine.UI.Button>().interactable, 100000));
+            text = client.Run("ui");
             Assert.Equal(100, Hotfix.Game.localPlayer.baseInfo.Diamond);
             Assert.Contains("txt_diamond \"100\"", text);
             Assert.Contains("btn_deal [button, disabled]", text.Substring(text.IndexOf("    MailPanel")));
@@ -357,8 +359,8 @@ namespace Game.Tests
             Assert.Contains("txt_name \"新兵\"", text.Substring(text.IndexOf("battlehero")));
             Assert.Equal(new[] { 142001 }, Hotfix.Game.localPlayer.heroData.BattleHeros);
 
-            client.Run("click btn_battle", "wait 1");
-            Assert.IsType<BattleScene>(GameSceneManager.gameScene);
+            client.Run("click btn_battle");
+            Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is BattleScene, 100000));
             Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000));
             text = client.Run("ui");
             text = text.Substring(text.IndexOf("    BattleResultPanel"));
@@ -367,8 +369,8 @@ namespace Game.Tests
             Assert.Equal(gold + 400, Hotfix.Game.localPlayer.baseInfo.Gold);
             Assert.Equal(2, Hotfix.Game.localPlayer.baseInfo.CurLevelId);
 
-            client.Run("click BattleResultPanel/bg", "wait 2");
-            Assert.IsType<CityScene>(GameSceneManager.gameScene);
+            client.Run("click BattleResultPanel/bg");
+            Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is CityScene, 100000));
             Assert.False(Hotfix.Battle.BattleManager.Instance.isBattleResult);
         }
 
@@ -434,9 +436,9 @@ namespace Game.Tests
         [Fact]
         public void T21_ABattleIsPausedResumedAndQuitBackToTheCity()
         {
-            client.Run("click BattleReportPanel/btn_close", "click MailPanel/btn_close", "click btn_battle", "wait 1");
+            client.Run("click BattleReportPanel/btn_close", "click MailPanel/btn_close", "click btn_battle");
+            Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is BattleScene, 100000));
             var battle = Hotfix.Battle.BattleManager.Instance;
-            Assert.IsType<BattleScene>(GameSceneManager.gameScene);
             Assert.Equal(2, battle.levelCf.Id);
 
             var text = client.Run("click btn_exit", "frames 1", "ui");
@@ -445,8 +447,8 @@ namespace Game.Tests
             client.Run("click btn_go", "frames 1");
             Assert.False(battle.isPause);
 
-            client.Run("click btn_exit", "frames 1", "click btn_end", "wait 2");
-            Assert.IsType<CityScene>(GameSceneManager.gameScene);
+            client.Run("click btn_exit", "frames 1", "click btn_end");
+            Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is CityScene, 100000));
             Assert.False(Hotfix.Game.localPlayer.heroData.IsBattling);
         }
     }
