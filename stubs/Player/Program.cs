@@ -1,5 +1,5 @@
 // Stand-in for the host's part of the Unity player and no more: it makes the scene's GameObjects
-// (Begin, and the main camera with its TBPan), runs the engine stand-in's frame loop, and reads the typed commands (stdin, or the
+// (Begin, and the main camera with its TBPan and the FingerGestures detectors), runs the engine stand-in's frame loop, and reads the typed commands (stdin, or the
 // file named as the first argument) that are the screen and the input (see README).
 using System;
 using System.IO;
@@ -12,7 +12,7 @@ public static class Program
     {
         Engine.Init();
         new GameObject("Begin").AddComponent<Begin>();
-        new GameObject("Camera", typeof(Camera), typeof(TBPan)).tag = "MainCamera";
+        new GameObject("Camera", typeof(Camera), typeof(TBPan), typeof(FingerDownDetector), typeof(FingerUpDetector), typeof(DragRecognizer)).tag = "MainCamera";
         for (int i = 0; i < 10; i++) Engine.Step();
         var input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
         Console.WriteLine(Shell.Help);

@@ -529,15 +529,18 @@ public abstract class FingerEventDetector<T> : MonoBehaviour where T : FingerEve
 {
     public delegate void FingerEventHandler(T eventData);
 }
-public class FingerDownDetector : FingerEventDetector<FingerDownEvent>
+// The console's click and drag on the object holding a detector or recognizer raise it.
+public class FingerDownDetector : FingerEventDetector<FingerDownEvent>, UnityEngine.EventSystems.IPointerDownHandler
 {
     public event FingerEventHandler OnFingerDown;
     public void Raise(FingerDownEvent e) => OnFingerDown?.Invoke(e);
+    public void OnPointerDown(UnityEngine.EventSystems.PointerEventData e) => Raise(new FingerDownEvent { Position = e.position, Selection = gameObject });
 }
-public class FingerUpDetector : FingerEventDetector<FingerUpEvent>
+public class FingerUpDetector : FingerEventDetector<FingerUpEvent>, UnityEngine.EventSystems.IPointerUpHandler
 {
     public event FingerEventHandler OnFingerUp;
     public void Raise(FingerUpEvent e) => OnFingerUp?.Invoke(e);
+    public void OnPointerUp(UnityEngine.EventSystems.PointerEventData e) => Raise(new FingerUpEvent { Position = e.position, Selection = gameObject });
 }
 public abstract class GestureRecognizerTS<T> : MonoBehaviour where T : Gesture
 {
@@ -545,7 +548,10 @@ public abstract class GestureRecognizerTS<T> : MonoBehaviour where T : Gesture
     public event GestureEventHandler OnGesture;
     public void Raise(T g) => OnGesture?.Invoke(g);
 }
-public class DragRecognizer : GestureRecognizerTS<DragGesture> { }
+public class DragRecognizer : GestureRecognizerTS<DragGesture>, UnityEngine.EventSystems.IDragHandler
+{
+    public void OnDrag(UnityEngine.EventSystems.PointerEventData e) => Raise(new DragGesture { State = GestureRecognitionState.InProgress, DeltaMove = e.delta, Position = e.position });
+}
 
 /// <summary>Camera panning by drag; the console's drags on the scene move the camera.</summary>
 public class TBPan : MonoBehaviour

@@ -2,7 +2,8 @@
  * City scene. Entering sets the player's view to City, opens the hover and main panels, fires the
  * story and guidance triggers and plays music. It then starts idle battling and offers to resume a
  * recorded battle. Leaving resets the view, stops all sound and disposes BattleManager. The finger
- * and drag handlers track which map object a press lands on.
+ * and drag handlers, joined to the main camera's FingerGestures detectors while in the city, track
+ * which map object a press lands on.
  */
 using System;
 using UnityEngine;
@@ -100,6 +101,11 @@ namespace Hotfix
         public override void Enter()
         {
             Game.localPlayer.playerView = PlayerView.City;
+            camera = Camera.main;
+            tBPan = camera.GetComponent<TBPan>();
+            camera.GetComponent<FingerDownDetector>().OnFingerDown += OnFingerDown;
+            camera.GetComponent<FingerUpDetector>().OnFingerUp += OnFingerUp;
+            camera.GetComponent<DragRecognizer>().OnGesture += OnDrag;
 
             //显示主页面UI
             UIManager.Instance.Show(FrameType.HoverPanel);
@@ -129,6 +135,9 @@ namespace Hotfix
         public override void Leave()
         {
             Game.localPlayer.playerView = PlayerView.None;
+            camera.GetComponent<FingerDownDetector>().OnFingerDown -= OnFingerDown;
+            camera.GetComponent<FingerUpDetector>().OnFingerUp -= OnFingerUp;
+            camera.GetComponent<DragRecognizer>().OnGesture -= OnDrag;
 
             // The idle battle started by RefreshGuaJi is torn down by the BattleManager call
             // below.
