@@ -1,6 +1,6 @@
 /*
- * The guild's help panel (GuildPanel's btn_fuzhu): asks the guild for help with Helper.SendGuildHelp
- * and closes.
+ * The guild's help panel (GuildPanel's btn_fuzhu): its button sends the guild help message
+ * (Helper.SendGuildHelp, which helps the members' open requests); its close button closes it.
  */
 using UnityEngine;
 using UnityEngine.UI;
