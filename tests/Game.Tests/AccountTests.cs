@@ -131,6 +131,7 @@ namespace Game.Tests
             var text = client.Run("ui");
             Assert.Equal(before + 1, Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat));
             Assert.Contains("hello", text.Substring(text.IndexOf("    ChatPanel")));
+            Assert.Contains("hello", text.Substring(text.IndexOf("    MainPanel"), text.IndexOf("pageView") - text.IndexOf("    MainPanel")));
 
             text = client.Run("type input_talk hello", "click btn_send", "frames 1", "ui");
             Assert.Contains("一分钟内无法发送重复内容!", text);
@@ -310,7 +311,7 @@ namespace Game.Tests
             Assert.Contains("txt_content \"你确定将此人踢出公会吗?\"", text);
             text = client.Run("click MessagePanel/btn_1", "wait 1", "ui");
             Assert.Single(SystemManager.Get<GuildSystem>().members);
-            Assert.DoesNotContain("路人甲", text);
+            Assert.DoesNotContain("路人甲", text.Substring(text.IndexOf("GuildMumPanel")));
             Assert.Equal(guildId, player.GuildId);
             Assert.True(Connect(client.Server.LoginPort));
             OtherEntersTheGate();

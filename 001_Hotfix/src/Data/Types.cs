@@ -300,7 +300,8 @@ namespace Data
         WorldChat = 2,
         GuildChat = 4,
         SystemChat = 8,
-        CrossChat = 16
+        // ChatManager keeps every channel's lines under CrossChat; the panels ask for them as None.
+        CrossChat = None
     }
 
     //条件类型枚举

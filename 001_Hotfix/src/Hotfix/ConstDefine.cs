@@ -30,7 +30,6 @@ namespace Hotfix
             { ChatChannel.WorldChat, "世界" },
             { ChatChannel.GuildChat, "公会" },
             { ChatChannel.SystemChat, "系统" },
-            { ChatChannel.CrossChat, "跨服" },
         };
     }
 

@@ -79,6 +79,8 @@ namespace Hotfix
             // The item count is taken from ChatManager here; AddChatInfo and DeleteChatInfo keep
             // it current.
             chatLoopList.InitListView(ChatManager.Instance.Count(ChatChannel.None), OnGetItemByIndex);
+            // ChatManager reports added lines (param1 0) and cleared channels (param1 1).
+            AddRegister(EventIdType.ShowChatInfo, e => { if (e.param1 == 0) AddChatInfo(); else DeleteChatInfo(); });
             btn_chat.onClick.AddListener(() => { UIManager.Instance.Show(FrameType.ChatPanel); });
             btn_chatbg.onClick.AddListener(() => { UIManager.Instance.Show(FrameType.ChatPanel); });
             //下列的button切换显示
