@@ -132,13 +132,13 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
         public Component[] GetComponents(Type type) => components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray();
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         // As Unity does, the object asked is searched whether it is active or not; its children only when active or includeInactive.
+        public T GetComponentInChildren<T>(bool includeInactive) => GetComponents<T>().Concat(GetComponentsInChildren<T>(includeInactive)).FirstOrDefault();
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
-            var list = new List<T>(GetComponents<T>());
-            foreach (Transform child in transform) Collect(child.gameObject, list, includeInactive);
+            var list = new List<T>();
+            Collect(this, list, includeInactive);
             return list.ToArray();
         }
         static void Collect<T>(GameObject go, List<T> list, bool includeInactive)
