@@ -57,8 +57,7 @@ namespace GameServer
                 {
                     var pool = LootPool(TableArray("Activity_ShenJiang", row, ten ? "ten_lootid" : "one_lootid")[0]);
                     pool.Add(new[] { sjs[sj] + 100000, 1 }); // the general's chip (Helper.IdToChip)
-                    for (int n = ten ? 10 : 1; n > 0; n--)
-                        response.Awards.Add(pool[random.Next(pool.Count)]);
+                    response.Awards.AddRange(Pick(pool, ten ? 10 : 1));
                 }
                 Grant(c, paid.Concat(response.Awards).ToList(), sync);
                 return response;

@@ -53,9 +53,7 @@ namespace GameServer
                     return response;
                 }
                 c.account.Heroes.LevelRecord = request.Record;
-                var ids = TableArray("LootConfig", drop[0], "fixed_ids");
-                for (int i = 2; i < ids.Length; i += 3)
-                    response.Awards.Add(new[] { ids[i - 2], ids[i] });
+                response.Awards.AddRange(FixedLoot(drop[0]));
                 var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
                 if (request.LevelId == player.CurLevelId && TableArray("SceneLevelConfig", request.LevelId, "Id", request.LayerId + 1).Length == 0)
                 {

@@ -45,6 +45,12 @@ namespace GameServer
             push.Bases.Add(guild.Info);
             push.Members.AddRange(changed);
             push.RmMembers.AddRange(removed);
+            SendToMembers(guild, push, removed);
+        }
+
+        /// <summary>Sends a guild refresh to the guild's online members and to those taken out.</summary>
+        private void SendToMembers(Guild guild, S2C_RefreshGuildDataMessage push, params long[] removed)
+        {
             foreach (long id in guild.Members.Select(m => m.MemberId).Concat(removed))
                 foreach (var c in Online(id))
                     c.Send(push, 0);

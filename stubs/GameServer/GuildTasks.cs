@@ -16,19 +16,12 @@ namespace GameServer
     {
         private long lastTaskUid;
 
-        private void PushGuildInfo(Guild guild, SynInfo info)
-        {
-            var push = new S2C_RefreshGuildDataMessage();
-            push.Infos.Add(info);
-            foreach (long id in guild.Members.Select(m => m.MemberId))
-                foreach (var c in Online(id))
-                    c.Send(push, 0);
-        }
-
         private void PushGuildTask(Guild guild, GuildTask task)
         {
-            PushGuildInfo(guild, new SynInfo { Cid = task.TaskId, Attr = AttributeType.GuildFtask, Op = AttrOp.SetOp, Array = { task.ApCount } });
-            PushGuildInfo(guild, new SynInfo { Attr = AttributeType.GuildAction, Op = AttrOp.SetOp, Array = { guild.Detail.AcPoint } });
+            var push = new S2C_RefreshGuildDataMessage();
+            push.Infos.Add(new SynInfo { Cid = task.TaskId, Attr = AttributeType.GuildFtask, Op = AttrOp.SetOp, Array = { task.ApCount } });
+            push.Infos.Add(new SynInfo { Attr = AttributeType.GuildAction, Op = AttrOp.SetOp, Array = { guild.Detail.AcPoint } });
+            SendToMembers(guild, push);
         }
 
         /// <summary>Brings the player's doing tasks' conditions up to date, finishing those that are met, and pushes the changed ones.</summary>
@@ -112,9 +105,7 @@ namespace GameServer
                 }
                 task.State = TaskState.TaskEnd;
                 task.FinishCount++;
-                var ids = TableArray("LootConfig", TableArray("TaskConfig", task.Id, "lootId")[0], "fixed_ids");
-                for (int i = 2; i < ids.Length; i += 3)
-                    response.Awards.Add(new[] { ids[i - 2], ids[i] });
+                response.Awards.AddRange(FixedLoot(TableArray("TaskConfig", task.Id, "lootId")[0]));
                 var member = guilds.Values.SelectMany(g => g.Members).FirstOrDefault(m => m.MemberId == c.account.Id);
                 if (member != null)
                     member.Hy += TableArray("TaskConfig", task.Id, "huyue").FirstOrDefault();

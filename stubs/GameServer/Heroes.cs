@@ -27,6 +27,15 @@ namespace GameServer
             return pool;
         }
 
+        /// <summary>Draws times (id, count) pairs at random from a pool (none from an empty one).</summary>
+        private List<int> Pick(List<int[]> pool, int times)
+        {
+            var picks = new List<int>();
+            for (int n = times; n > 0 && pool.Count > 0; n--)
+                picks.AddRange(pool[random.Next(pool.Count)]);
+            return picks;
+        }
+
         /// <summary>Draws by the const rows of one draw, ten draws and the free draw; counts are the player's free draws and their time.</summary>
         private int Draw(Connection c, bool ten, bool free, int oneConst, int tenConst, int freeConst, AttributeType count, AttributeType time, IList<int> awards)
         {
@@ -50,13 +59,8 @@ namespace GameServer
             var paid = Pay(c.account, cost);
             if (paid == null)
                 return ErrorCode.ERR_NotEnoughAsset;
-            var pool = LootPool(TableArray("ConstConfig", oneConst, "i1")[0]);
-            for (int n = ten ? 10 : 1; n > 0 && pool.Count > 0; n--)
-            {
-                var pick = pool[random.Next(pool.Count)];
-                awards.Add(pick[0]);
-                awards.Add(pick[1]);
-            }
+            foreach (int id in Pick(LootPool(TableArray("ConstConfig", oneConst, "i1")[0]), ten ? 10 : 1))
+                awards.Add(id);
             Grant(c, paid.Concat(awards).ToList(), sync);
             return ErrorCode.ERR_Success;
         }

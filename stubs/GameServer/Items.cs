@@ -33,18 +33,18 @@ namespace GameServer
             return item.Count;
         }
 
-        /// <summary>The fixed loot (id, count pairs) of a box's BoxConfig loot ids.</summary>
-        private static List<int> BoxLoot(int box)
+        /// <summary>A loot's fixed loot as (id, count) pairs: LootConfig fixed_ids are (id, -, count).</summary>
+        private static List<int> FixedLoot(int loot)
         {
+            var ids = TableArray("LootConfig", loot, "fixed_ids");
             var awards = new List<int>();
-            foreach (int loot in TableArray("BoxConfig", box, "lootIds"))
-            {
-                var ids = TableArray("LootConfig", loot, "fixed_ids");
-                for (int i = 2; i < ids.Length; i += 3)
-                    awards.AddRange(new[] { ids[i - 2], ids[i] });
-            }
+            for (int i = 2; i < ids.Length; i += 3)
+                awards.AddRange(new[] { ids[i - 2], ids[i] });
             return awards;
         }
+
+        /// <summary>The fixed loot of a box's BoxConfig loot ids.</summary>
+        private static List<int> BoxLoot(int box) => TableArray("BoxConfig", box, "lootIds").SelectMany(FixedLoot).ToList();
 
         private void RegisterItems()
         {
