@@ -2,6 +2,7 @@
 // table (ConstConfig row 109: price and gold for each offer); the activity shops' exchanges
 // (ActivityShopConfig cost type, ActivityShopItemConfig price and limit, the bought counts kept as
 // the player's shop record). All is granted and pushed.
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -13,18 +14,23 @@ namespace GameServer
     {
         private int[] goldOffers;
 
-        /// <summary>A column of a row of a shipped table (Tables/*.tsv, copied beside the server) as numbers; none if the row or cell is not there. id2 is the second key of a two-key table.</summary>
+        private static readonly ConcurrentDictionary<string, string[][]> tables = new ConcurrentDictionary<string, string[][]>();
+
+        /// <summary>A shipped table's lines split into cells (Tables/*.tsv, copied beside the server), read once.</summary>
+        private static string[][] Table(string table) => tables.GetOrAdd(table, t =>
+            File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Tables", t + ".tsv")).Select(r => r.Split('\t')).ToArray());
+
+        /// <summary>A column of a row of a shipped table as numbers; none if the row or cell is not there. id2 is the second key of a two-key table.</summary>
         private static int[] TableArray(string table, int id, string column, int? id2 = null)
         {
-            var rows = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Tables", table + ".tsv"));
-            int at = rows[0].Split('\t').ToList().FindIndex(c => c.EndsWith(":" + column));
-            var cells = rows.Skip(1).Select(r => r.Split('\t')).FirstOrDefault(r => r[0] == id.ToString() && (id2 == null || r[1] == id2.ToString()));
+            var rows = Table(table);
+            int at = rows[0].ToList().FindIndex(c => c.EndsWith(":" + column));
+            var cells = rows.Skip(1).FirstOrDefault(r => r[0] == id.ToString() && (id2 == null || r[1] == id2.ToString()));
             return cells == null || at >= cells.Length || cells[at] == "" ? new int[0] : cells[at].Split(',').Select(int.Parse).ToArray();
         }
 
         /// <summary>The first column of every row of a shipped table.</summary>
-        private static IEnumerable<int> TableIds(string table) =>
-            File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Tables", table + ".tsv")).Skip(1).Select(r => int.Parse(r.Split('\t')[0]));
+        private static IEnumerable<int> TableIds(string table) => Table(table).Skip(1).Select(r => int.Parse(r[0]));
 
         private static int[] ConstArray(int id) => TableArray("ConstConfig", id, "a1");
 
