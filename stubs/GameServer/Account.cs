@@ -197,6 +197,10 @@ namespace GameServer
                 response.OpenServerTime = openServerTime;
                 response.StoryData = c.account.Story;
                 response.HeroData = c.account.Heroes;
+                // The player's own city on the world map, pushed as the city first loads (handler 21960).
+                var field = new Map2C_SynFieldObjInfoMessage();
+                field.Infos.Add(new FieldObjInfo_DBComponent { PlayerId = c.account.Id, ObjId = c.account.Id, ObjType = FieldObjType.FieldCity, Name = c.account.Player.Name });
+                c.Send(field, 0);
                 return response;
             });
             On<C2G_RefreshRequest>((c, request) =>

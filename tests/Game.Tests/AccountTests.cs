@@ -70,6 +70,7 @@ namespace Game.Tests
             var battle = Hotfix.Battle.BattleManager.Instance;
             var hero = battle.characters.Find(c => c.cid == 142001);
             var monster = new Hotfix.Battle.Character();
+            Engine.Init(); // the model's load comes back to the loop's thread, not to a pool thread
             monster.Init(battle.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(6, 0, 0), UnityEngine.Vector3.forward);
             battle.characters.Add(monster);
             float Distance() => (monster.Position - hero.Position).magnitude;
@@ -402,6 +403,7 @@ namespace Game.Tests
             var battle = Hotfix.Battle.BattleManager.Instance;
             var hero = battle.characters.Find(c => c.cid == 142001);
             var monster = new Hotfix.Battle.Character();
+            Engine.Init(); // the model's load comes back to the loop's thread, not to a pool thread
             monster.Init(battle.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(40, 0, 0), UnityEngine.Vector3.forward);
             var skill = hero.puGong ?? hero.skills[0];
             // (basic value + attack x coefficient - defence), times 0.85 to 1.15; a critical hit doubles it, a headshot four times.
