@@ -69,9 +69,7 @@ namespace Game.Tests
         {
             var battle = Hotfix.Battle.BattleManager.Instance;
             var hero = battle.characters.Find(c => c.cid == 142001);
-            var monster = new Hotfix.Battle.Character();
-            Engine.Init(); // the model's load comes back to the loop's thread, not to a pool thread
-            monster.Init(battle.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(6, 0, 0), UnityEngine.Vector3.forward);
+            var monster = MonsterBeside(hero, 6);
             battle.characters.Add(monster);
             float Distance() => (monster.Position - hero.Position).magnitude;
             client.Run("wait 2");
@@ -151,6 +149,15 @@ namespace Game.Tests
         }
 
         /// <summary>A call on the second player's session (SessionType.Chat), or on this player's.</summary>
+        /// <summary>A monster DX beside the hero, made with the test's thread as the loop's, so that its model's load comes back to the loop and not to a pool thread.</summary>
+        private static Hotfix.Battle.Character MonsterBeside(Hotfix.Battle.Character hero, float dx)
+        {
+            Engine.Init();
+            var monster = new Hotfix.Battle.Character();
+            monster.Init(Hotfix.Battle.BattleManager.Instance.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(dx, 0, 0), UnityEngine.Vector3.forward);
+            return monster;
+        }
+
         private static object Call(object request, SessionType session = SessionType.Chat)
         {
             var call = ClientNetwork.Instance.Call(request, session);
@@ -402,9 +409,7 @@ namespace Game.Tests
         {
             var battle = Hotfix.Battle.BattleManager.Instance;
             var hero = battle.characters.Find(c => c.cid == 142001);
-            var monster = new Hotfix.Battle.Character();
-            Engine.Init(); // the model's load comes back to the loop's thread, not to a pool thread
-            monster.Init(battle.GetId(), 1001, 2, hero.Position + new UnityEngine.Vector3(40, 0, 0), UnityEngine.Vector3.forward);
+            var monster = MonsterBeside(hero, 40);
             var skill = hero.puGong ?? hero.skills[0];
             // (basic value + attack x coefficient - defence), times 0.85 to 1.15; a critical hit doubles it, a headshot four times.
             double hit = skill.data.PhyBasicValue + hero.curAttrs[(int)Hotfix.Battle.AttrType.atk] * skill.data.Phy_XS * 0.0001 - monster.curAttrs[(int)Hotfix.Battle.AttrType.def];
