@@ -315,7 +315,8 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material material { get => materials.FirstOrDefault(); set => materials = new[] { value }; }
+        // As in Unity, a renderer with no material hands out a new instance.
+        public Material material { get => materials.Length > 0 ? materials[0] : (materials = new[] { new Material((Shader)null) })[0]; set => materials = new[] { value }; }
         public Material sharedMaterial { get => material; set => material = value; }
         public Material[] materials = new Material[0];
         public Material[] sharedMaterials { get => materials; set => materials = value; }
@@ -640,7 +641,7 @@ namespace UnityEngine
 
     public class LineRenderer : Renderer
     {
-        Vector3[] points = new Vector3[0];
+        Vector3[] points = new Vector3[2];
         public float startWidth = 1, endWidth = 1, widthMultiplier = 1;
         public Color startColor = Color.white, endColor = Color.white;
         public bool useWorldSpace = true, loop;
@@ -710,11 +711,13 @@ namespace UnityEngine
 
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { Debug.Log("AndroidJavaObject " + className + ": no Android here"); }
+        readonly string className;
+        public AndroidJavaObject(string className, params object[] args) { this.className = className; Debug.Log("AndroidJavaObject " + className + ": no Android here"); }
         public void Call(string method, params object[] args) => Debug.Log("AndroidJavaObject.Call " + method + ": no Android here");
         public T Call<T>(string method, params object[] args) { Call(method, args); return default; }
         public T Get<T>(string field) => default;
-        public T GetStatic<T>(string field) => default;
+        // A static object field (such as UnityPlayer.currentActivity) is an object that takes calls and does nothing.
+        public T GetStatic<T>(string field) => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + field) : default;
         public void CallStatic(string method, params object[] args) => Call(method, args);
         public T CallStatic<T>(string method, params object[] args) { Call(method, args); return default; }
         public void Dispose() { }

@@ -14,7 +14,7 @@ namespace UnityEngine.StandIn
 {
     public static class Shell
     {
-        public const string Help = "commands: ui | click PATH | type PATH TEXT | toggle PATH | drag PATH DX DY | key KEYCODE | joystick DX DY | frames N | wait SECONDS | spawn TYPE | quit";
+        public const string Help = "commands: ui | click PATH | type PATH TEXT | toggle PATH | drag PATH DX DY | key KEYCODE | joystick DX DY | frames N | wait SECONDS | spawn TYPE [COMPONENT ...] | quit";
 
         /// <summary>Runs one command line; returns what it prints, or null for quit.</summary>
         public static string Execute(string line)
@@ -43,8 +43,10 @@ namespace UnityEngine.StandIn
                         }
                     case "spawn":
                         {
-                            var t = Prefab.FindType(parts[1]) ?? throw new ArgumentException("no MonoBehaviour " + parts[1]);
-                            new GameObject(parts[1]).AddComponent(t);
+                            var names = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                            var types = names.Skip(2).Append(names[1]).Select(n => Prefab.FindType(n) ?? throw new ArgumentException("no component " + n)).ToList();
+                            var go = new GameObject(parts[1]);
+                            foreach (var t in types) go.AddComponent(t);
                             return "spawned " + parts[1];
                         }
                     default: return Help;

@@ -9,6 +9,13 @@ namespace Game.Tests
     [Collection("engine")]
     public class MainScriptTests
     {
+        private readonly Client client;
+
+        public MainScriptTests(Client client)
+        {
+            this.client = client;
+        }
+
         [Fact]
         public void PressExtentFiresItsLongPressOnlyAfterItsTimeAndNoClickOnRelease()
         {
@@ -41,6 +48,21 @@ namespace Game.Tests
             Engine.Step();
             Assert.Equal("遭遇劫匪!", text.text);
             Object.Destroy(go);
+        }
+    
+        [Fact]
+        public void SceneScriptsSpawnedWithTheirComponentsRunAndTheArrowScrollsItsMaterial()
+        {
+            var text = client.Run("spawn MapArrow MeshRenderer", "spawn UVAni MeshRenderer", "spawn Laser LineRenderer UVAni",
+                "spawn BG_Drag Canvas CanvasScaler", "spawn MapLine1 RawImage", "frames 3");
+            SDKTool.UpgradeVersion("game.apk");
+            var arrow = Shell.Find("MapArrow");
+            arrow.GetComponent<MapArrow>().SetLine(Vector3.zero, new Vector3(0, 0, 10));
+            text += client.Run("frames 3");
+            Assert.DoesNotContain("[Exception]", text);
+            Assert.True(arrow.GetComponent<Renderer>().material.mainTextureOffset.y > 0);
+            foreach (var name in new[] { "MapArrow", "UVAni", "Laser", "BG_Drag", "MapLine1" })
+                Object.Destroy(Shell.Find(name));
         }
     }
 }
