@@ -296,7 +296,7 @@ namespace UnityEngine.UI
     {
         public enum ToggleTransition { None, Fade }
         public class ToggleEvent : UnityEvent<bool> { }
-        ToggleGroup _group;
+        [SerializeField] ToggleGroup _group;
         [SerializeField] bool _isOn;
         public Graphic graphic;
         public ToggleTransition toggleTransition;

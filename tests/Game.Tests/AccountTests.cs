@@ -35,6 +35,7 @@ namespace Game.Tests
             text = client.Run("type LoginPanel/password abcdef12", "click LoginPanel/btn_login", "wait 1", "click btn_start", "wait 1",
                 "toggle toggle_girl", "click btn_randomName", "wait 1", "ui");
             Assert.Contains("toggle_girl [on]", text);
+            Assert.Contains("toggle_boy [off]", text);
             Assert.Equal(2, Shell.Find("ScrollView").transform.childCount - 1);
             string name = Shell.Find("input_name").GetComponent<UnityEngine.UI.InputField>().text;
             Assert.NotEmpty(name);
@@ -62,6 +63,12 @@ namespace Game.Tests
             Assert.True(gold >= 30, gold.ToString());
             Assert.Contains("AwardPanel", text);
             Assert.Contains($"txt_count \"{gold}\"", text);
+
+            text = client.Run("click AwardPanel/btn_close", "toggle toggle_shop", "toggle toggle_shop", "frames 1", "ui");
+            Assert.Contains("toggle_shop [on]", text);
+            Assert.Contains("toggle_level [off]", text);
+            Assert.Equal(0, Shell.Find("pageView").GetComponent<PageView>().CurPageIndex);
+            client.Run("toggle toggle_level", "frames 1");
         }
 
         [Fact]
