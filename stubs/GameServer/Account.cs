@@ -212,13 +212,20 @@ namespace GameServer
                     response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
                     return response;
                 }
+                // The client learns the new values from the data sync (Player.OpAttr), not from the response.
+                var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
                 if (request.Refresh == RefreshType.EverydayRefresh)
+                {
                     player.DayRefresh = Now;
+                    sync.Ls2.Add(new long[] { (int)AttributeType.DayRefresh, player.DayRefresh });
+                }
                 else if (request.Refresh == RefreshType.TiliRefresh)
                 {
                     player.Tili = Math.Min(100, player.Tili + 1);
                     player.TiliRefresh = Now;
+                    sync.Ls2.Add(new long[] { (int)AttributeType.TiLi, player.Tili, (int)AttributeType.TiLiRefreshTime, player.TiliRefresh });
                 }
+                c.Send(sync, 0);
                 response.Params1.Add(Now);
                 return response;
             });

@@ -250,7 +250,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void T12_TheFirstCityEntryPlaysItsStoryToTheEndWhoseEventOpensTheRecruitPanel()
+        public void T12_TheFirstCityEntryPlaysItsStoryIntoATalkWhoseOkEventOpensTheRecruitPanel()
         {
             var text = client.Run("ui");
             Assert.Contains("txt_talk \"这里就是主城了。\"", text.Substring(text.IndexOf("    StoryPanel")));
@@ -263,8 +263,21 @@ namespace Game.Tests
             text = client.Run("click btn_next", "wait 1", "ui");
             Assert.Equal(0, Hotfix.Game.localPlayer.FindStory(3).StoryNodeId);
             Assert.DoesNotContain("StoryPanel", text);
+            Assert.Contains("txt_content \"新兵在此听候主公差遣。\"", text);
+            Assert.DoesNotContain("btn_ok", text);
+
+            text = client.Run("click TalkPanel/bg", "click TalkPanel/btn_ok", "frames 1", "click TalkPanel/btn_close", "ui");
             Assert.Contains("    ChouAwardPanel", text);
+            Assert.DoesNotContain("TalkPanel", text);
             Assert.False(Hotfix.Game.localPlayer.TriggerStory(StoryTriggerType.Enter_Scene, (int)PlayerView.City));
+        }
+
+        [Fact]
+        public void T12b_ADayChangeIsRefreshedAndTheNewDayArrivesThroughThePush()
+        {
+            var player = Hotfix.Game.localPlayer.baseInfo;
+            player.DayRefresh -= 86400000;
+            Assert.True(Engine.RunUntil(() => TimeHelper.DifferDay2(player.DayRefresh, Hotfix.Game.gameTime) == 0, 10000));
         }
 
         [Fact]
