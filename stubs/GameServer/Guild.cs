@@ -28,8 +28,6 @@ namespace GameServer
         {
             var player = accounts.Values.First(a => a.Id == playerId).Player;
             player.GuildId = guildId;
-            if (guildId == 0)
-                player.LeaveGuildTime = Now;
             var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
             sync.Ls2.Add(new long[] { (int)AttributeType.GuildId, guildId, (int)AttributeType.LeaveGuildTime, player.LeaveGuildTime });
             foreach (var c in Online(playerId))
@@ -45,13 +43,19 @@ namespace GameServer
             push.Bases.Add(guild.Info);
             push.Members.AddRange(changed);
             push.RmMembers.AddRange(removed);
-            SendToMembers(guild, push, removed);
+            SendToMembers(guild, push);
+            // Those taken out get their removal alone, which the client's handler reads as leaving the guild.
+            var gone = new S2C_RefreshGuildDataMessage();
+            gone.RmMembers.AddRange(removed);
+            foreach (long id in removed)
+                foreach (var c in Online(id))
+                    c.Send(gone, 0);
         }
 
-        /// <summary>Sends a guild refresh to the guild's online members and to those taken out.</summary>
-        private void SendToMembers(Guild guild, S2C_RefreshGuildDataMessage push, params long[] removed)
+        /// <summary>Sends a guild refresh to the guild's online members.</summary>
+        private void SendToMembers(Guild guild, S2C_RefreshGuildDataMessage push)
         {
-            foreach (long id in guild.Members.Select(m => m.MemberId).Concat(removed))
+            foreach (long id in guild.Members.Select(m => m.MemberId))
                 foreach (var c in Online(id))
                     c.Send(push, 0);
         }
@@ -113,13 +117,14 @@ namespace GameServer
             On<C2S_JoinGuildRequest>((c, request) =>
             {
                 var response = new S2C_JoinGuildResponse();
-                if (c.account?.Player == null || c.account.Player.GuildId > 0 || !guilds.TryGetValue(request.GuildId, out var guild)
-                    || guild.Members.Count >= TableArray("GuildLvConfig", guild.Info.Lv, "memberCount")[0])
+                var member = c.account?.Player == null ? null : NewMember(c.account, request.GuildId, GuildJobType.Initial);
+                if (member == null || c.account.Player.GuildId > 0 || !guilds.TryGetValue(request.GuildId, out var guild)
+                    || guild.Members.Count >= TableArray("GuildLvConfig", guild.Info.Lv, "memberCount")[0]
+                    || member.CastleLv < guild.Info.MinLv || member.War < guild.Info.MinWar)
                 {
                     response.ErrorCode = ErrorCode.ERR_Exception;
                     return response;
                 }
-                var member = NewMember(c.account, guild.Info.GuildId, GuildJobType.Initial);
                 guild.Members.Add(member);
                 SetGuild(c.account.Id, guild.Info.GuildId);
                 PushGuild(guild, new[] { member });
@@ -151,6 +156,8 @@ namespace GameServer
                     return response;
                 }
                 guild.Members.Remove(self);
+                // Only leaving of one's own accord starts the wait before joining again (ConstConfig 71).
+                c.account.Player.LeaveGuildTime = Now;
                 SetGuild(self.MemberId, 0);
                 PushGuild(guild, new GuildMember_DBComponent[0], self.MemberId);
                 return response;
@@ -218,6 +225,20 @@ namespace GameServer
                 {
                     guild.Info.Name = request.Name;
                     PushGuild(guild, new GuildMember_DBComponent[0]);
+                }
+                return response;
+            });
+            On<C2S_GuildOnlineRefreshRequest>((c, request) =>
+            {
+                var response = new S2C_GuildOnlineRefreshResponse();
+                var (_, self) = Member(c, request.GuildId);
+                if (self == null)
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                else
+                {
+                    // 18 is the code GuildSystem.RefreshGuildOnline takes the new active time with.
+                    response.ErrorCode = 18;
+                    response.Time = self.HyTime = Now;
                 }
                 return response;
             });

@@ -90,6 +90,13 @@ namespace GameServer
                 if (task != null)
                 {
                     c.account.Story.Tasks.Remove(task);
+                    var (guild, _) = Member(c, c.account.Player.GuildId);
+                    var sent = guild?.Detail.SendTasks.FirstOrDefault(t => t.TaskId == task.Id);
+                    if (sent != null && sent.ApCount > 0)
+                    {
+                        sent.ApCount--;
+                        PushGuildTask(guild, sent);
+                    }
                     c.Send(new A2C_SynDataMessage { Source = DataSource.SourcePlayer, TaskRemoveIds = { task.Uid } }, 0);
                 }
                 return null;

@@ -155,7 +155,6 @@ namespace Game.Tests
             Assert.Contains("txt_my \"1\"", text);
         }
 
-        /// <summary>A call on the second player's session (SessionType.Chat), or on this player's.</summary>
         /// <summary>A monster DX beside the hero, made with the test's thread as the loop's, so that its model's load comes back to the loop and not to a pool thread.</summary>
         private static Hotfix.Battle.Character MonsterBeside(Hotfix.Battle.Character hero, float dx)
         {
@@ -165,6 +164,7 @@ namespace Game.Tests
             return monster;
         }
 
+        /// <summary>A call on the second player's session (SessionType.Chat), or on this player's.</summary>
         private static object Call(object request, SessionType session = SessionType.Chat)
         {
             var call = ClientNetwork.Instance.Call(request, session);
@@ -368,11 +368,44 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void T15b_TheCityLeadsAMemberToTheGuildItsConditionRefusesALowerPlayerAndLeavingClosesThePanel()
+        {
+            var text = client.Run("click AwardPanel/btn_close", "click GuildTaskPanel/btn_close", "click GuildPanel/btn_close", "click btn_GuildListPanel", "frames 1", "ui");
+            Assert.Contains("txt_guildName \"天下会\"", text);
+            long guildId = Hotfix.Game.localPlayer.baseInfo.GuildId;
+            int Join(string minLv)
+            {
+                client.Run("click btn_set", $"type input_castleLv {minLv}", "click btn_saveCondition", "wait 1", "click GuildSetPanel/btn_close");
+                Engine.Init();
+                Assert.True(Connect(client.Server.LoginPort));
+                OtherEntersTheGate();
+                int code = ((Data.S2C_JoinGuildResponse)Call(new Data.C2S_JoinGuildRequest { GuildId = guildId })).ErrorCode;
+                ClientNetwork.Instance.Disconnect(SessionType.Chat);
+                return code;
+            }
+            Assert.NotEqual(0, Join("3"));
+            Assert.Equal(0, Join("0"));
+
+            // The member functions stay open from T14's kick; the new selection refreshes them.
+            text = client.Run("click btn_chengyuan", "wait 1", "click MemberElem2/btn_click#2", "ui");
+            if (!text.Contains("func(Clone)"))
+                client.Run("click btn_func");
+            client.Run("click funcs/func(Clone)#1", "click MessagePanel/btn_1", "wait 1");
+            text = client.Run("click btn_leave", "click MessagePanel/btn_1", "wait 1", "ui");
+            Assert.Equal(0, Hotfix.Game.localPlayer.baseInfo.GuildId);
+            Assert.DoesNotContain("GuildPanel", text);
+            Assert.DoesNotContain("[Exception]", text);
+            text = client.Run("click btn_GuildListPanel", "wait 1", "ui");
+            Assert.Contains("btn_join [button]", text);
+            client.Run("click GuildListPanel/btn_close");
+        }
+
+        [Fact]
         public void T16_TheActivityShopExchangesGoldForABoxWithinItsLimit()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
             int boxes = SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001);
-            var text = client.Run("click AwardPanel/btn_close", "click GuildTaskPanel/btn_close", "click GuildPanel/btn_close", "click btn_ActivityPanel", "frames 2",
+            var text = client.Run("click btn_ActivityPanel", "frames 2",
                 "click btn_shop", "frames 2", "click btn_use", "wait 1", "ui");
             Assert.Contains("txt_limit \"4/5\"", text);
             Assert.Equal(gold - 100, Hotfix.Game.localPlayer.baseInfo.Gold);

@@ -50,5 +50,12 @@ namespace Hotfix
         {
             UIManager.Instance.Show((FrameType)Enum.Parse(typeof(FrameType), param[0]), param.Length > 1 ? param.Skip(1).Select(p => (object)int.Parse(p)).ToArray() : null);
         }
+
+        /// <summary>The city's guild button: the player's guild, else the list to find one in.</summary>
+        [Function("ShowGuild")]
+        private static void ShowGuild(string[] param)
+        {
+            UIManager.Instance.Show(Game.localPlayer.baseInfo.GuildId > 0 ? FrameType.GuildPanel : FrameType.GuildListPanel);
+        }
     }
 }
