@@ -40,7 +40,10 @@ namespace Game.Tests
             string name = Shell.Find("input_name").GetComponent<UnityEngine.UI.InputField>().text;
             Assert.NotEmpty(name);
 
-            client.Run("click btn_create", "wait 2");
+            client.Run("click btn_create");
+            LoadingPanel Loading() => (LoadingPanel)UIManager.Instance.Find(FrameType.LoadingPanel);
+            Assert.True(Engine.RunUntil(() => Loading()?.State == FrameState.Show && Loading().txt_process.text != "0%" && GameSceneManager.gameScene == null, 100000));
+            client.Run("wait 2");
             Assert.IsType<CityScene>(GameSceneManager.gameScene);
             Assert.Equal(SceneType.Main, SceneSkip.Instance.curScene);
             Assert.Equal(name, Hotfix.Game.localPlayer.baseInfo.Name);
@@ -416,15 +419,19 @@ namespace Game.Tests
         public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
-            var text = client.Run("click ActivityShopPanel/btn_return", "click ActivityPanel/out_btn", "click toggle_level", "click btn_enter", "frames 1",
-                "click btn_join", "wait 1", "ui");
+            client.Run("click ActivityShopPanel/btn_return", "click ActivityPanel/out_btn");
+            Assert.Equal(FrameState.Show, UIManager.Instance.Find(FrameType.TopAssetPanel).State);
+            var text = client.Run("click toggle_level", "click btn_enter", "frames 1", "click btn_join", "wait 1", "ui");
             Assert.Contains("txt_name \"新兵\"", text.Substring(text.IndexOf("battlehero")));
             Assert.Equal(new[] { 142001 }, Hotfix.Game.localPlayer.heroData.BattleHeros);
 
             client.Run("click btn_battle");
             Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is BattleScene, 100000));
+            Assert.Null(UIManager.Instance.Find(FrameType.MainPanel));
+            Assert.Null(UIManager.Instance.Find(FrameType.GoToBattlePanel));
             Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000));
             text = client.Run("ui");
+            Assert.Contains("HeadTop(Clone)", text.Substring(text.IndexOf("    HoverPanel")));
             text = text.Substring(text.IndexOf("    BattleResultPanel"));
             Assert.Contains("txt_killNum \"4\"", text);
             Assert.Contains("txt_count \"400\"", text);
@@ -434,6 +441,7 @@ namespace Game.Tests
             client.Run("click BattleResultPanel/bg");
             Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is CityScene, 100000));
             Assert.False(Hotfix.Battle.BattleManager.Instance.isBattleResult);
+            Assert.Null(UIManager.Instance.Find(FrameType.BattleResultPanel));
         }
 
         [Fact]
@@ -497,7 +505,7 @@ namespace Game.Tests
         [Fact]
         public void T21_ABattleIsPausedResumedAndQuitBackToTheCity()
         {
-            client.Run("click BattleReportPanel/btn_close", "click MailPanel/btn_close", "click btn_battle");
+            client.Run("click BattleReportPanel/btn_close", "click MailPanel/btn_close", "click btn_enter", "frames 1", "click btn_battle");
             Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is BattleScene, 100000));
             var battle = Hotfix.Battle.BattleManager.Instance;
             Assert.Equal(2, battle.levelCf.Id);

@@ -1,7 +1,7 @@
 /*
- * Battle scene whose Clear does nothing and whose Refresh keeps the base behaviour. Enter opens the
- * battle panel and runs the challenged layer: the saved record's level and layer when there is one,
- * else the player's current level from its first layer.
+ * Battle scene whose Clear does nothing and whose Refresh keeps the base behaviour. Enter runs the
+ * challenged layer (the saved record's level and layer when there is one, else the player's current
+ * level from its first layer) and opens the hover panel (floating HP, head tops) and the battle panel.
  */
 using Hotfix.Battle;
 using UnityEngine;
@@ -20,6 +20,7 @@ namespace Hotfix
             BattleManager.Instance.LoadRandomMap(levelId, layerId);
             BattleManager.Instance.Init(levelId, layerId);
             BattleManager.Instance.Start();
+            UIManager.Instance.Show(FrameType.HoverPanel);
             UIManager.Instance.Show(FrameType.BattlePanel);
         }
 

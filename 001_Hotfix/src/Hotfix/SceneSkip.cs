@@ -1,7 +1,7 @@
 /*
  * Scene switching: GoScene shows LoadingPanel and runs the queued loading tasks one a frame,
- * those that belong before the switch first, then makes the target scene current and runs the
- * rest. weight is the needTime of all queued tasks and CalculateWeight that of the ones left,
+ * those that belong before the switch first (the current scene is Loading meanwhile), then takes
+ * down the frames of the scene left, makes the target scene current and runs the rest. weight is the needTime of all queued tasks and CalculateWeight that of the ones left,
  * which is what LoadingPanel shows as progress. No engine scene is loaded: the game scenes are
  * GameScene objects that the Load*Task of each scene enters.
  */
@@ -76,11 +76,14 @@ namespace Hotfix
         {
             fromScene = curScene;
             toScene = sceneType;
+            // While the tasks before the switch run, the current scene is the loading one (LoadingPanel shows progress then).
+            curScene = SceneType.Loading;
             if (isShowLoading)
             {
                 UIManager.Instance.Show(FrameType.LoadingPanel);
             }
             await RunTasks(false);
+            UIManager.Instance.DestroyAllBut(FrameType.LoadingPanel);
             curScene = sceneType;
             await RunTasks(true);
             UIManager.Instance.CloseFrame(FrameType.LoadingPanel);

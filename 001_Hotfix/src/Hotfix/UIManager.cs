@@ -5,7 +5,7 @@
  * AssetReferenceAttribute names, else Prefab/UI_ab_sg/<FrameType>.prefab. Show loads and inits a
  * frame once, puts its panel under the given parent, the parent frame's panel or its layer, and
  * shows it on top; a frame on a layer is then told it is on top (ToTopRefresh), and so is the one
- * below it when it closes.
+ * below it when it closes. A scene switch destroys the frames but the loading screen.
  */
 using System;
 using System.Collections.Generic;
@@ -21,6 +21,7 @@ namespace Hotfix
         private readonly Dictionary<FrameType, Frame> frames = new Dictionary<FrameType, Frame>();
         private readonly Canvas[] layers = new Canvas[(int)ShowLayer.Layer_None];
         public Camera UICamera;
+        private readonly GameObject joystick;
 
         public UIManager()
         {
@@ -38,7 +39,7 @@ namespace Hotfix
             // The battle's joystick, which BattlePanel finds under the root and shows.
             GameObject joystickCanvas = new GameObject("JoystickCanvas", typeof(RectTransform), typeof(Canvas));
             joystickCanvas.transform.SetParent(root.transform, false);
-            GameObject joystick = new GameObject("moveJoystick", typeof(RectTransform), typeof(ETCJoystick));
+            joystick = new GameObject("moveJoystick", typeof(RectTransform), typeof(ETCJoystick));
             joystick.transform.SetParent(joystickCanvas.transform, false);
         }
 
@@ -110,23 +111,47 @@ namespace Hotfix
             frames.Remove(frameType);
         }
 
-        /// <summary>After a frame on a layer closes, the frame now on top of that layer is refreshed.</summary>
+        /// <summary>
+        /// After a frame on a layer closes, the frame now on top is refreshed: the top one of that layer,
+        /// else of the nearest lower layer with a frame open.
+        /// </summary>
         public void FrameAdjust(Frame frame)
         {
-            if (frame.canvas == null)
+            if (frame.canvas == null || leavingScene)
             {
                 return;
             }
             Frame top = null;
-            foreach (var other in frames.Values)
+            for (int i = (int)frame.layer; i >= 0 && top == null; i--)
             {
-                if (other != frame && other.canvas == frame.canvas && other.State == FrameState.Show
-                    && (top == null || other.panel.transform.GetSiblingIndex() > top.panel.transform.GetSiblingIndex()))
+                foreach (var other in frames.Values)
                 {
-                    top = other;
+                    if (other != frame && other.canvas == layers[i] && other.State == FrameState.Show
+                        && (top == null || other.panel.transform.GetSiblingIndex() > top.panel.transform.GetSiblingIndex()))
+                    {
+                        top = other;
+                    }
                 }
             }
             top?.ToTopRefresh(false);
+        }
+
+        private bool leavingScene;
+
+        /// <summary>Leaving a scene takes down the frames that it and its panels opened: all but the one kept (the loading screen).</summary>
+        public void DestroyAllBut(FrameType keep)
+        {
+            leavingScene = true;
+            foreach (var frame in new List<Frame>(frames.Values))
+            {
+                if (frame.frameType != keep)
+                {
+                    frame.Destroy();
+                }
+            }
+            leavingScene = false;
+            // The next scene's joystick is active again, as the scene brings it (BattlePanel finds it only active).
+            joystick.SetActive(true);
         }
 
         public void BackCanvas(Frame frame)
