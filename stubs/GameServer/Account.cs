@@ -217,7 +217,8 @@ namespace GameServer
                 if (request.Refresh == RefreshType.EverydayRefresh)
                 {
                     player.DayRefresh = Now;
-                    sync.Ls2.Add(new long[] { (int)AttributeType.DayRefresh, player.DayRefresh });
+                    player.DiamondBoxCount = player.GoldBoxCount = player.ChipBoxCount = 0;
+                    sync.Ls2.Add(new long[] { (int)AttributeType.DayRefresh, player.DayRefresh, (int)AttributeType.DiamondBoxCount, 0, (int)AttributeType.GoldBoxCount, 0, (int)AttributeType.ChipBoxCount, 0 });
                 }
                 else if (request.Refresh == RefreshType.TiliRefresh)
                 {

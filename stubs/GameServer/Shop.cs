@@ -14,6 +14,14 @@ namespace GameServer
     {
         private int[] goldOffers;
 
+        /// <summary>What the daily diamond, gold and chip boxes hold (no shipped table names it): (id, count) pairs.</summary>
+        private static readonly int[][] BoxContents =
+        {
+            new[] { (int)AttributeType.Diamond, 20 },
+            new[] { (int)AttributeType.Gold, 500 },
+            new[] { 242001, 5 },
+        };
+
         private static readonly ConcurrentDictionary<string, string[][]> tables = new ConcurrentDictionary<string, string[][]>();
 
         /// <summary>A shipped table's lines split into cells (Tables/*.tsv, copied beside the server), read once.</summary>
@@ -61,6 +69,38 @@ namespace GameServer
                 var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
                 sync.Infos.Add(new SynInfo { Cid = request.ShopId, Attr = AttributeType.Count, Op = AttrOp.SetOp, Array = { request.ItemId, bought + request.Count } });
                 Grant(c, paid.Concat(new[] { request.ItemId, request.Count }).ToList(), sync);
+                return response;
+            });
+            On<C2G_OpenEveryDayBoxRequest>((c, request) =>
+            {
+                var response = new G2C_OpenEveryDayBoxResponse();
+                var player = c.account?.Player;
+                int kind = request.Index - 106;
+                if (player == null || kind < 0 || kind >= BoxContents.Length)
+                {
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                    return response;
+                }
+                // ConstConfig 106-108: the box's kind, its openings a day and the seconds between two.
+                var box = ConstArray(request.Index);
+                long time = new[] { player.DiamondBoxTime, player.GoldBoxTime, player.ChipBoxTime }[kind];
+                int count = new[] { player.DiamondBoxCount, player.GoldBoxCount, player.ChipBoxCount }[kind] + 1;
+                if (count > box[1] || Now < time + box[2] * 1000L)
+                {
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                    return response;
+                }
+                if (kind == 0)
+                    (player.DiamondBoxTime, player.DiamondBoxCount) = (Now, count);
+                else if (kind == 1)
+                    (player.GoldBoxTime, player.GoldBoxCount) = (Now, count);
+                else
+                    (player.ChipBoxTime, player.ChipBoxCount) = (Now, count);
+                int timeAttr = (int)AttributeType.DiamondBoxTime + kind * 2;
+                var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
+                sync.Ls2.Add(new long[] { timeAttr, Now, timeAttr + 1, count });
+                response.ItemIds.AddRange(BoxContents[kind]);
+                Grant(c, BoxContents[kind], sync);
                 return response;
             });
             goldOffers = ConstArray(109);

@@ -133,10 +133,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void T6b_ADailyBoxOpensForItsLootOnceUntilItsIntervalHasPassed()
+        {
+            var player = Hotfix.Game.localPlayer.baseInfo;
+            long gold = player.Gold;
+            var text = client.Run("click ConfirmBuyPanel/btn_close", "click btn_goldbox", "wait 1", "ui");
+            Assert.Equal(gold + 500, player.Gold);
+            Assert.Equal(1, player.GoldBoxCount);
+            Assert.Contains("    AwardPanel", text);
+            Assert.Contains("btn_goldbox [button, disabled]", text);
+            Engine.Init();
+            Assert.NotEqual(0, ((Data.G2C_OpenEveryDayBoxResponse)Call(new Data.C2G_OpenEveryDayBoxRequest { Index = 107 }, SessionType.Gate)).ErrorCode);
+            Assert.Equal(gold + 500, player.Gold);
+            client.Run("click AwardPanel/btn_close");
+        }
+
+        [Fact]
         public void T7_AChatLineComesBackThroughThePushAndTheSameLineWithinAMinuteIsRefused()
         {
             int before = Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat);
-            client.Run("click ConfirmBuyPanel/btn_close", "click MainPanel/Chat/btn_chat", "type input_talk hello", "click btn_send", "wait 1");
+            client.Run("click MainPanel/Chat/btn_chat", "type input_talk hello", "click btn_send", "wait 1");
             var text = client.Run("ui");
             Assert.Equal(before + 1, Hotfix.ChatManager.Instance.Count(Data.ChatChannel.WorldChat));
             Assert.Contains("hello", text.Substring(text.IndexOf("    ChatPanel")));

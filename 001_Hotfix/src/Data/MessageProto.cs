@@ -1,5 +1,5 @@
 /*
- * Declares the protobuf message classes for the daily box, diamond-to-gold exchange, GM record and
+ * Declares the protobuf message classes for the daily box (request and response), diamond-to-gold exchange, GM record and
  * ad-click exchanges, written directly against Google.Protobuf's coded stream API. Every class
  * follows the same cycle. Parser builds instances through MessagePool, and MergeFrom decodes
  * fields by their raw tag. CalculateSize predicts the exact byte count that WriteTo then emits,
@@ -13,6 +13,12 @@ using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 
 namespace Data {
+
+    /// <summary>
+    /// 每天开宝箱请求: the box's ConstConfig id (106 to 108) in Index, encoded as the diamond exchange request is.
+    /// </summary>
+    public class C2G_OpenEveryDayBoxRequest: C2G_DiamondExchangeGoldRequest {
+    }
 
     /// <summary>
     /// 每天开宝箱返回

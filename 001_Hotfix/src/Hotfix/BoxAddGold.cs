@@ -167,7 +167,20 @@ namespace Hotfix
 
         async void OnclickBox(int index)
         {
-            UIManager.Instance.Show(FrameType.ConfirmBuyPanel, new object[] { index });
+            var req = new C2G_OpenEveryDayBoxRequest();
+            req.Index = index;
+            var rsp = await ClientNetwork.Instance.Call(req, SessionType.Gate) as G2C_OpenEveryDayBoxResponse;
+            if (rsp != null && rsp.ErrorCode == 0)
+            {
+                awards.Clear();
+                awards.AddRange(rsp.ItemIds);
+                RefreshBox();
+                UIManager.Instance.Show(FrameType.AwardPanel, new object[] { awards });
+            }
+            else if (rsp != null)
+            {
+                Helper.ShowHint(rsp.ErrorCode);
+            }
         }
 
         void OnclickGold(int index)
