@@ -226,6 +226,27 @@ namespace GameServer
                     player.TiliRefresh = Now;
                     sync.Ls2.Add(new long[] { (int)AttributeType.TiLi, player.Tili, (int)AttributeType.TiLiRefreshTime, player.TiliRefresh });
                 }
+                else if (request.Refresh == RefreshType.ActivityShopRefresh)
+                {
+                    // An activity shop's bought counts reset once its ActivityShopConfig refresh time has come.
+                    var shop = c.account.Items?.Acshops.FirstOrDefault(s => s.ShopId == request.Params1.FirstOrDefault());
+                    var reset = shop == null ? new int[0] : TableArray("ActivityShopConfig", shop.ShopId, "refreshTime");
+                    if (reset.Length < 2)
+                    {
+                        response.ErrorCode = ErrorCode.ERR_Exception;
+                        return response;
+                    }
+                    if (Hotfix.TimeHelper.CalculationResetTime(shop.RefreshTime, reset) >= Now)
+                    {
+                        // 28 is the code ActivityShopPanel.RefreshRecord takes the kept refresh time with.
+                        response.ErrorCode = 28;
+                        response.Params1.Add(shop.RefreshTime);
+                        return response;
+                    }
+                    shop.Items.Clear();
+                    shop.RefreshTime = Now;
+                    sync.Infos.Add(new SynInfo { Cid = shop.ShopId, Attr = AttributeType.Count, Op = AttrOp.DelOp });
+                }
                 c.Send(sync, 0);
                 response.Params1.Add(Now);
                 return response;

@@ -432,6 +432,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void T16b_TheActivityShopsBoughtCountsResetWhenItsRefreshTimeHasCome()
+        {
+            // A day passes for the shop record, on the server (kept per account) and in the client.
+            var accounts = (System.Collections.IDictionary)typeof(GameServer.Server).GetField("accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(client.Server);
+            var account = accounts.Values.Cast<GameServer.Server.Account>().Single(a => a.Id == Hotfix.Game.localPlayer.id);
+            var shop = SystemManager.Get<KnapsackSystem>().FindShop(160001);
+            account.Items.Acshops.Single(s => s.ShopId == 160001).RefreshTime -= 86400000;
+            shop.RefreshTime -= 86400000;
+            Assert.True(Engine.RunUntil(() => shop.Items.Count == 0, 100000));
+            var text = client.Run("frames 1", "ui");
+            Assert.Contains("txt_limit \"5/5\"", text);
+        }
+
+        [Fact]
         public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
