@@ -21,9 +21,10 @@ namespace GameServer
             public PlayerItem_DBComponent Items;
             public PlayerStory_DBComponent Story;
             public List<ReportInfo> Reports = new List<ReportInfo>();
-            /// <summary>The running level challenge's level and what its passes gave.</summary>
+            /// <summary>The running level challenge's level, what its passes and pickups gave, and whether an ad has doubled it.</summary>
             public int ChallengeLevel;
             public List<int> ChallengeAwards = new List<int>();
+            public bool ChallengeDoubled;
             public List<Mail> Mails = new List<Mail>();
         }
 

@@ -3,7 +3,7 @@
 // kept; the award is the fixed loot of the layer's passDropId; passing the last layer of the
 // current level moves the player to the next level, or marks all passed), going on with a saved
 // challenge or dropping it, pickups during a challenge, the end of a challenge (filed as a report,
-// Reports.cs) and the doubled reward after an ad (the items sent, once more).
+// Reports.cs) and the doubled reward after an ad (the challenge's awards and pickups, once more, once).
 using System.Linq;
 using Data;
 
@@ -36,7 +36,10 @@ namespace GameServer
                     return response;
                 }
                 if (request.Record == null)
+                {
                     c.account.ChallengeAwards.Clear();
+                    c.account.ChallengeDoubled = false;
+                }
                 c.account.ChallengeLevel = request.LevelId;
                 c.account.Heroes.IsBattling = true;
                 c.account.Heroes.LevelRecord = request.Record;
@@ -52,10 +55,12 @@ namespace GameServer
                     response.ErrorCode = ErrorCode.ERR_Exception;
                     return response;
                 }
-                c.account.Heroes.LevelRecord = request.Record;
+                bool lastLayer = TableArray("SceneLevelConfig", request.LevelId, "Id", request.LayerId + 1).Length == 0;
+                // A challenge whose last layer is passed ends with its result: it leaves no record to go on with.
+                c.account.Heroes.LevelRecord = lastLayer ? null : request.Record;
                 response.Awards.AddRange(FixedLoot(drop[0]));
                 var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
-                if (request.LevelId == player.CurLevelId && TableArray("SceneLevelConfig", request.LevelId, "Id", request.LayerId + 1).Length == 0)
+                if (request.LevelId == player.CurLevelId && lastLayer)
                 {
                     if (TableArray("SceneLevelConfig", player.CurLevelId + 1, "Id", 1).Length > 0)
                         player.CurLevelId++;
@@ -93,7 +98,10 @@ namespace GameServer
                 if (c.account?.Heroes?.IsBattling != true)
                     response.ErrorCode = ErrorCode.ERR_Exception;
                 else
+                {
+                    c.account.ChallengeAwards.AddRange(request.ItemIds);
                     Grant(c, request.ItemIds);
+                }
                 return response;
             });
             On<C2G_OnclickAdsRequest>((c, request) =>
@@ -101,9 +109,13 @@ namespace GameServer
                 var response = new G2C_OnclickAdsResponse();
                 if (c.account?.Player == null)
                     response.ErrorCode = ErrorCode.ERR_PlayerNotExist;
+                else if (!c.account.Heroes.IsBattling || c.account.ChallengeDoubled || c.account.ChallengeAwards.Count == 0)
+                    response.ErrorCode = ErrorCode.ERR_Exception;
                 else
                 {
-                    response.Awards.AddRange(request.Items);
+                    // The challenge's own awards, once; not the items the client names.
+                    c.account.ChallengeDoubled = true;
+                    response.Awards.AddRange(c.account.ChallengeAwards);
                     Grant(c, response.Awards);
                 }
                 return response;

@@ -468,6 +468,14 @@ namespace Game.Tests
             Assert.Equal(gold + 400, Hotfix.Game.localPlayer.baseInfo.Gold);
             Assert.Equal(2, Hotfix.Game.localPlayer.baseInfo.CurLevelId);
 
+            // The ad doubles the challenge's award once.
+            text = client.Run("frames 2", "click btn_abs", "wait 1", "ui");
+            Assert.DoesNotContain("[Exception]", text);
+            Assert.Equal(gold + 800, Hotfix.Game.localPlayer.baseInfo.Gold);
+            Engine.Init();
+            Assert.NotEqual(0, ((Data.G2C_OnclickAdsResponse)Call(new Data.C2G_OnclickAdsRequest { Items = { 102, 400 } }, SessionType.Gate)).ErrorCode);
+            Assert.Equal(gold + 800, Hotfix.Game.localPlayer.baseInfo.Gold);
+
             client.Run("click BattleResultPanel/bg");
             Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is CityScene, 100000));
             Assert.False(Hotfix.Battle.BattleManager.Instance.isBattleResult);

@@ -42,6 +42,8 @@ namespace Hotfix
         public override void Show(params object[] arg)
         {
             base.Show(arg);
+            // The ad that doubles the award is loaded while the result shows.
+            RewardedAds.Instance.PreLoad(RewardedAds.myPlacementId);
             Refresh();
         }
 
