@@ -1,7 +1,7 @@
 // The game server stand-in's bag: each player's items in memory (a new character starts with a
-// box), the bag's list, removing goods deal records (one, or all for id 0), and using boxes: each
-// box opened gives the fixed loot of its BoxConfig loot ids (LootConfig fixed_ids: id, -, count),
-// granted with the boxes taken and pushed.
+// box), the bag's list, removing goods deal records (one, or all for id 0), and using boxes and food:
+// each box opened gives the fixed loot of its BoxConfig loot ids (LootConfig fixed_ids: id, -, count),
+// food used up (a box of speed-ups gives the one picked), granted with the items taken and pushed.
 using System.Collections.Generic;
 using System.Linq;
 using Data;
@@ -67,13 +67,18 @@ namespace GameServer
             {
                 var response = new G2C_UseItemResponse();
                 var loots = TableArray("BoxConfig", request.ItemId, "lootIds");
+                // Food (ConsumablesConfig) is used up; a type 2 (a box of speed-ups) gives the one picked (Param1) of its param1.
+                var food = TableArray("ConsumablesConfig", request.ItemId, "type");
                 var item = c.account?.Items?.Items.FirstOrDefault(i => i.Cid == request.ItemId);
-                if (item == null || request.Count <= 0 || item.Count < request.Count || loots.Length == 0)
+                if (item == null || request.Count <= 0 || item.Count < request.Count || loots.Length == 0 && food.Length == 0
+                    || food.FirstOrDefault() == 2 && !TableArray("ConsumablesConfig", request.ItemId, "param1").Contains((int)request.Param1))
                 {
                     response.ErrorCode = ErrorCode.ERR_Exception;
                     return response;
                 }
-                for (int n = 0; n < request.Count; n++)
+                if (food.FirstOrDefault() == 2)
+                    response.Awards.AddRange(new[] { (int)request.Param1, request.Count });
+                for (int n = 0; n < request.Count && food.Length == 0; n++)
                     response.Awards.AddRange(BoxLoot(request.ItemId));
                 Grant(c, new List<int> { request.ItemId, -request.Count }.Concat(response.Awards).ToList());
                 return response;

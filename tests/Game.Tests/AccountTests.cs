@@ -446,11 +446,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void T16c_ASpeedUpBoxBoughtInTheShopIsOpenedInTheBagForTheSpeedUpPicked()
+        {
+            var bag = SystemManager.Get<KnapsackSystem>();
+            client.Run("click ActivityShopPanel/ItemScrollView/RowItem/CommonItemElem(Clone)/btn_click#3", "frames 1", "click btn_use", "wait 1",
+                "click ActivityShopPanel/btn_return", "click ActivityPanel/out_btn");
+            Assert.Equal(1, bag.GetItemToatlCount(70002));
+            Assert.Equal(FrameState.Show, UIManager.Instance.Find(FrameType.TopAssetPanel).State);
+
+            var text = client.Run("click btn_KnapsackPanel", "wait 1", "toggle itemToggleGroup/CommonToggle(Clone)#1", "frames 2", "click btn_use", "frames 2", "ui");
+            Assert.Contains("txt_show \"2小时\"", text.Substring(text.IndexOf("    SelectAddUpBoxPanel")));
+            client.Run("toggle toggle#2", "click SelectAddUpBoxPanel/btn_ok", "wait 1", "click KnapsackPanel/btn_return");
+            Assert.Equal(0, bag.GetItemToatlCount(70002));
+            Assert.Equal(1, bag.GetItemToatlCount(70003));
+        }
+
+        [Fact]
         public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
-            client.Run("click ActivityShopPanel/btn_return", "click ActivityPanel/out_btn");
-            Assert.Equal(FrameState.Show, UIManager.Instance.Find(FrameType.TopAssetPanel).State);
             var text = client.Run("click toggle_level", "click btn_enter", "frames 1", "click btn_join", "wait 1", "ui");
             Assert.Contains("txt_name \"新兵\"", text.Substring(text.IndexOf("battlehero")));
             Assert.Equal(new[] { 142001 }, Hotfix.Game.localPlayer.heroData.BattleHeros);
