@@ -473,7 +473,8 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is BattleScene, 100000));
             Assert.Null(UIManager.Instance.Find(FrameType.MainPanel));
             Assert.Null(UIManager.Instance.Find(FrameType.GoToBattlePanel));
-            Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000));
+            var log = Client.Capture(() => Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000)));
+            Assert.DoesNotContain("FxConfig", log);
             text = client.Run("ui");
             Assert.Contains("HeadTop(Clone)", text.Substring(text.IndexOf("    HoverPanel")));
             text = text.Substring(text.IndexOf("    BattleResultPanel"));
