@@ -46,21 +46,18 @@ namespace UnityEngine.Advertisements
         void OnUnityAdsDidStart(string placementId);
         void OnUnityAdsDidFinish(string placementId, ShowResult showResult);
     }
-    /// <summary>Ad service stand-in: with per-placement loading off (Initialize's default), every placement is ready once initialized; else once loaded. Show reports Finished.</summary>
+    /// <summary>Ad service stand-in: per-placement loading is off (Initialize's default), so every placement is ready once initialized. Show reports Finished.</summary>
     public static class Advertisement
     {
         static readonly List<IUnityAdsListener> listeners = new List<IUnityAdsListener>();
-        static readonly HashSet<string> loaded = new HashSet<string>();
         public static bool isSupported => true;
         public static bool isInitialized { get; private set; }
         public static void Initialize(string gameId) => Initialize(gameId, false);
-        public static void Initialize(string gameId, bool testMode) => Initialize(gameId, testMode, false);
-        public static void Initialize(string gameId, bool testMode, bool enablePerPlacementLoad) { isInitialized = true; perPlacementLoad = enablePerPlacementLoad; }
-        static bool perPlacementLoad;
+        public static void Initialize(string gameId, bool testMode) { isInitialized = true; }
         public static void AddListener(IUnityAdsListener l) { if (!listeners.Contains(l)) listeners.Add(l); }
         public static void RemoveListener(IUnityAdsListener l) => listeners.Remove(l);
-        public static void Load(string placementId) { loaded.Add(placementId); foreach (var l in listeners.ToList()) l.OnUnityAdsReady(placementId); }
-        public static bool IsReady(string placementId) => isInitialized && (!perPlacementLoad || loaded.Contains(placementId));
+        public static void Load(string placementId) { foreach (var l in listeners.ToList()) l.OnUnityAdsReady(placementId); }
+        public static bool IsReady(string placementId) => isInitialized;
         public static void Show(string placementId)
         {
             foreach (var l in listeners.ToList()) l.OnUnityAdsDidStart(placementId);

@@ -1,8 +1,9 @@
 /*
  * Scene switching: GoScene shows LoadingPanel and runs the queued loading tasks one a frame,
  * those that belong before the switch first (the current scene is Loading meanwhile), then takes
- * down the frames of the scene left, makes the target scene current and runs the rest. weight is the needTime of all queued tasks and CalculateWeight that of the ones left,
- * which is what LoadingPanel shows as progress. No engine scene is loaded: the game scenes are
+ * down the frames of the scene left, makes the target scene current and runs the rest. weight is
+ * the needTime of all queued tasks and CalculateWeight that of the ones left, which is what
+ * LoadingPanel shows as progress. No engine scene is loaded: the game scenes are
  * GameScene objects that the Load*Task of each scene enters.
  */
 using System.Collections.Generic;
