@@ -248,7 +248,8 @@ namespace GameServer
                     shop.RefreshTime = Now;
                     sync.Infos.Add(new SynInfo { Cid = shop.ShopId, Attr = AttributeType.Count, Op = AttrOp.DelOp });
                 }
-                c.Send(sync, 0);
+                if (sync.Ls2.Count > 0 || sync.Infos.Count > 0)
+                    c.Send(sync, 0);
                 response.Params1.Add(Now);
                 return response;
             });
