@@ -294,6 +294,8 @@ namespace Game.Tests
         [Fact]
         public void T12b_ADayChangeIsRefreshedAndTheNewDayArrivesThroughThePush()
         {
+            // The loop's thread first: a refresh call still open as the test returns is then not one of the test's async void methods, which xunit waits for.
+            Engine.Init();
             var player = Hotfix.Game.localPlayer.baseInfo;
             player.DayRefresh -= 86400000;
             Assert.True(Engine.RunUntil(() => TimeHelper.DifferDay2(player.DayRefresh, Hotfix.Game.gameTime) == 0, 10000));
@@ -434,6 +436,7 @@ namespace Game.Tests
         [Fact]
         public void T16b_TheActivityShopsBoughtCountsResetWhenItsRefreshTimeHasCome()
         {
+            Engine.Init();
             // A day passes for the shop record, on the server (kept per account) and in the client.
             var accounts = (System.Collections.IDictionary)typeof(GameServer.Server).GetField("accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(client.Server);
             var account = accounts.Values.Cast<GameServer.Server.Account>().Single(a => a.Id == Hotfix.Game.localPlayer.id);
