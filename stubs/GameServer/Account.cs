@@ -60,6 +60,8 @@ namespace GameServer
                     value = player.Diamond += awards[i];
                 else if (IsItem(awards[i - 1]))
                     value = AddItem(c.account, awards[i - 1], awards[i]);
+                else if (AddGuildAsset(c, awards[i - 1], awards[i]))
+                    continue;
                 else if (IsHero(awards[i - 1]) && !c.account.Heroes.Heros.Any(h => h.Cid == awards[i - 1]))
                 {
                     c.account.Heroes.Heros.Add(new HeroInfo { Cid = awards[i - 1], Lv = 1 });

@@ -16,6 +16,7 @@ namespace GameServer
             public GuildInfo_DBComponent Info;
             public GuildDetail_DBComponent Detail = new GuildDetail_DBComponent();
             public List<GuildMember_DBComponent> Members = new List<GuildMember_DBComponent>();
+            public List<(int ShopId, GuildStoreRecord Record)> ShopRecords = new List<(int, GuildStoreRecord)>();
         }
 
         private readonly Dictionary<long, Guild> guilds = new Dictionary<long, Guild>();
@@ -50,6 +51,25 @@ namespace GameServer
             foreach (long id in removed)
                 foreach (var c in Online(id))
                     c.Send(gone, 0);
+        }
+
+        /// <summary>Adds contribution (GuildGx, the member's) or funds (GuildFr, the guild's) awarded to a member; false for other ids. The guild push carries them.</summary>
+        private bool AddGuildAsset(Connection c, int cid, int count)
+        {
+            if (cid != (int)AttributeType.GuildGx && cid != (int)AttributeType.GuildFr)
+                return false;
+            var (guild, self) = Member(c, c.account.Player.GuildId);
+            if (guild == null)
+                return true;
+            if (cid == (int)AttributeType.GuildGx)
+            {
+                self.CurGx += count;
+                self.Gx += count;
+            }
+            else
+                guild.Info.CurFr += count;
+            PushGuild(guild, new[] { self });
+            return true;
         }
 
         /// <summary>Sends a guild refresh to the guild's online members.</summary>

@@ -1,7 +1,9 @@
 // The game server stand-in's shops: diamonds exchanged for gold at the offers of the shipped const
 // table (ConstConfig row 109: price and gold for each offer); the activity shops' exchanges
 // (ActivityShopConfig cost type, ActivityShopItemConfig price and limit, the bought counts kept as
-// the player's shop record). All is granted and pushed.
+// the player's shop record); the guild shops (type 2): the leader restocks from the guild's funds,
+// members exchange the stock for their contribution, both filed as the shop's records. All is
+// granted and pushed.
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -42,6 +44,16 @@ namespace GameServer
 
         private static int[] ConstArray(int id) => TableArray("ConstConfig", id, "a1");
 
+        /// <summary>Changes a guild shop item's stock, files the record and pushes the new stock to the guild.</summary>
+        private void StockGuildShop(Guild guild, int shopId, GuildStoreItem stock, int count, GuildStoreRecord record)
+        {
+            stock.Count += count;
+            guild.ShopRecords.Add((shopId, record));
+            var push = new S2C_RefreshGuildDataMessage();
+            push.Infos.Add(new SynInfo { Id = shopId, Cid = stock.Cid, Attr = AttributeType.GuildShopItem, Op = AttrOp.SetOp, Array = { stock.Count } });
+            SendToMembers(guild, push);
+        }
+
         private void RegisterShop()
         {
             On<C2G_ActivityShopDuiHuanRequest>((c, request) =>
@@ -52,8 +64,14 @@ namespace GameServer
                 var shop = c.account?.Items?.Acshops.FirstOrDefault(s => s.ShopId == request.ShopId);
                 int at = shop == null ? -1 : Enumerable.Range(0, shop.Items.Count / 2).Select(i => 2 * i).FirstOrDefault(i => shop.Items[i] == request.ItemId, -1);
                 int bought = at < 0 ? 0 : shop.Items[at + 1];
-                var paid = price.Length == 0 || request.Count <= 0 ? null : Pay(c.account, new[] { TableArray("ActivityShopConfig", request.ShopId, "costType")[0], price[0] * request.Count });
-                if (paid == null || TableArray("ActivityShopConfig", request.ShopId, "shopType")[0] != 1 || limit > 0 && bought + request.Count > limit)
+                int shopType = TableArray("ActivityShopConfig", request.ShopId, "shopType").FirstOrDefault();
+                // A guild shop (type 2) sells from the guild's stock for the member's contribution.
+                var (guild, self) = shopType == 2 ? Member(c, c.account?.Player?.GuildId ?? 0) : (null, null);
+                var stock = guild?.Detail.Shops.FirstOrDefault(s => s.ShopId == request.ShopId)?.Sell.FirstOrDefault(i => i.Cid == request.ItemId);
+                var paid = price.Length == 0 || request.Count <= 0 ? null
+                    : shopType == 2 ? (stock?.Count >= request.Count && self.CurGx >= price[0] * request.Count ? new List<int>() : null)
+                    : shopType == 1 ? Pay(c.account, new[] { TableArray("ActivityShopConfig", request.ShopId, "costType")[0], price[0] * request.Count }) : null;
+                if (paid == null || limit > 0 && bought + request.Count > limit)
                 {
                     response.ErrorCode = ErrorCode.ERR_NotEnoughAsset;
                     return response;
@@ -69,6 +87,40 @@ namespace GameServer
                 var sync = new A2C_SynDataMessage { Source = DataSource.SourcePlayer };
                 sync.Infos.Add(new SynInfo { Cid = request.ShopId, Attr = AttributeType.Count, Op = AttrOp.SetOp, Array = { request.ItemId, bought + request.Count } });
                 Grant(c, paid.Concat(new[] { request.ItemId, request.Count }).ToList(), sync);
+                if (stock != null)
+                {
+                    self.CurGx -= price[0] * request.Count;
+                    StockGuildShop(guild, request.ShopId, stock, -request.Count, new GuildStoreRecord { Op = 2, Name = self.Name, ItemId = request.ItemId, Count = request.Count });
+                    PushGuild(guild, new[] { self });
+                }
+                return response;
+            });
+            On<C2S_GuildAddItemMessage>((c, message) =>
+            {
+                // The guild restocks its shop (GuildLimitConfig op 11) at the item's buhuoCost a piece, paid from the guild's funds.
+                var (guild, self) = Allowed(c, message.GuildId, GuildOpType.BuhuoShopItem);
+                int cost = TableArray("ActivityShopItemConfig", message.ShopId, "buhuoCost", message.Cid).FirstOrDefault() * message.Count;
+                if (guild == null || message.Count <= 0 || cost <= 0 || cost > guild.Info.CurFr || TableArray("ActivityShopConfig", message.ShopId, "shopType").FirstOrDefault() != 2)
+                    return null;
+                guild.Info.CurFr -= cost;
+                var shop = guild.Detail.Shops.FirstOrDefault(s => s.ShopId == message.ShopId);
+                if (shop == null)
+                    guild.Detail.Shops.Add(shop = new GuildStore { ShopId = message.ShopId });
+                var stock = shop.Sell.FirstOrDefault(i => i.Cid == message.Cid);
+                if (stock == null)
+                    shop.Sell.Add(stock = new GuildStoreItem { Cid = message.Cid });
+                StockGuildShop(guild, message.ShopId, stock, message.Count, new GuildStoreRecord { Op = 1, Name = self.Name, ItemId = message.Cid, Count = message.Count });
+                PushGuild(guild, new GuildMember_DBComponent[0]);
+                return null;
+            });
+            On<C2S_GetGuildShopRecordRequest>((c, request) =>
+            {
+                var response = new S2C_GetGuildShopRecordResponse();
+                var (guild, _) = Member(c, request.GuildId);
+                if (guild == null)
+                    response.ErrorCode = ErrorCode.ERR_Exception;
+                else
+                    response.Records.AddRange(guild.ShopRecords.Where(r => r.ShopId == request.ShopId).Select(r => r.Record));
                 return response;
             });
             On<C2G_OpenEveryDayBoxRequest>((c, request) =>

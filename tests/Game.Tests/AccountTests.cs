@@ -389,9 +389,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void T15a_TheLeaderRestocksTheGuildShopFromTheTasksFundsAMemberExchangesForContributionAndTheRecordsListBoth()
+        {
+            var guild = SystemManager.Get<GuildSystem>();
+            Assert.Equal(100, guild.base_info.CurFr);
+            var text = client.Run("click AwardPanel/btn_close", "click GuildTaskPanel/btn_close", "click btn_shop", "frames 2", "click btn_guildbuhuo", "frames 1", "ui");
+            Assert.Contains("txt_max \"5\"", text);
+            int boxes = SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001);
+            text = client.Run("click QuickBuyPanel/btn_ok", "wait 1", "click btn_use", "wait 1", "click btn_guildrecord", "wait 1", "ui");
+            Assert.Equal(80, guild.base_info.CurFr);
+            Assert.Equal(10, guild.FindMember(Hotfix.Game.localPlayer.id).CurGx);
+            Assert.Equal(boxes + 1, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(80001));
+            Assert.Equal(0, guild.GetGuildShopItemCount(160002, 80001));
+            string name = Hotfix.Game.localPlayer.baseInfo.Name;
+            Assert.Contains($"Text \"{name}补货木箱x1\"", text);
+            Assert.Contains($"Text \"{name}兑换木箱x1\"", text);
+            client.Run("click GuildShopRecordPanel/btn_close", "click ActivityShopPanel/btn_return");
+        }
+
+        [Fact]
         public void T15b_TheCityLeadsAMemberToTheGuildItsConditionRefusesALowerPlayerAndLeavingClosesThePanel()
         {
-            var text = client.Run("click AwardPanel/btn_close", "click GuildTaskPanel/btn_close", "click GuildPanel/btn_close", "click btn_GuildListPanel", "frames 1", "ui");
+            var text = client.Run("click GuildPanel/btn_close", "click btn_GuildListPanel", "frames 1", "ui");
             Assert.Contains("txt_guildName \"天下会\"", text);
             long guildId = Hotfix.Game.localPlayer.baseInfo.GuildId;
             int Join(string minLv)
