@@ -578,9 +578,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void T21_ABattleIsPausedResumedAndQuitBackToTheCity()
+        public void T21_ABattleIsPausedResumedTheMoveSkillAndABoughtBombUsedAndQuitBackToTheCity()
         {
-            client.Run("click BattleReportPanel/btn_close", "click MailPanel/btn_close", "click btn_enter", "frames 1", "click btn_battle");
+            client.Run("click BattleReportPanel/btn_close", "click MailPanel/btn_close", "click btn_ActivityPanel", "frames 2", "click btn_shop", "frames 2",
+                "click ActivityShopPanel/ItemScrollView/RowItem/CommonItemElem(Clone)/btn_click#4", "frames 1", "click btn_use", "wait 1",
+                "click ActivityShopPanel/btn_return", "click ActivityPanel/out_btn");
+            Assert.Equal(1, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(Hotfix.Battle.PlayerInputManager.ZhadanSkillId));
+            client.Run("click btn_enter", "frames 1", "click btn_battle");
             Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is BattleScene, 100000));
             var battle = Hotfix.Battle.BattleManager.Instance;
             Assert.Equal(2, battle.levelCf.Id);
@@ -590,6 +594,16 @@ namespace Game.Tests
             Assert.Contains("    GamePausePanel", text);
             client.Run("click btn_go", "frames 1");
             Assert.False(battle.isPause);
+
+            var hero = Hotfix.Battle.PlayerInputManager.playerCharacter;
+            client.Run("click skill1");
+            Assert.True(Engine.RunUntil(() => hero.dash?.isDoing == true, 300));
+            Assert.Contains("txt_zha \"1\"", client.Run("ui"));
+            Assert.True(Engine.RunUntil(() => !hero.IsDoingSkill(), 300));
+            var text2 = client.Run("click skill2", "wait 1", "ui");
+            Assert.Contains("txt_zha \"0\"", text2);
+            Assert.Equal(0, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(Hotfix.Battle.PlayerInputManager.ZhadanSkillId));
+            Assert.NotNull(hero.FindActiveSkillByGroup(Hotfix.Battle.PlayerInputManager.ZhadanSkillId));
 
             client.Run("click btn_exit", "frames 1", "click btn_end");
             Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is CityScene, 100000));
