@@ -484,7 +484,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
+        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
             var text = client.Run("click toggle_level", "click btn_enter", "frames 1", "click btn_join", "wait 1", "ui");
@@ -495,6 +495,13 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is BattleScene, 100000));
             Assert.Null(UIManager.Instance.Find(FrameType.MainPanel));
             Assert.Null(UIManager.Instance.Find(FrameType.GoToBattlePanel));
+            // The layer's drop lies on the map; a hero who walks onto it picks it up through the request.
+            var bag = SystemManager.Get<KnapsackSystem>();
+            int boxes = bag.GetItemToatlCount(80001);
+            var battle = Hotfix.Battle.BattleManager.Instance;
+            Assert.True(Engine.RunUntil(() => battle.entitys.OfType<Hotfix.Battle.ItemEntity>().Any(), 1000));
+            Hotfix.Battle.PlayerInputManager.characters.First(c => !c.IsDeath).SetPos(battle.entitys.OfType<Hotfix.Battle.ItemEntity>().First().Position, true);
+            Assert.True(Engine.RunUntil(() => bag.GetItemToatlCount(80001) == boxes + 1, 1000));
             var log = Client.Capture(() => Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000)));
             Assert.DoesNotContain("FxConfig", log);
             text = client.Run("ui");
@@ -509,6 +516,7 @@ namespace Game.Tests
             text = client.Run("frames 2", "click btn_abs", "wait 1", "ui");
             Assert.DoesNotContain("[Exception]", text);
             Assert.Equal(gold + 800, Hotfix.Game.localPlayer.baseInfo.Gold);
+            Assert.Equal(boxes + 2, bag.GetItemToatlCount(80001));
             Engine.Init();
             Assert.NotEqual(0, ((Data.G2C_OnclickAdsResponse)Call(new Data.C2G_OnclickAdsRequest { Items = { 102, 400 } }, SessionType.Gate)).ErrorCode);
             Assert.Equal(gold + 800, Hotfix.Game.localPlayer.baseInfo.Gold);
