@@ -484,7 +484,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
+        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpARescueStarredForATalentPickPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
             var text = client.Run("click toggle_level", "click btn_enter", "frames 1", "click btn_join", "wait 1", "ui");
@@ -502,6 +502,20 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => battle.entitys.OfType<Hotfix.Battle.ItemEntity>().Any(), 1000));
             Hotfix.Battle.PlayerInputManager.characters.First(c => !c.IsDeath).SetPos(battle.entitys.OfType<Hotfix.Battle.ItemEntity>().First().Position, true);
             Assert.True(Engine.RunUntil(() => bag.GetItemToatlCount(80001) == boxes + 1, 1000));
+            // Three rescues of the hero's own kind raise its star, which earns a talent pick when the first layer passes.
+            var hero = Hotfix.Battle.PlayerInputManager.characters.First(c => c.cid == 142001 && !c.isRescued);
+            int star = hero.star;
+            for (int i = 0; i < 3; i++)
+            {
+                battle.CreateSufferer();
+                var sufferer = battle.suffererEntity;
+                hero.SetPos(sufferer.Position, true);
+                Assert.True(Engine.RunUntil(() => sufferer.IsDisposed, 300));
+            }
+            Assert.Equal(star + 1, hero.star);
+            Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.LayerTalentSelelctPanel)?.State == FrameState.Show, 100000));
+            client.Run("click card1");
+            Assert.Single(Hotfix.Battle.PlayerInputManager.talents);
             var log = Client.Capture(() => Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000)));
             Assert.DoesNotContain("FxConfig", log);
             text = client.Run("ui");
