@@ -484,7 +484,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpARescueStarredForATalentPickPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
+        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpItsTrapSteppedOnARescueStarredForATalentPickPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
             var text = client.Run("click toggle_level", "click btn_enter", "frames 1", "click btn_join", "wait 1", "ui");
@@ -502,8 +502,12 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => battle.entitys.OfType<Hotfix.Battle.ItemEntity>().Any(), 1000));
             Hotfix.Battle.PlayerInputManager.characters.First(c => !c.IsDeath).SetPos(battle.entitys.OfType<Hotfix.Battle.ItemEntity>().First().Position, true);
             Assert.True(Engine.RunUntil(() => bag.GetItemToatlCount(80001) == boxes + 1, 1000));
-            // Three rescues of the hero's own kind raise its star, which earns a talent pick when the first layer passes.
+            // The layer's spike trap strikes the hero who steps on it (its 300 a hit dwarfs a monster's).
             var hero = Hotfix.Battle.PlayerInputManager.characters.First(c => c.cid == 142001 && !c.isRescued);
+            long hp = hero.hp;
+            hero.SetPos(battle.characters.First(c => c.characterType == Hotfix.Battle.CharacterType.Trap).Position, true);
+            Assert.True(Engine.RunUntil(() => hero.hp <= hp - 250, 60));
+            // Three rescues of the hero's own kind raise its star, which earns a talent pick when the first layer passes.
             int star = hero.star;
             for (int i = 0; i < 3; i++)
             {
