@@ -484,7 +484,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpItsTrapSteppedOnARescueStarredForATalentPickPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
+        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpItsTrapSteppedOnItsCrateBrokenARescueStarredForATalentPickPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
             var text = client.Run("click toggle_level", "click btn_enter", "frames 1", "click btn_join", "wait 1", "ui");
@@ -507,6 +507,10 @@ namespace Game.Tests
             long hp = hero.hp;
             hero.SetPos(battle.characters.First(c => c.characterType == Hotfix.Battle.CharacterType.Trap).Position, true);
             Assert.True(Engine.RunUntil(() => hero.hp <= hp - 250, 60));
+            // The layer's crate breaks under the hero's blows and drops its loot, picked up where it falls.
+            var crate = battle.characters.First(c => c.characterType == Hotfix.Battle.CharacterType.Box);
+            hero.SetPos(crate.Position, true);
+            Assert.True(Engine.RunUntil(() => bag.GetItemToatlCount(80001) == boxes + 2, 3000));
             // Three rescues of the hero's own kind raise its star, which earns a talent pick when the first layer passes.
             int star = hero.star;
             for (int i = 0; i < 3; i++)
@@ -525,7 +529,7 @@ namespace Game.Tests
             text = client.Run("ui");
             Assert.Contains("HeadTop(Clone)", text.Substring(text.IndexOf("    HoverPanel")));
             text = text.Substring(text.IndexOf("    BattleResultPanel"));
-            Assert.Contains("txt_killNum \"4\"", text);
+            Assert.Contains("txt_killNum \"5\"", text);
             Assert.Contains("txt_count \"400\"", text);
             Assert.Equal(gold + 400, Hotfix.Game.localPlayer.baseInfo.Gold);
             Assert.Equal(2, Hotfix.Game.localPlayer.baseInfo.CurLevelId);
@@ -534,7 +538,7 @@ namespace Game.Tests
             text = client.Run("frames 2", "click btn_abs", "wait 1", "ui");
             Assert.DoesNotContain("[Exception]", text);
             Assert.Equal(gold + 800, Hotfix.Game.localPlayer.baseInfo.Gold);
-            Assert.Equal(boxes + 2, bag.GetItemToatlCount(80001));
+            Assert.Equal(boxes + 4, bag.GetItemToatlCount(80001));
             Engine.Init();
             Assert.NotEqual(0, ((Data.G2C_OnclickAdsResponse)Call(new Data.C2G_OnclickAdsRequest { Items = { 102, 400 } }, SessionType.Gate)).ErrorCode);
             Assert.Equal(gold + 800, Hotfix.Game.localPlayer.baseInfo.Gold);
