@@ -53,7 +53,7 @@ namespace GameServer
                     c.Send(gone, 0);
         }
 
-        /// <summary>Adds contribution (GuildGx, the member's) or funds (GuildFr, the guild's) awarded to a member; false for other ids. The guild push carries them.</summary>
+        /// <summary>Adds contribution (GuildGx, the member's) or funds (GuildFr, the guild's) awarded to a member; false for other ids. The guild task award that grants them pushes the guild after.</summary>
         private bool AddGuildAsset(Connection c, int cid, int count)
         {
             if (cid != (int)AttributeType.GuildGx && cid != (int)AttributeType.GuildFr)
@@ -68,7 +68,6 @@ namespace GameServer
             }
             else
                 guild.Info.CurFr += count;
-            PushGuild(guild, new[] { self });
             return true;
         }
 
