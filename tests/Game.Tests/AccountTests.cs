@@ -258,8 +258,14 @@ namespace Game.Tests
             Assert.Equal(diamond - 100, player.baseInfo.Diamond);
 
             long gold = player.baseInfo.Gold;
-            text = client.Run("click ChouAwardPanel/btn_close", "click toggle_hero", "frames 2", "click btn_icon", "frames 1", "ui");
-            Assert.Contains("txt_chip \"20/10\"", text.Substring(text.IndexOf("    HeroDetailPanel")));
+            text = client.Run("click ChouAwardPanel/btn_close", "click toggle_hero", "frames 2", "click btn_icon", "frames 1", "click btn_skill", "ui");
+            Assert.DoesNotContain("[Error]", text);
+            text = text.Substring(text.IndexOf("    HeroDetailPanel"));
+            Assert.Contains("txt_chip \"20/10\"", text);
+            Assert.Contains("txt_skillname \"猛击\"", text);
+            Assert.Contains("txt_skilldes \"每3秒猛击一个敌人。\"", text);
+            Assert.Contains("txt_pg_name \"普攻\"", text);
+            Assert.Contains("txt_pg_des \"挥刀砍向身前的敌人。\"", client.Run("click btn_pugong", "ui"));
 
             text = client.Run("click btn_upgrade", "wait 1", "ui");
             Assert.Equal(2, player.FindHero(142001).Lv);
@@ -511,11 +517,11 @@ namespace Game.Tests
             var crate = battle.characters.First(c => c.characterType == Hotfix.Battle.CharacterType.Box);
             hero.SetPos(crate.Position, true);
             Assert.True(Engine.RunUntil(() => bag.GetItemToatlCount(80001) == boxes + 2, 3000));
-            // Three rescues of the hero's own kind raise its star, which earns a talent pick when the first layer passes.
+            // Three rescues of the hero's own kind, each as its sufferer comes, raise its star, which earns a talent pick when the first layer passes.
             int star = hero.star;
             for (int i = 0; i < 3; i++)
             {
-                battle.CreateSufferer();
+                Assert.True(Engine.RunUntil(() => battle.suffererEntity != null, 1000));
                 var sufferer = battle.suffererEntity;
                 hero.SetPos(sufferer.Position, true);
                 Assert.True(Engine.RunUntil(() => sufferer.IsDisposed, 300));
@@ -526,6 +532,8 @@ namespace Game.Tests
             Assert.Single(Hotfix.Battle.PlayerInputManager.talents);
             var log = Client.Capture(() => Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000)));
             Assert.DoesNotContain("FxConfig", log);
+            // The level's kills filled the rage that cast the rage skill.
+            Assert.Contains(Hotfix.Battle.PlayerInputManager.playerCharacter.skills, s => s.group == Hotfix.Battle.PlayerInputManager.angleSkillId);
             text = client.Run("ui");
             Assert.Contains("HeadTop(Clone)", text.Substring(text.IndexOf("    HoverPanel")));
             text = text.Substring(text.IndexOf("    BattleResultPanel"));
@@ -625,11 +633,17 @@ namespace Game.Tests
             client.Run("click btn_go", "frames 1");
             Assert.False(battle.isPause);
 
+            // The move skill dashes the player's heroes the way their leader faces.
             var hero = Hotfix.Battle.PlayerInputManager.playerCharacter;
-            client.Run("click skill1");
-            Assert.True(Engine.RunUntil(() => hero.dash?.isDoing == true, 300));
+            var heroes = Hotfix.Battle.PlayerInputManager.characters.Where(c => !c.IsDeath).ToList();
+            var from = heroes.Select(c => c.Position).ToList();
+            var forward = hero.Forward;
+            text = client.Run("click skill1");
+            Assert.True(Engine.RunUntil(() => heroes.All(c => c.dash?.isDoing == true), 300));
             Assert.Contains("txt_zha \"1\"", client.Run("ui"));
-            Assert.True(Engine.RunUntil(() => !hero.IsDoingSkill(), 300));
+            text += Client.Capture(() => Assert.True(Engine.RunUntil(() => heroes.All(c => !c.dash.isDoing) && !hero.IsDoingSkill(), 300)));
+            Assert.DoesNotContain("BuffEffectConfig", text);
+            Assert.All(heroes.Select((c, i) => UnityEngine.Vector3.Dot(c.Position - from[i], forward)), d => Assert.True(d > 3, d.ToString()));
             var text2 = client.Run("click skill2", "wait 1", "ui");
             Assert.Contains("txt_zha \"0\"", text2);
             Assert.Equal(0, SystemManager.Get<KnapsackSystem>().GetItemToatlCount(Hotfix.Battle.PlayerInputManager.ZhadanSkillId));

@@ -37,5 +37,20 @@ namespace Game.Tests
             Assert.All(cells.Where(c => c.g.res == GridType.Build || c.g.ground == GridType.Park), c => Assert.True(Inside(c), $"{c.x},{c.z}"));
             Assert.InRange(RandomMapTool.parks.Count, 0, 2);
         }
+
+        [Fact]
+        public void EveryLayoutOfTheFirstLevelLeavesACellForItsTrap()
+        {
+            Engine.Init();
+            new Hotfix.LoadConfigTask(1, false).Do();
+            var battle = Hotfix.Battle.BattleManager.Instance;
+            for (int i = 0; i < 300; i++)
+            {
+                battle.LoadRandomMap(1, 1);
+                var pos = RandomMapTool.GetRandom(2, battle.IsGridFitTrap);
+                Assert.InRange(pos.x, 4, 36);
+                Assert.InRange(pos.z, 3, 27);
+            }
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace Hotfix.Battle
         Trap = 8,
         Box = 16,
         Player = 32,
-        Role = Hero,
+        Role = Player,
         Unknow = None,
     }
 
