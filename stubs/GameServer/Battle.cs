@@ -1,6 +1,6 @@
 // The game server stand-in's levels: the line-up (owned heroes, at most four), a challenge of a
-// SceneLevelConfig layer (the saved record replaced by the one sent), passing a layer (the record
-// kept; the award is the fixed loot of the layer's passDropId; passing the last layer of the
+// SceneLevelConfig layer (the saved record replaced by the one sent, its items kept), passing a layer (the
+// record kept, with the layer's award added to its items; the award is the fixed loot of the layer's passDropId; passing the last layer of the
 // current level moves the player to the next level, or marks all passed), going on with a saved
 // challenge or dropping it, pickups during a challenge, the end of a challenge (filed as a report,
 // Reports.cs) and the doubled reward after an ad (the challenge's awards and pickups, once more, once).
@@ -40,6 +40,12 @@ namespace GameServer
                     c.account.ChallengeAwards.Clear();
                     c.account.ChallengeDoubled = false;
                 }
+                else if (c.account.Heroes.LevelRecord != null)
+                {
+                    // A record sent between layers has the items of the last pass's record: the award added to the kept one stays.
+                    request.Record.Items.Clear();
+                    request.Record.Items.AddRange(c.account.Heroes.LevelRecord.Items);
+                }
                 c.account.ChallengeLevel = request.LevelId;
                 c.account.Heroes.IsBattling = true;
                 c.account.Heroes.LevelRecord = request.Record;
@@ -67,6 +73,15 @@ namespace GameServer
                     else
                         player.IsPass = true;
                     sync.Ls2.Add(new long[] { (int)AttributeType.LevelId, player.CurLevelId, (int)AttributeType.IsPass, player.IsPass ? 1 : 0 });
+                }
+                // The client sends the record before this award comes back: the kept record holds it, as the client adds it up.
+                for (int i = 1; !lastLayer && request.Record != null && i < response.Awards.Count; i += 2)
+                {
+                    var items = request.Record.Items;
+                    int at = 0;
+                    while (at + 1 < items.Count && items[at] != response.Awards[i - 1]) at += 2;
+                    if (at + 1 < items.Count) items[at + 1] += response.Awards[i];
+                    else { items.Add(response.Awards[i - 1]); items.Add(response.Awards[i]); }
                 }
                 c.account.ChallengeAwards.AddRange(response.Awards);
                 Grant(c, response.Awards, sync);

@@ -138,10 +138,14 @@ namespace GameServer
                 var response = new S2C_JoinGuildResponse();
                 var member = c.account?.Player == null ? null : NewMember(c.account, request.GuildId, GuildJobType.Initial);
                 if (member == null || c.account.Player.GuildId > 0 || !guilds.TryGetValue(request.GuildId, out var guild)
-                    || guild.Members.Count >= TableArray("GuildLvConfig", guild.Info.Lv, "memberCount")[0]
-                    || member.CastleLv < guild.Info.MinLv || member.War < guild.Info.MinWar)
+                    || guild.Members.Count >= TableArray("GuildLvConfig", guild.Info.Lv, "memberCount")[0])
                 {
                     response.ErrorCode = ErrorCode.ERR_Exception;
+                    return response;
+                }
+                if (member.CastleLv < guild.Info.MinLv || member.War < guild.Info.MinWar)
+                {
+                    response.ErrorCode = ErrorCode.ERR_GuildJoinCondition;
                     return response;
                 }
                 guild.Members.Add(member);

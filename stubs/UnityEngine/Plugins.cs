@@ -561,7 +561,7 @@ public class TBPan : MonoBehaviour
     public void Pan(Vector3 move) { if (!enabled) return; transform.position += move * sensitivity; OnPan?.Invoke(this, move); }
 }
 
-/// <summary>Easy Touch joystick, moved by the Player's `joystick DX DY`.</summary>
+/// <summary>Easy Touch joystick, held by the Player's `joystick DX DY` until `joystick 0 0` lets go.</summary>
 public class ETCJoystick : MonoBehaviour
 {
     [Serializable] public class OnMoveStartHandler : UnityEvent { }
@@ -579,6 +579,8 @@ public class ETCJoystick : MonoBehaviour
         axis = delta;
         onMove.Invoke(delta);
     }
+    // Held: the move goes on each frame until the stick is released.
+    void Update() { if (axis != Vector2.zero) onMove.Invoke(axis); }
 }
 
 namespace Forge3D { internal static class Names { } }

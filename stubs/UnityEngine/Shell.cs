@@ -1,5 +1,6 @@
 // Stand-in for the screen and the input: the Player's typed commands. `ui` prints the active
-// hierarchy under the UI root (or every root object where there is none); the others send
+// hierarchy under the UI root (or every root object where there is none), `scene` the active root
+// objects outside the UI (a battle's units) with their positions; the others send
 // clicks, drags, typing, keys and joystick moves to objects found by path, pump frames, or add
 // a MonoBehaviour as a scene would.
 using System;
@@ -14,7 +15,7 @@ namespace UnityEngine.StandIn
 {
     public static class Shell
     {
-        public const string Help = "commands: ui | click PATH | type PATH TEXT | toggle PATH | drag PATH DX DY | key KEYCODE | joystick DX DY | frames N | wait SECONDS | spawn TYPE [COMPONENT ...] | quit";
+        public const string Help = "commands: ui | click PATH | type PATH TEXT | toggle PATH | drag PATH DX DY | key KEYCODE | joystick DX DY | scene | frames N | wait SECONDS | spawn TYPE [COMPONENT ...] | quit";
 
         /// <summary>Runs one command line; returns what it prints, or null for quit.</summary>
         public static string Execute(string line)
@@ -28,6 +29,8 @@ namespace UnityEngine.StandIn
                 {
                     case "quit": return null;
                     case "ui": return Ui();
+                    case "scene": return string.Join("\n", Engine.Roots().Where(r => r.activeInHierarchy && r.name != "UIRoot" && r.GetComponent<Canvas>() == null)
+                        .Select(r => string.Format(CultureInfo.InvariantCulture, "{0} ({1:F1}, {2:F1}, {3:F1})", r.name, r.transform.position.x, r.transform.position.y, r.transform.position.z)));
                     case "frames": for (int i = 0; i < int.Parse(parts[1]); i++) Engine.Step(); return "";
                     case "wait": { float end = Time.time + F(1); while (Time.time < end) { Engine.Step(); System.Threading.Thread.Sleep((int)(Engine.DeltaTime * 1000)); } return ""; }
                     case "click": case "toggle": return Click(Find(parts[1]));

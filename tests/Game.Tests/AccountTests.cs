@@ -429,7 +429,7 @@ namespace Game.Tests
                 ClientNetwork.Instance.Disconnect(SessionType.Chat);
                 return code;
             }
-            Assert.NotEqual(0, Join("3"));
+            Assert.Equal(Data.ErrorCode.ERR_GuildJoinCondition, Join("3"));
             Assert.Equal(0, Join("0"));
 
             // The member functions stay open from T14's kick; the new selection refreshes them.
@@ -490,7 +490,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpItsTrapSteppedOnItsCrateBrokenARescueStarredForATalentPickPassedForTheirAwardsThenTheResultLeadsBackToTheCity()
+        public void T17_ALevelChallengedFromTheLineUpIsFoughtThroughBothLayersItsDropPickedUpItsTrapSteppedOnItsCrateBrokenRescuesStarredForATalentPickQuitInTheSecondAndGoneOnAfterALoginWithItsWholeAwardThenTheResultLeadsBackToTheCity()
         {
             long gold = Hotfix.Game.localPlayer.baseInfo.Gold;
             var text = client.Run("click toggle_level", "click btn_enter", "frames 1", "click btn_join", "wait 1", "ui");
@@ -530,6 +530,17 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.LayerTalentSelelctPanel)?.State == FrameState.Show, 100000));
             client.Run("click card1");
             Assert.Single(Hotfix.Battle.PlayerInputManager.talents);
+            // The player quits in the second layer (the connection drops, the game starts anew at the login) and logs in again, then goes on with the challenge.
+            Assert.True(Engine.RunUntil(() => battle.isStart && battle.levelCf.Id2 == 2, 100000));
+            ClientNetwork.Instance.Disconnect(SessionType.Gate);
+            GameSceneManager.Leave();
+            SceneSkip.Instance.curScene = SceneType.Login;
+            UIManager.Instance.Show(FrameType.LoginPanel);
+            client.Run("type LoginPanel/account 55555555", "type LoginPanel/password abcdef12", "click LoginPanel/btn_login", "wait 1", "click btn_start", "wait 1");
+            Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.GoOnRecordBattlePanel)?.State == FrameState.Show, 100000));
+            client.Run("click GoOnRecordBattlePanel/btn_go");
+            Assert.True(Engine.RunUntil(() => GameSceneManager.gameScene is BattleScene && Hotfix.Battle.BattleManager.Instance.isStart, 100000));
+            Assert.Equal(2, Hotfix.Battle.BattleManager.Instance.levelCf.Id2);
             var log = Client.Capture(() => Assert.True(Engine.RunUntil(() => UIManager.Instance.Find(FrameType.BattleResultPanel)?.State == FrameState.Show, 100000)));
             Assert.DoesNotContain("FxConfig", log);
             // The level's kills filled the rage that cast the rage skill.

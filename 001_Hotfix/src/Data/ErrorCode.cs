@@ -17,6 +17,7 @@ namespace Data
         public const int ERR_PlayerNotExist = 6;
         public const int ERR_NameExist = 7;
         public const int ERR_NotEnoughAsset = 8;
+        public const int ERR_GuildJoinCondition = 9;
 
         private readonly int code;
 

@@ -1,6 +1,6 @@
 /*
  * The pool of one prefab, loaded through BundleManager from its path ("Prefab/Units_ab_sg/" plus
- * the name). Take hands out a cached copy or a new one, active; Back deactivates a copy under the
+ * the name). Take hands out a cached copy or a new one, active, into the scene; Back deactivates a copy under the
  * pool manager and caches it. An asynchronous take is served on a later frame.
  */
 using System;
@@ -57,6 +57,7 @@ namespace Hotfix
         public GameObject Take()
         {
             GameObject go = cache.Count > 0 ? cache.Dequeue() : Create();
+            go.transform.SetParent(null, false);
             go.SetActive(true);
             return go;
         }
