@@ -75,14 +75,14 @@ namespace GameServer
                     sync.Ls2.Add(new long[] { (int)AttributeType.LevelId, player.CurLevelId, (int)AttributeType.IsPass, player.IsPass ? 1 : 0 });
                 }
                 // The client sends the record before this award comes back: the kept record holds it, as the client adds it up.
-                for (int i = 1; !lastLayer && request.Record != null && i < response.Awards.Count; i += 2)
-                {
-                    var items = request.Record.Items;
-                    int at = 0;
-                    while (at + 1 < items.Count && items[at] != response.Awards[i - 1]) at += 2;
-                    if (at + 1 < items.Count) items[at + 1] += response.Awards[i];
-                    else { items.Add(response.Awards[i - 1]); items.Add(response.Awards[i]); }
-                }
+                if (!lastLayer && request.Record != null)
+                    for (int i = 1; i < response.Awards.Count; i += 2)
+                    {
+                        var items = request.Record.Items;
+                        int at = PairAt(items, response.Awards[i - 1]);
+                        if (at >= 0) items[at + 1] += response.Awards[i];
+                        else { items.Add(response.Awards[i - 1]); items.Add(response.Awards[i]); }
+                    }
                 c.account.ChallengeAwards.AddRange(response.Awards);
                 Grant(c, response.Awards, sync);
                 return response;

@@ -44,6 +44,9 @@ namespace GameServer
 
         private static int[] ConstArray(int id) => TableArray("ConstConfig", id, "a1");
 
+        /// <summary>Where id stands in a flat list of id, count pairs, or -1.</summary>
+        private static int PairAt(IList<int> pairs, int id) => Enumerable.Range(0, pairs.Count / 2).Select(i => 2 * i).FirstOrDefault(i => pairs[i] == id, -1);
+
         /// <summary>Changes a guild shop item's stock, files the record and pushes the new stock to the guild.</summary>
         private void StockGuildShop(Guild guild, int shopId, GuildStoreItem stock, int count, GuildStoreRecord record)
         {
@@ -62,7 +65,7 @@ namespace GameServer
                 var price = TableArray("ActivityShopItemConfig", request.ShopId, "price", request.ItemId);
                 int limit = TableArray("ActivityShopItemConfig", request.ShopId, "limit", request.ItemId).FirstOrDefault();
                 var shop = c.account?.Items?.Acshops.FirstOrDefault(s => s.ShopId == request.ShopId);
-                int at = shop == null ? -1 : Enumerable.Range(0, shop.Items.Count / 2).Select(i => 2 * i).FirstOrDefault(i => shop.Items[i] == request.ItemId, -1);
+                int at = shop == null ? -1 : PairAt(shop.Items, request.ItemId);
                 int bought = at < 0 ? 0 : shop.Items[at + 1];
                 int shopType = TableArray("ActivityShopConfig", request.ShopId, "shopType").FirstOrDefault();
                 // A guild shop (type 2) sells from the guild's stock for the member's contribution.
