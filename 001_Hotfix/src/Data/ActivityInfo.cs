@@ -73,6 +73,7 @@ namespace Data {
             // The nested ActivityData goes back to the pool before the reference is dropped.
             if (data_ != null) MessagePool.Instance.Recycle(data_);
             data_ = null;
+            state = default(ActivityState);
         }
 
         public void MergeFrom(pb::CodedInputStream input) {
@@ -102,8 +103,8 @@ namespace Data {
 
         /// <summary>
         /// Must run before IsOpen, RefreshState or ToRun, which all read activityConfig. State is
-        /// set directly here, so no ActivityRefresh event is sent. The schedule check does not
-        /// depend on IsOpen, so Run overrides Open whenever TimeHelper.IsInTime passes. If neither
+        /// set directly here, so no ActivityRefresh event is sent. Run overrides Open only when
+        /// IsOpen and TimeHelper.IsInTime both pass. If neither
         /// check passes, state keeps its previous value.
         /// </summary>
         public void Init() {
@@ -112,7 +113,7 @@ namespace Data {
             if (IsOpen()) {
                 state = ActivityState.Open;
             }
-            if (TimeHelper.IsInTime(Game.gameTime, activityConfig.openType, activityConfig.createTime,
+            if (IsOpen() && TimeHelper.IsInTime(Game.gameTime, activityConfig.openType, activityConfig.createTime,
                 activityConfig.endTime, activityConfig.loop, activityConfig.openTime, activityConfig.closeTime)) {
                 state = ActivityState.Run;
             }
