@@ -97,6 +97,7 @@ namespace Data
 		/// </summary>
 		public void Disposer() {
 			talk_ = "";
+			channel_ = default(ChatChannel);
 			name_ = "";
 		}
 
