@@ -265,10 +265,12 @@ namespace Data {
 		/// instance does not carry data into its next use.
 		/// </summary>
 		public void Disposer() {
+			objType_ = FieldObjType.None;
 			objId_ = 0L;
 			posX_ = 0;
 			posZ_ = 0;
 			levelId_ = 0;
+			state_ = FieldObjState.Normal;
 			playerId_ = 0L;
 			ownerName_ = "";
 			param1_ = 0L;
