@@ -393,6 +393,7 @@ namespace Data { using pb = global::Google.Protobuf; using pbc = global::Google.
       objId_ = 0L;
       posX_ = 0;
       posZ_ = 0;
+      objType_ = 0;
       speed_ = 0;
       targetId_ = 0L;
       tposX_ = 0;
@@ -407,10 +408,12 @@ namespace Data { using pb = global::Google.Protobuf; using pbc = global::Google.
       lifes_.Clear();
       ress_.Clear();
       acParam_ = 0L;
+      tType_ = 0;
       tCid_ = 0;
       acParam2_ = 0L;
       heroes_.Clear();
       mainHero_ = 0;
+      mAction_ = 0;
       load_ = 0L;
       battleLevel_ = 0;
     }
@@ -697,8 +700,10 @@ namespace Data { using pb = global::Google.Protobuf; using pbc = global::Google.
       objId_ = 0L;
       posX_ = 0;
       posZ_ = 0;
+      state_ = 0;
       name_ = "";
       cityCid_ = 0;
+      objType_ = 0;
       lv_ = 0;
     }
 
