@@ -234,6 +234,7 @@ namespace Data {
             sendTime_ = 0L;
             des_ = "";
             awards_.Clear();
+            mailType_ = 0;
             senderName_ = "";
             title_ = "";
             acType_ = 0;
