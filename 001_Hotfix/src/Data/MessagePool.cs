@@ -293,8 +293,8 @@ namespace Data
         /// <summary>编码</summary>
         public void WriteTo(Google.Protobuf.CodedOutputStream output)
         {
-            // Fields go out in tag order 8, 16, 24, 32, 42: AppId, AppType and System first, then
-            // InnerPort as field 4 (tag 32) and InnerIp as field 5 (tag 42), matching the
+            // Fields go out as tags 8, 16, 24, 40, 34: AppId, AppType and System first, then
+            // InnerPort as field 5 (tag 40) and InnerIp as field 4 (tag 34), matching the
             // numbering MergeFrom reads.
             if (AppId != 0)
             {
@@ -313,14 +313,14 @@ namespace Data
             }
             if (InnerPort != 0)
             {
-                output.WriteRawTag(32);
+                output.WriteRawTag(40);
                 output.WriteInt32(InnerPort);
             }
             if (InnerIp.Length != 0)
             {
-                // Tag 42 is field 5 with wire type 2, so the string follows as a length prefix and
+                // Tag 34 is field 4 with wire type 2, so the string follows as a length prefix and
                 // then its UTF-8 bytes.
-                output.WriteRawTag(42);
+                output.WriteRawTag(34);
                 output.WriteString(InnerIp);
             }
         }
@@ -395,14 +395,14 @@ namespace Data
                             System = input.ReadInt32();
                             break;
                         }
-                    case 32:
+                    case 40:
                         {
-                            // Tag 32 is decoded into InnerPort and tag 42 into InnerIp, matching
+                            // Tag 40 is decoded into InnerPort and tag 34 into InnerIp, matching
                             // WriteTo.
                             InnerPort = input.ReadInt32();
                             break;
                         }
-                    case 42:
+                    case 34:
                         {
                             InnerIp = input.ReadString();
                             break;
