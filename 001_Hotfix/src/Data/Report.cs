@@ -1145,7 +1145,9 @@ namespace Data
 			items_.Clear();
 			id_ = 0L;
 			winner_ = 0;
+            battleType_ = 0;
             time_ = 0L;
+            reportType_ = 0;
         }
 
         public void MergeFrom(CodedInputStream input)
@@ -1388,6 +1390,7 @@ namespace Data
                 MessagePool.Instance.Recycle(info_);
             }
 			info_ = null;
+            state_ = 0;
         }
 
         public void MergeFrom(CodedInputStream input)
