@@ -151,9 +151,15 @@ namespace Hotfix
 
         public void RefreshToggle(bool isResetPos = false)
         {
-            // Resolves the activity from the selected toggle's Id. The lookup result is used
-            // without a null check.
+            // Resolves the activity from the selected toggle's Id. When no activity matches,
+            // the texts are cleared.
             selectActivity = activitySystem.FindById(toggleManager.toggleSelect);
+            if (selectActivity == null)
+            {
+                txt_des.text = string.Empty;
+                txt_time.text = string.Empty;
+                return;
+            }
             txt_des.text = selectActivity.activityConfig.des;
 
             // Both times are derived from the activity's config fields relative to Game.gameTime.
