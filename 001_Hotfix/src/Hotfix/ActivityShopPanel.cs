@@ -485,7 +485,7 @@ namespace Hotfix
                 foreach (ActivityShopItemConfig config in dic.Values)
                 {
                     ItemType itemType = Helper.GetItemType(config.Id2);
-                    if (itemType != ItemType.ItBox)
+                    if (itemType != ItemType.ItBaoWu)
                     {
                         continue;
                     }
