@@ -694,7 +694,7 @@ namespace Hotfix.Battle
         public void Create(RefreshRule rule)
         {
             if (rule.cf.ids == null || rule.cf.ids.Length <= 0) return;
-            var createCount = this.GetRandom(rule.cf.min_count, rule.cf.min_count);
+            var createCount = this.GetRandom(rule.cf.min_count, rule.cf.max_count + 1);
             var index = 0;
             var id = 0;
             var pos = Vector3.zero;
@@ -821,7 +821,7 @@ namespace Hotfix.Battle
         {
             var constCfg = ConfigManager.Instance.Get<ConstConfig>(100);
             List<HeroInfo> heroInfos = ListPoolManager.Take<HeroInfo>();
-            if (this.GetRandom0To10000() < constCfg.a1[0])
+            if (Game.localPlayer.heroData.BattleHeros.Count > 0 && this.GetRandom0To10000() < constCfg.a1[0])
             {
                 foreach (var cid in Game.localPlayer.heroData.BattleHeros)
                 {
