@@ -604,6 +604,12 @@ namespace Game.Tests
             Assert.Contains(new[] { 1, 2, 4 }, times => dealt >= (long)(hit * times * 0.85) - 1 && dealt <= hit * times * 1.15 + 1);
             Assert.True(hit > 0);
             monster.Dispose();
+
+            // A dead monster sinks and then leaves the battle.
+            var dead = MonsterBeside(hero, 40);
+            Hotfix.Battle.BattleManager.Instance.characters.Add(dead);
+            dead.SetDeath(null);
+            Assert.True(Engine.RunUntil(() => !Hotfix.Battle.BattleManager.Instance.characters.Contains(dead), 10000));
         }
 
         [Fact]
@@ -617,6 +623,8 @@ namespace Game.Tests
             Engine.Init();
             hero.AddBuff(buff);
             Assert.Equal(1, hero.baseEffect[(int)Hotfix.Battle.BaseEffectType.NotSkill]);
+            // Its one layer is its most.
+            Assert.False(hero.IsCanAddBuff(data));
 
             // 3000 ms of 60 ms logic frames, each three engine frames long.
             int steps = 0;

@@ -336,7 +336,7 @@ namespace Hotfix.Battle
                             deathShow = int.MaxValue;
                             Hide();
                         }
-                        else if (deathShow > 3000)
+                        else if (death_time > 3000)
                         {
                             deathShow = int.MaxValue;
                             Destroy();
@@ -516,7 +516,7 @@ namespace Hotfix.Battle
                 PlayerInputManager.focusTarget = nonChase;
                 if (nonChase != null)
                 {
-                    Vector3 forwardPos = position + forward * maxDis;
+                    Vector3 forwardPos = position + forward * Mathf.Sqrt(maxDis);
 
                     maxDis = float.MaxValue;
                     foreach (var cha in PlayerInputManager.characters)
@@ -899,7 +899,7 @@ namespace Hotfix.Battle
         public void BuffValDamage(Buff buff, long val)
         {
             if (val <= 0) return;
-            if (baseEffect[(int)BaseEffectType.NotPhysicsDamage] > 0)
+            if (baseEffect[(int)BaseEffectType.NotBuffDamage] > 0)
                 return;
             long txVal = 0;
             if (buff.data.cf.attrType == 1) txVal = curAttrs[(int)AttrType.ReducePhysicsDamage];
@@ -1479,7 +1479,7 @@ namespace Hotfix.Battle
             if (IsDeath) return false;
             if (baseEffect[(int)BaseEffectType.NotBuff] > 0) return false;
             if (buffData.cf.isDebuff && baseEffect[(int)BaseEffectType.NotNegativeEffect] > 0) return false;
-            if (buffData.cf.MaxOverlayLayer > 0 && GetSameBuffNumberByID(buffData.cf.Id) > buffData.cf.MaxOverlayLayer) return false;
+            if (buffData.cf.MaxOverlayLayer > 0 && GetSameBuffNumberByID(buffData.cf.Id) >= buffData.cf.MaxOverlayLayer) return false;
             if (buffData.cf.Overlay == (int)OverlayType.Replace) RemoveBuffByID(buffData.cf.Id);// remove后会导致整个buff顺序变化
             else if (buffData.cf.Overlay == (int)OverlayType.Skip) { if (IsExistSameIDBuff(buffData.cf.Id)) return false; }
             else if (buffData.cf.Overlay == (int)OverlayType.ResetTime)
@@ -1632,9 +1632,13 @@ namespace Hotfix.Battle
             if (isPlayerCtrl && PlayerInputManager.playerCharacter.TriggerAbility(abilityType, target)) return true;
             List<Character> cList = ListPoolManager.Take<Character>();
             BattleManager.Instance.FindTargets(cList, (int)SelectCampType.MySide, this, false);
-            foreach (var c in PlayerInputManager.characters)
+            foreach (var c in cList)
             {
-                if (c.TriggerAbility(abilityType, target)) return true;
+                if (c.TriggerAbility(abilityType, target))
+                {
+                    ListPoolManager.Back(cList);
+                    return true;
+                }
             }
             ListPoolManager.Back(cList);
             return false;
