@@ -67,6 +67,8 @@ namespace Hotfix.Battle
                 SetPos(Vector3.Lerp(prePos, character.Position, smoothTime / Helper.logicTimeFloat));
             }
 
+            if (agent == null)
+                return;
             if (character.isCtlMove && !character.isChase)
             {
                 Vector3 srcPos = agent.transform.position;
@@ -268,15 +270,15 @@ namespace Hotfix.Battle
         public void RefreshAnimation()
         {
             if (animator == null) return;
-            if (runHash > 0)
+            if (runHash != 0)
                 animator.SetBool(runHash, character.IsRunning);
-            if (dieHash > 0)
+            if (dieHash != 0)
                 animator.SetBool(dieHash, character.IsDeath);
-            if (forwardHash > 0)
+            if (forwardHash != 0)
                 animator.SetBool(forwardHash, character.IsForward);
-            if (backHash > 0)
+            if (backHash != 0)
                 animator.SetBool(backHash, !(character.IsForward ));
-            if (hitHash > 0)
+            if (hitHash != 0)
                 animator.SetBool(hitHash, character.isHit);
 
             if (character.curAni != string.Empty)
