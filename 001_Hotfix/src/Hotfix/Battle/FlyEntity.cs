@@ -381,7 +381,7 @@ namespace Hotfix.Battle
             //累计方法
             float rope = Mathf.Abs(distanceSelf.y * pos2.x - distanceSelf.x * pos2.y + poupPosition.y * distanceSelf.x - poupPosition.x * distanceSelf.y) / distanceSelf.magnitude;
 
-            if ((int)rope > (int)dis)
+            if (rope > dis)
             {
                 return -1f;
             }
