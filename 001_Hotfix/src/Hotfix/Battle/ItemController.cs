@@ -41,7 +41,7 @@ namespace Hotfix.Battle
 
         public void LoadNavmeshAgent()
         {
-            var agent = transform.GetComponent<NavMeshAgent>();
+            agent = transform.GetComponent<NavMeshAgent>();
             if (agent != null)
             {
                 agent.enabled = true;
