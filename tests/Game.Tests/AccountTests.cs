@@ -605,6 +605,12 @@ namespace Game.Tests
             Assert.True(hit > 0);
             monster.Dispose();
 
+            // An idle skill's cooldown runs down by one logic frame for each update.
+            var idle = hero.skills.Find(s => !s.isExecuting);
+            idle.cd = 600;
+            idle.Update();
+            Assert.Equal(600 - Hotfix.Battle.Helper.logicTime, idle.cd);
+
             // A dead monster sinks and then leaves the battle.
             var dead = MonsterBeside(hero, 40);
             Hotfix.Battle.BattleManager.Instance.characters.Add(dead);

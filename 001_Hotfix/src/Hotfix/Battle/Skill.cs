@@ -261,11 +261,11 @@ namespace Hotfix.Battle
             {
                 if (pair.Key <= 1)
                 {
-                    Init(pair.Value, 1);
+                    Init(pair.Value, lv);
                 }
                 else
                 {
-                    CreateChildSkill(pair.Value, 1);
+                    CreateChildSkill(pair.Value, lv);
                 }
             }
         }
@@ -488,9 +488,13 @@ namespace Hotfix.Battle
         /// </summary>
         public void Update()
         {
+            bool executing = isExecuting;
             UpdateExecute();
 
-            UpdateCD();
+            if (executing)
+            {
+                UpdateCD();
+            }
         }
 
         /// <summary>
@@ -787,6 +791,11 @@ namespace Hotfix.Battle
             {
                 SkillEnd();
                 return;
+            }
+
+            if (owner == source && (data.cf.endType & 2) > 0 && (target == null || target.IsDeath))
+            {
+                target = skillTarget;
             }
 
             Vector3 attackPos = Vector3.zero;
@@ -1491,6 +1500,8 @@ namespace Hotfix.Battle
             {
                 owner.StopSound(value);
             }
+
+            sounds.Clear();
         }
 
         public void StopFx()
@@ -1504,6 +1515,8 @@ namespace Hotfix.Battle
             {
                 BattleManager.Instance.RemoveFx(uid);
             }
+
+            fxs.Clear();
         }
 
         private void RemoveBuffSkillEnd()
