@@ -500,7 +500,8 @@ namespace Hotfix
             }
             else
             {
-                Helper.ShowHint(response.ErrorCode);
+                if (response != null)
+                    Helper.ShowHint(response.ErrorCode);
             }
         }
 
@@ -519,6 +520,11 @@ namespace Hotfix
         async void Chou_SJ_Ten()
         {
             ActivityInfo activityInfo = SystemManager.Get<ActivitySystem>().FindByType(ActivityType.ShenJiang);
+            if (activityInfo == null || (activityInfo != null && activityInfo.state != ActivityState.Run))
+            {
+                Refresh();
+                return;
+            }
             C2G_TriggerActivityRequest request = new C2G_TriggerActivityRequest();
             request.ActivityId = activityInfo.Id;
             request.Op = (int)ChouSJType.Ten;
@@ -530,7 +536,8 @@ namespace Hotfix
             }
             else
             {
-                Helper.ShowHint(response.ErrorCode);
+                if (response != null)
+                    Helper.ShowHint(response.ErrorCode);
             }
         }
 
@@ -559,7 +566,8 @@ namespace Hotfix
                 }
                 else
                 {
-                    Helper.ShowHint(response.ErrorCode);
+                    if (response != null)
+                        Helper.ShowHint(response.ErrorCode);
                 }
             }
             else
@@ -582,7 +590,8 @@ namespace Hotfix
             }
             else
             {
-                Helper.ShowHint(response.ErrorCode);
+                if (response != null)
+                    Helper.ShowHint(response.ErrorCode);
             }
         }
 
@@ -604,7 +613,8 @@ namespace Hotfix
             }
             else
             {
-                Helper.ShowHint(response.ErrorCode);
+                if (response != null)
+                    Helper.ShowHint(response.ErrorCode);
             }
         }
 
@@ -626,7 +636,8 @@ namespace Hotfix
             }
             else
             {
-                Helper.ShowHint(response.ErrorCode);
+                if (response != null)
+                    Helper.ShowHint(response.ErrorCode);
             }
         }
 
@@ -648,7 +659,8 @@ namespace Hotfix
             }
             else
             {
-                Helper.ShowHint(response.ErrorCode);
+                if (response != null)
+                    Helper.ShowHint(response.ErrorCode);
             }
         }
 
@@ -677,7 +689,8 @@ namespace Hotfix
                 }
                 else
                 {
-                    Helper.ShowHint(response.ErrorCode);
+                    if (response != null)
+                        Helper.ShowHint(response.ErrorCode);
                 }
             }
             else
@@ -700,7 +713,8 @@ namespace Hotfix
             }
             else
             {
-                Helper.ShowHint(response.ErrorCode);
+                if (response != null)
+                    Helper.ShowHint(response.ErrorCode);
             }
         }
 
@@ -722,7 +736,8 @@ namespace Hotfix
             }
             else
             {
-                Helper.ShowHint(response.ErrorCode);
+                if (response != null)
+                    Helper.ShowHint(response.ErrorCode);
             }
         }
         #endregion  
