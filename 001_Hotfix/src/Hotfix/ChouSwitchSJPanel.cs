@@ -104,7 +104,10 @@ namespace Hotfix
                 Close();
                 return;
             }
-            Helper.ShowHint(resp.ErrorCode);
+            if (resp != null)
+            {
+                Helper.ShowHint(resp.ErrorCode);
+            }
         }
 
         #region IReferenceCollector相关
