@@ -59,6 +59,12 @@ namespace Hotfix
             if (isConnect)
             {
                 Base.Session bSession = Base.ClientNetwork.Instance.Find((int)sessionType);
+                Session oldSession = null;
+                if (sessionDic.TryGetValue(sessionType, out oldSession) && oldSession != null && oldSession.session != bSession)
+                {
+                    bSessionDic.Remove(oldSession.session);
+                    oldSession.Dispose();
+                }
                 Session session = new Session(sessionType, bSession);
                 sessionDic[sessionType] = session; 
                 bSessionDic[bSession] = session;
