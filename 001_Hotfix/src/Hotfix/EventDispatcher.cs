@@ -214,8 +214,9 @@ namespace Hotfix
                 return;
             }
 
-            foreach (var item in list2)
+            for (int i = 0, count = list2.Count; i < count; i++)
             {
+                var item = list2[i];
                 if (item.isRemove)
                 {
                     continue;
