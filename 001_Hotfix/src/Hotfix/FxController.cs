@@ -266,6 +266,7 @@ namespace Hotfix
             if (this.target.controller == null)
             {
                 Debug.Log("fxcontroller中 this.target.controller为空!");
+                return null;
             }
             return this.target.controller.FindSkeleton(bodyPart == 0 ? BodyPart.Body : (BodyPart)bodyPart);
         }
