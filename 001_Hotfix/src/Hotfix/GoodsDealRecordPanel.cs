@@ -235,7 +235,7 @@ namespace Hotfix
                 if(rsp.ErrorCode==0)
                 {
                     KnapsackSystem knapsackSystem = SystemManager.Get<KnapsackSystem>();
-                    knapsackSystem.RemoveDealRecordById(selectid);
+                    knapsackSystem.RemoveDealRecordById(req.Id);
                     this.Refresh();
                 }
             }
