@@ -158,8 +158,15 @@ namespace Hotfix
             }
             C2S_ModifyGuildJoinConditionMessage message = new C2S_ModifyGuildJoinConditionMessage();
             message.GuildId = Game.localPlayer.baseInfo.GuildId;
-            message.MinLv = string.IsNullOrEmpty(input_castleLv.text) ? 0 : int.Parse(input_castleLv.text);
-            message.MinWar = string.IsNullOrEmpty(input_war.text) ? 0 : int.Parse(input_war.text);
+            int minLv = 0;
+            int minWar = 0;
+            if ((!string.IsNullOrEmpty(input_castleLv.text) && !int.TryParse(input_castleLv.text, out minLv)) || (!string.IsNullOrEmpty(input_war.text) && !int.TryParse(input_war.text, out minWar)))
+            {
+                this.Refresh();
+                return;
+            }
+            message.MinLv = minLv;
+            message.MinWar = minWar;
             ClientNetwork.Instance.Send(message, SessionType.Gate);
             Helper.ShowHint("操作完成!");
         }
