@@ -258,11 +258,7 @@ namespace GameServer
                 if (self == null)
                     response.ErrorCode = ErrorCode.ERR_Exception;
                 else
-                {
-                    // 18 is the code GuildSystem.RefreshGuildOnline takes the new active time with.
-                    response.ErrorCode = 18;
                     response.Time = self.HyTime = Now;
-                }
                 return response;
             });
             On<C2S_ModifyGuildDesMessage>((c, message) =>

@@ -243,7 +243,7 @@ namespace Hotfix
                         C2S_GuildOnlineRefreshRequest req = ProtocolDispatcher.Take<C2S_GuildOnlineRefreshRequest>();
                         req.GuildId = Game.localPlayer.baseInfo.GuildId;
                         S2C_GuildOnlineRefreshResponse resp = await ClientNetwork.Instance.Call(req, SessionType.Gate) as S2C_GuildOnlineRefreshResponse;
-                        if (resp != null && resp.ErrorCode == 18)
+                        if (resp != null && resp.ErrorCode == 0)
                         {
                             dBComponent.HyTime = resp.Time;
                         }
