@@ -169,8 +169,9 @@ namespace Hotfix
 
         public static Vector2 WorldToCanvasPos(Canvas canvas, Vector3 world)
         {
+            Camera cam = canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : canvas.worldCamera;
             RectTransformUtility.ScreenPointToLocalPointInRectangle(
-            canvas.transform as RectTransform, world, canvas.GetComponent<Camera>(),
+            canvas.transform as RectTransform, RectTransformUtility.WorldToScreenPoint(cam, world), cam,
             out Vector2 screenPos);
             return screenPos;
         }
@@ -602,18 +603,18 @@ namespace Hotfix
                 return "0";
             }
             string str = "";
-            if(sec > oneDayTotalSec)
+            if(sec >= oneDayTotalSec)
             {
                 str = sec / oneDayTotalSec + "天";
                 sec %= oneDayTotalSec;
             }
-            if (sec > oneHourTotalSec)
+            if (sec >= oneHourTotalSec)
             {
                 int val = sec / oneHourTotalSec;
                 str +=  val + "小时" ;
                 sec %= oneHourTotalSec;
             }
-            if (sec > oneMinuteTotalSec)
+            if (sec >= oneMinuteTotalSec)
             {
                 int val = sec / oneMinuteTotalSec;
                 str += val + "分" ;
@@ -848,6 +849,7 @@ namespace Hotfix
             if (ic == null)
             {
                 Debug.LogError(string.Format("不存在道具id {0}", itemId));
+                return null;
             }
 
             return GetPic(ic);
@@ -1413,7 +1415,7 @@ namespace Hotfix
             {
                 if (skins[i].transform == transform) continue;
 
-                if(i == 0)
+                if(rootBone == null)
                 {
                     rootBone = skins[i].rootBone;
                 }
@@ -1437,7 +1439,7 @@ namespace Hotfix
             }
 
             Mesh newMesh = new Mesh();
-            newMesh.CombineMeshes(combine, true, true);
+            newMesh.CombineMeshes(Array.FindAll(combine, x => x.mesh != null), true, true);
 
             skinnedMeshRenderer.bones = bones.ToArray();
             skinnedMeshRenderer.rootBone = rootBone;          
@@ -2203,6 +2205,8 @@ namespace Hotfix
                 for (int i = 1; i < assets.Count; i += 2)
                 {
                     cur = Game.localPlayer.OpAttr(0L, assets[i - 1], AttributeType.Count, AttrOp.GetVal, default(FuncParam));
+                    if (toGold && assets[i - 1] == 102 && cur >= assets[i])
+                        needGold += assets[i];
                     if (cur < assets[i])
                     {
                         if (toGold)
