@@ -362,6 +362,7 @@ namespace Hotfix
             isUpgrading = true;
             req.HeroId = heroId;
             var resp = await ClientNetwork.Instance.Call(req, SessionType.Gate) as G2C_HeroUpgradeResponse;
+            if (!isUpgrading) return;
             isUpgrading = false;
             if(resp!=null && resp.ErrorCode == 0)
             {
