@@ -52,10 +52,12 @@ namespace Hotfix
         }
 
         /// <summary>
-        /// Disposes only systems already merged into ls, then empties both lookups.
+        /// Merges staged adds and removes, disposes every system in ls, then empties both lookups.
         /// </summary>
         public static void RemoveAll()
         {
+            AddToList();
+            RemoveFromList();
             foreach (var item in ls)
             {
                 item.Dispose();
