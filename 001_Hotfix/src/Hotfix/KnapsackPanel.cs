@@ -117,6 +117,11 @@ namespace Hotfix
 
         private void ItemRefreshEventHandle(EventPackage eventPackage)
         {
+            if (IsSelectShop())
+            {
+                RefreshGoods(false);
+                return;
+            }
             itemToggleManager.RefreshToggle(false);
         }
 
