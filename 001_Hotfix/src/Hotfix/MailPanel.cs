@@ -231,12 +231,13 @@ namespace Hotfix
                 UIManager.Instance.Show(FrameType.BattleReportPanel);
             }
 
-            // With no mail the detail area is hidden, and selectId, the list count and the shown
-            // rows are left untouched.
+            // With no mail the detail area is hidden and the list is emptied, while selectId is
+            // left untouched.
             if (mails.Count <= 0)
             {
                 nomail.SetActive(true);
                 mail.SetActive(false);
+                maillist.SetListItemCount(0, isResetPos);
                 return;
             }
 
