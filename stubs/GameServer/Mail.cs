@@ -43,7 +43,7 @@ namespace GameServer
                 {
                     if (request.Op == OpMailType.OmLook && mail.State == MailState.MailUnLook)
                         mail.State = MailState.MailLook;
-                    else if (request.Op == OpMailType.OmDeal && mail.State != MailState.MailDeal)
+                    else if (request.Op == OpMailType.OmDeal && (mail.State == MailState.MailUnLook || mail.State == MailState.MailLook && mail.Info.Awards.Count > 0))
                     {
                         mail.State = MailState.MailDeal;
                         response.Awards.AddRange(mail.Info.Awards);

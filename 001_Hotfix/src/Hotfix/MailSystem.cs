@@ -250,7 +250,7 @@ namespace Hotfix
                 foreach (var mail1 in mails)
                 {
                     var mail = mail1;
-                    if (type == 0 || mail.Info.MailType == type)
+                    if ((type == 0 || mail.Info.MailType == type) && Helper.IsNeedDeal(mail))
                     {
                         mail.State = Data.MailState.MailDeal;
                     }
