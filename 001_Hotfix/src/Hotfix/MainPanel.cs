@@ -88,9 +88,9 @@ namespace Hotfix
             btn_chatDown.onClick.AddListener(OnclickChatDown);
             btn_chatUp.onClick.AddListener(OnclickChatUp);
 
-            // Both arrows start hidden; each handler below shows the other arrow.
+            // The chat starts at full size, so only the down arrow is shown; each handler below shows the other arrow.
             btn_chatUp.gameObject.SetActive(false);
-            btn_chatDown.gameObject.SetActive(false);
+            btn_chatDown.gameObject.SetActive(true);
 
             //底部4个按钮的toggle
             bottomToggles = toggleGroup.GetComponentsInChildren<Toggle>();
