@@ -283,10 +283,12 @@ namespace Hotfix
             if (IsApproximately(crossOfDirections, 0d))
             {
                 // Parallel segments count as intersecting only when segment1's start lies on
-                // segment0's line, within 0.0001.
+                // segment0's line, within 0.0001, and their spans along it overlap.
                 if (IsApproximately(crossBetweenStartDirection, 0d))
                 {
-                    return true;
+                    float projStart = Vector2.Dot(directionBetweenStarts, direction0);
+                    float projEnd = Vector2.Dot(segment1End - segment0Start, direction0);
+                    return Mathf.Max(projStart, projEnd) >= 0 && Mathf.Min(projStart, projEnd) <= direction0.sqrMagnitude;
                 }
                 return false;
             }
