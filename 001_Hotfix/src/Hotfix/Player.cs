@@ -160,9 +160,9 @@ namespace Hotfix
             long nowTime = TimeHelper.ClientNow();
             G2C_GetPlayerInfoResponse rsp = await ClientNetwork.Instance.Call(playerInfoReq, SessionType.Gate) as G2C_GetPlayerInfoResponse;
 
-            if (rsp.ErrorCode == 6)
+            if (null == rsp || rsp.ErrorCode != 0)
             {
-                Debug.Log(string.Format("C2G_GetPlayerInfoRequest fail, errorcode {0}.", rsp.ErrorCode));
+                Debug.Log(string.Format("C2G_GetPlayerInfoRequest fail, errorcode {0}.", rsp?.ErrorCode));
 
                 return false;
             }
