@@ -169,6 +169,10 @@ namespace Hotfix
             }
 			if (response != null && response.ErrorCode == 0)
 			{
+				if (ls.Count != request.StartIndex - 1)
+				{
+					return;
+				}
 				ls.AddRange(response.Infos);
 				selfRankDic[sortType] = response.SelfRank;
 				RefreshSelfRank();
