@@ -101,6 +101,11 @@ namespace Hotfix
 						txt_type.text = "与劫匪作战" + Helper.GetBattleResultToString(info, selfCamp);
 						txt_des.text = Helper.GetName(otherCamp) + "攻击了我";
 					}
+					else
+					{
+						txt_type.text = string.Empty;
+						txt_des.text = string.Empty;
+					}
 				}
 				else
 				{
@@ -120,6 +125,8 @@ namespace Hotfix
             else
             {
 				txt_type.text = "其它报告";
+				txt_des.text = string.Empty;
+				txt_time.text = TimeHelper.DateToString(info.Time);
 			}
 		}
         public override void CancleSelect()
