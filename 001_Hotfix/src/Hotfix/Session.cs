@@ -108,7 +108,7 @@ namespace Hotfix
 				return;
 			}
 			// Message objects come from the protocol's pool through Take and go back through Back,
-			// also when deserialization throws.
+			// also when deserialization throws; a response handed to a caller is not returned.
 			object message = protocolInfo.Take();
 			try
 			{
@@ -132,6 +132,7 @@ namespace Hotfix
 				}
 				this.requestCallback.Remove(rpcId);
 				tcs.SetResult(message);
+				return;
 			}
 			else
 			{
@@ -158,8 +159,8 @@ namespace Hotfix
 			var tcs = new TaskCompletionSource<object>();
 			
 			this.requestCallback[RpcId] = tcs;
-			// Cancelling only removes the entry, so a response that arrives later is dropped.
-			cancellationToken.Register(() => this.requestCallback.Remove(rpcId));
+			// Cancelling removes the entry and cancels the task, so a response that arrives later is dropped.
+			cancellationToken.Register(() => { this.requestCallback.Remove(rpcId); tcs.TrySetCanceled(); });
 			return tcs.Task;
 		}
 
