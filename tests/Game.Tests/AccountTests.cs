@@ -291,7 +291,8 @@ namespace Game.Tests
             Assert.Contains("txt_content \"新兵在此听候主公差遣。\"", text);
             Assert.DoesNotContain("btn_ok", text);
 
-            text = client.Run("click TalkPanel/bg", "click TalkPanel/btn_ok", "frames 1", "click TalkPanel/btn_close", "ui");
+            // A second tap on the last line stays on it, so its OK still runs the event.
+            text = client.Run("click TalkPanel/bg", "click TalkPanel/bg", "click TalkPanel/btn_ok", "frames 1", "click TalkPanel/btn_close", "ui");
             Assert.Contains("    ChouAwardPanel", text);
             Assert.DoesNotContain("TalkPanel", text);
             Assert.False(Hotfix.Game.localPlayer.TriggerStory(StoryTriggerType.Enter_Scene, (int)PlayerView.City));

@@ -130,6 +130,10 @@ namespace Hotfix
 
         void Next()
         {
+            if (ConfigManager.Instance.Get<TalkConfig>(talkId, curIndex + 1) is null)
+            {
+                return;
+            }
             curIndex++;
             Refresh();
         }
