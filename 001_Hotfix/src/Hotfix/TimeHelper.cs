@@ -190,28 +190,29 @@ namespace Hotfix
                 {
                     dt2 = new DateTime(dt1.Year, dt1.Month, dt1.Day, param2, 0, 0, dateTimeKind).AddDays(7 - week + param1);
                 }
-                nextTime = Convert.ToInt64(((dateTimeKind == DateTimeKind.Utc ? DateTime.UtcNow : DateTime.Now) - dt2).TotalMilliseconds);
+                nextTime = Convert.ToInt64((dt2 - TimeHelper.epoch).TotalMilliseconds);
             }
             else if (type == 3)
             {
                 DateTime dt1 = TimeHelper.epoch.AddMilliseconds(preTime);
-                DateTime dt2 = new DateTime(dt1.Year, dt1.Month, param1, param2, 0, 0, dateTimeKind);
-                nextTime = Convert.ToInt64(((dateTimeKind == DateTimeKind.Utc ? DateTime.UtcNow : DateTime.Now) - dt2).TotalMilliseconds);
+                DateTime dt2 = new DateTime(dt1.Year, dt1.Month, Math.Min(param1, DateTime.DaysInMonth(dt1.Year, dt1.Month)), param2, 0, 0, dateTimeKind);
+                nextTime = Convert.ToInt64((dt2 - TimeHelper.epoch).TotalMilliseconds);
                 if (nextTime <= preTime)
                 {
                     dt2 = dt2.AddMonths(1);
-                    nextTime = Convert.ToInt64(((dateTimeKind == DateTimeKind.Utc ? DateTime.UtcNow : DateTime.Now) - dt2).TotalMilliseconds);
+                    dt2 = new DateTime(dt2.Year, dt2.Month, Math.Min(param1, DateTime.DaysInMonth(dt2.Year, dt2.Month)), param2, 0, 0, dateTimeKind);
+                    nextTime = Convert.ToInt64((dt2 - TimeHelper.epoch).TotalMilliseconds);
                 }
             }
             else if (type == 4)
             {
                 DateTime dt1 = TimeHelper.epoch.AddMilliseconds(preTime);
                 DateTime dt2 = new DateTime(dt1.Year, param1, param2, param3, 0, 0, dateTimeKind);
-                nextTime = Convert.ToInt64(((dateTimeKind == DateTimeKind.Utc ? DateTime.UtcNow : DateTime.Now) - dt2).TotalMilliseconds);
+                nextTime = Convert.ToInt64((dt2 - TimeHelper.epoch).TotalMilliseconds);
                 if (nextTime <= preTime)
                 {
                     dt2 = dt2.AddYears(1);
-                    nextTime = Convert.ToInt64(((dateTimeKind == DateTimeKind.Utc ? DateTime.UtcNow : DateTime.Now) - dt2).TotalMilliseconds);
+                    nextTime = Convert.ToInt64((dt2 - TimeHelper.epoch).TotalMilliseconds);
                 }
             }
             return nextTime;
