@@ -116,6 +116,11 @@ namespace Hotfix
             }
 
             var errorCode = g2CSlotItemchang.ErrorCode;
+            if (errorCode != 0)
+            {
+                Debug.LogError($"PickupItem failed: {errorCode}");
+                RefreshGold(false);
+            }
         }
 
         public void Refersh()
