@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -55,6 +56,12 @@ namespace Hotfix
 
         void OnclickSave()
         {
+            btn_save.StartCoroutine(SaveAtEndOfFrame());
+        }
+
+        private IEnumerator SaveAtEndOfFrame()
+        {
+            yield return new WaitForEndOfFrame();
             Capture();
             ToLogin();
         }
