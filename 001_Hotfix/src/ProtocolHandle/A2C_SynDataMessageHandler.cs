@@ -25,14 +25,14 @@ namespace ProtocolHandle {
                         Game.localPlayer.OpAttr(0, (int) message.Ls2[i - 1], AttributeType.Count, AttrOp.SetOp, new FuncParam(message.Ls2[i], 0, null));
                     }
                 }
-                if (message.Ls3.count > 0) {
+                if (message.Ls3.Count > 0) {
                     // Ls3 is read as (cid, attribute type, value) triples with id 0; if the list's
                     // length is not a multiple of 3, its last partial group is left unread.
                     for (var i = 2; i < message.Ls3.Count; i += 3) {
                         Game.localPlayer.OpAttr(0, (int) message.Ls3[i - 2], (AttributeType) (int) message.Ls3[i - 1], AttrOp.SetOp, new FuncParam(message.Ls3[i], 0, null));
                     }
                 }
-                if (message.Ls4.count > 0) {
+                if (message.Ls4.Count > 0) {
                     // Ls4 adds a leading id and is read as (id, cid, attribute type, value)
                     // groups, so [7, 101, 2, 50] sets attribute type 2 of cid 101 under id 7 to
                     // 50.
@@ -90,7 +90,7 @@ namespace ProtocolHandle {
                 }
                 break;
             case DataSource.SourceCity:
-                if (message.Ls3.count > 0) {
+                if (message.Ls3.Count > 0) {
                     var scene = GameSceneManager.GetScene<MapScene>();
                 }
                 break;
