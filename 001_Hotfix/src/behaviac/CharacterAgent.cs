@@ -93,7 +93,7 @@ namespace behaviac
             Vector3 dir = (watchPos + enemyWatchPos).normalized;
             float dis = owner.speed * 0.5f;
             remotePos = owner.Position + dir * dis;
-            if (NavMesh.Raycast(owner.Position, remotePos, out navMeshHit, -1))
+            if (!NavMesh.Raycast(owner.Position, remotePos, out navMeshHit, -1))
             {
                 remoteTime = 0;
                 return true;
