@@ -63,6 +63,7 @@ public class BG_Drag : MonoBehaviour, IDragHandler, IPointerClickHandler
     {
         Rect rect = parentRt == null ? SceneRect() : parentRt.rect;
         bg_rt = transform as RectTransform;
+        x_max = x_min = y_max = y_min = 0.0f;
         if (bg_rt.rect.width > rect.width)
         {
             // Example: a panel 3000 wide in a 2000-wide area gives limits of -500 to 500.
