@@ -625,9 +625,9 @@ namespace Hotfix.Level
                         minRange = 0;
                     }
                     maxRange = x + 2;
-                    if (maxRange > start_coord_z)
+                    if (maxRange > start_coord_x)
                     {
-                        maxRange = start_coord_z;
+                        maxRange = start_coord_x;
                     }
                     --z;
                 }
@@ -1004,6 +1004,10 @@ namespace Hotfix.Level
                             }
                         }
                     }
+                    else
+                    {
+                        parks.Add(parkItem);
+                    }
                 }
             }
             else
@@ -1090,6 +1094,7 @@ namespace Hotfix.Level
                         isCanSet = false;
                         for (int i = 0; i < buildIndex; i++)
                         {
+                            builds[i].transform.position = pos;
                             if (IsCanSet(builds[i], GridType.None, GridType.None))
                             {
                                 SetGrid(builds[i], GridType.Build);
@@ -1102,6 +1107,7 @@ namespace Hotfix.Level
                         {
                             for (int i = buildIndex + 1; i < builds.Count; i++)
                             {
+                                builds[i].transform.position = pos;
                                 if (IsCanSet(builds[i], GridType.None, GridType.None))
                                 {
                                     SetGrid(builds[i], GridType.Build);
@@ -1191,6 +1197,7 @@ namespace Hotfix.Level
                         isCanSet = false;
                         for (int i = 0; i < buildIndex; i++)
                         {
+                            builds[i].transform.position = pos;
                             if (IsCanSet(builds[i], layer, GridType.None))
                             {
                                 SetGrid(builds[i], type);
@@ -1203,6 +1210,7 @@ namespace Hotfix.Level
                         {
                             for (int i = buildIndex + 1; i < builds.Count; i++)
                             {
+                                builds[i].transform.position = pos;
                                 if (IsCanSet(builds[i], layer, GridType.None))
                                 {
                                     SetGrid(builds[i], type);
@@ -1601,6 +1609,11 @@ namespace Hotfix.Level
             {
                 int range = curCf.size_length > curCf.size_width ? curCf.size_length : curCf.size_width;
                 gird = GetRandomCoord(new Vector2(minX, minZ), occupiedRadiu, 1, range, isFitCallBack);
+                if (gird.x == int.MinValue && gird.y == int.MinValue)
+                {
+                    Debug.LogError("未找到符合条件的空位!");
+                    gird = new Vector2(minX, minZ);
+                }
             }
             return ToCenterPos(gird);
         }
