@@ -122,6 +122,7 @@ public class Laser : MonoBehaviour
             }
             else
             {
+                GameObject.Destroy(instance);
                 instance = null;
             }
         }
