@@ -21,7 +21,7 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
                 {
                     _instance = (T)FindObjectOfType(typeof(T));
 
-                    if (FindObjectsOfType(typeof(T)).Length > 1)
+                    if (_instance != null || FindObjectsOfType(typeof(T)).Length > 1)
                     {
                         return _instance;
                     }
