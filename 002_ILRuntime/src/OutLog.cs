@@ -17,6 +17,11 @@ public class OutLog : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        Application.logMessageReceived -= HandleLog;
+    }
+
     void OnGUI()
     {
         if(mLines.Count == 0)
