@@ -73,7 +73,7 @@ namespace Data {
             // The nested ActivityData goes back to the pool before the reference is dropped.
             if (data_ != null) MessagePool.Instance.Recycle(data_);
             data_ = null;
-            state = default(ActivityState);
+            state = ActivityState.Close;
         }
 
         public void MergeFrom(pb::CodedInputStream input) {

@@ -66,7 +66,7 @@ namespace Data
 		{
 			ids_.Clear();
 			op_ = 0;
-			mType_ = 0;
+			mType_ = MailType.None;
 		}
 
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)

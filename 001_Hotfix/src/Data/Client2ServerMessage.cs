@@ -97,7 +97,7 @@ namespace Data
 		/// </summary>
 		public void Disposer() {
 			talk_ = "";
-			channel_ = default(ChatChannel);
+			channel_ = ChatChannel.None;
 			name_ = "";
 		}
 

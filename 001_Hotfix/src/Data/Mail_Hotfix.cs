@@ -234,7 +234,7 @@ namespace Data {
             sendTime_ = 0L;
             des_ = "";
             awards_.Clear();
-            mailType_ = 0;
+            mailType_ = MailType.None;
             senderName_ = "";
             title_ = "";
             acType_ = 0;

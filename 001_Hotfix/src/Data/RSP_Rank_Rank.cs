@@ -82,7 +82,7 @@ namespace Data
         {
             startIndex_ = 0;
             endIndex_ = 0;
-            stype_ = (SortType) 0;
+            stype_ = SortType.None;
         }
 
         public void MergeFrom(Google.Protobuf.CodedInputStream input)

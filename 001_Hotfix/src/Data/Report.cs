@@ -1145,9 +1145,9 @@ namespace Data
 			items_.Clear();
 			id_ = 0L;
 			winner_ = 0;
-            battleType_ = 0;
+            battleType_ = BattleType.None;
             time_ = 0L;
-            reportType_ = 0;
+            reportType_ = ReportType.None;
         }
 
         public void MergeFrom(CodedInputStream input)
@@ -1390,7 +1390,7 @@ namespace Data
                 MessagePool.Instance.Recycle(info_);
             }
 			info_ = null;
-            state_ = 0;
+            state_ = MailState.None;
         }
 
         public void MergeFrom(CodedInputStream input)
