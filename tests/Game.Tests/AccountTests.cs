@@ -336,6 +336,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void T13b_AnOpenActivityOtherThanTheDivineGeneralEntersRunWithinItsTime()
+        {
+            var signIn = new Data.ActivityInfo { acType = Data.ActivityType.SignIn, state = Data.ActivityState.Open, activityConfig = new Hotfix.Config.ActivityConfig { isOpen = true } };
+            signIn.RefreshState();
+            Assert.Equal(Data.ActivityState.Run, signIn.state);
+        }
+
+        [Fact]
         public void T14_AGuildIsCreatedJoinedByASecondPlayerWhomTheLeaderKicksOutAndNamesThePanelRejectsSendNothing()
         {
             var player = Hotfix.Game.localPlayer.baseInfo;

@@ -6,7 +6,7 @@
  * through matching WriteTo, CalculateSize and MergeFrom methods, and Disposer clears it for reuse.
  * ActivityInfo.Init must run first to load the config. After that, RefreshState moves the event
  * between Close, Open and Run using the config window and schedule, fetching fresh data from the
- * server before entering Run.
+ * server before a ShenJiang event enters Run.
  */
 using System;
 using Google.Protobuf;
@@ -169,9 +169,8 @@ namespace Data {
                 }
                 if (TimeHelper.IsInTime(Game.gameTime, activityConfig.openType, activityConfig.createTime,
                         activityConfig.endTime, activityConfig.loop, activityConfig.openTime, activityConfig.closeTime)) {
-                    // ToRun is asynchronous, so state is still Open when this returns. It becomes
-                    // Run only after a successful server reply, and for non-ShenJiang events it
-                    // never does through this path.
+                    // ToRun is asynchronous for ShenJiang events, whose state is still Open when
+                    // this returns and becomes Run only after a successful server reply.
                     ToRun();
                     return;
                 }
@@ -194,7 +193,7 @@ namespace Data {
         /// <summary>
         /// async void, so callers cannot await it or observe its exceptions. Only ShenJiang events
         /// ask the Gate session for fresh data. On a null reply or a nonzero ErrorCode nothing
-        /// changes, and the next RefreshState from Open calls it again.
+        /// changes, and the next RefreshState from Open calls it again. Other events enter Run at once.
         /// </summary>
         public async void ToRun() {
             if (acType == ActivityType.ShenJiang) {
@@ -207,6 +206,8 @@ namespace Data {
                     data_ = response.Data;
                     ToState(ActivityState.Run);
                 }
+            } else {
+                ToState(ActivityState.Run);
             }
         }
         /// <summary>
